@@ -1,0 +1,139 @@
+using System;
+using System.Linq;
+using CodeArchitects.VB6Library;
+using ElriraMsgs;
+using ElriraDP;
+namespace LanroRex
+{
+	[VB6Object("LanroRex.FS1Formula0020a")]
+	public class FS1Formula0020a : FS1IFormula
+	{
+		public FS1Formula0020a()
+		{
+			Class_Initialize_VB6();
+		}
+		private FS1Inputs mcolInputs = new FS1Inputs();
+		private void Class_Initialize_VB6()
+		{
+			mcolInputs.Setup(3);
+		}
+		public string FormulaText
+		{
+			get
+			{
+				string FormulaText = default;
+				FormulaText = "AbsHumidity = (18*RelHumidity*WaterPressure)/(29*(100*AbsPressure - RelHumidity*WaterPressure))";
+				return FormulaText;
+			}
+		}
+		public string FormulaTextWithPlaceholders
+		{
+			get
+			{
+				string FormulaTextWithPlaceholders = default;
+				FormulaTextWithPlaceholders = "[RESULT] = (18 * HP) / (29 * (100 * [ARG1] - HP))" + "\r\n" + "  HP = [ARG2] * [ARG3]";
+				return FormulaTextWithPlaceholders;
+			}
+		}
+		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		{
+			FS1MUCheckerStandard mucNew = new FS1MUCheckerStandard();
+			mucNew.Setup(Name, mcolInputs.Count);
+			FS1IMUChecker muc = mucNew;
+			muc.MUResult.ExpectedMeasUnits = "ppm";
+			muc.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
+			muc.MUInputs[2].ExpectedMeasUnits = "%|%H2O";
+			muc.MUInputs[3].ExpectedMeasUnits = "millibars|millibar|mBar";
+			Collection6 by = new Collection6();
+			by.Add(muc, null, null, null);
+			return by;
+		}
+		public FS1Inputs Inputs
+		{
+			get
+			{
+				FS1Inputs Inputs = default;
+				Inputs = mcolInputs;
+				return Inputs;
+			}
+		}
+		public string Name
+		{
+			get
+			{
+				string Name = default;
+				Name = "Formula 0020a";
+				return Name;
+			}
+		}
+		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		{
+			FS1Value Result = default;
+			FS1Value r = null;
+			ElriraDP.MonitorCodeEnum mcResult = default;
+			decimal sngHumidity_vpct = default;
+			try
+			{
+				r = new FS1Value();
+				// Non-short-circuit & so all three range checks run and each can fold its status
+				// into mcResult; && would stop at the first failure. Input 2 must lie in 0..100.
+				if (mcolInputs[1].CheckNumericRange(ref mcResult) & mcolInputs[2].CheckNumericRange(ref mcResult, 0m, 100m) & mcolInputs[3].CheckNumericRange(ref mcResult))
+				{
+					sngHumidity_vpct = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value);
+					// When 100*AbsPressure equals RelHumidity*WaterPressure the denominator is
+					// zero, so the result is set to 0 instead of dividing.
+					if (100 * VB6Helpers.CDec(mcolInputs[1].Value) == sngHumidity_vpct)
+					{
+						r.Value = 0;
+					}
+					else
+					{
+						// Example: AbsPressure 1000, RelHumidity 50, WaterPressure 20 gives HP
+						// 1000 and 18*1000/(29*(100000-1000)) = 18000/2871000, about 0.00627.
+						r.Value = ((18m) * sngHumidity_vpct) / (29 * (100 * VB6Helpers.CDec(mcolInputs[1].Value) - sngHumidity_vpct));
+					}
+				}
+				// Only inputs 1 and 3 status codes are merged into the result; input 2 is not
+				// combined here.
+				r.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mcResult, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+				r.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
+				Result = r;
+				return Result;
+			}
+			catch (Exception ex)
+			{
+				VB6Helpers.SetError(ex);
+				if (irm is object)
+				{
+					irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtDevError4356, "FS-609: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				}
+				// r is created first in the try, so it exists here unless the FS1Value constructor
+				// itself threw.
+				r.Value = VB6Helpers.Null;
+				r.MonitorCode = ElriraDP.MonitorCodeEnum.mcDevError;
+				return r;
+			}
+		}
+		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		{
+			bool SetVariableInputQuantity = default;
+			// Always returns false; the message is raised only when a sink is supplied.
+			SetVariableInputQuantity = false;
+			if (irm is object)
+			{
+				irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtProgFeedback, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				SetVariableInputQuantity = false;
+			}
+			return SetVariableInputQuantity;
+		}
+		public bool SupportsVariableInputQuantity
+		{
+			get
+			{
+				bool SupportsVariableInputQuantity = default;
+				SupportsVariableInputQuantity = false;
+				return SupportsVariableInputQuantity;
+			}
+		}
+	}
+}

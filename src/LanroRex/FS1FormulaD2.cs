@@ -1,0 +1,217 @@
+using System;
+using CodeArchitects.VB6Library;
+using ZaltaDex;
+using C7mDP;
+using C7mMsgs;
+using System.Runtime.CompilerServices;
+using System.CodeDom.Compiler;
+
+namespace LanroRex
+{
+    // ================================================================
+    //  Class
+    // ================================================================
+    /// <summary>
+    /// 7m8 formulas classes.
+    /// All DAS are calculated by using this class.
+    /// </summary>
+    [VB6ObjectAttribute("LanroRex.FS1FormulaD2")]
+    public class FS1FormulaD2 : FS1IFormula
+    {
+        #region Class variables
+
+        /// <summary>
+        /// Collection of Input values used by the formula.
+        /// </summary>
+        private FS1Inputs mcolInputs = new FS1Inputs();
+
+        #endregion
+
+        #region FS1IFormula implementation
+
+        // Interface
+
+        /// <summary>
+        /// Property to return a display-only literal version of the formula fitting in the 7m8 formula classes convention.
+        /// This is used when defining formulas for the MEFormula class.
+        /// Example:  "X = A / B"   for a divide by formula
+        /// </summary>
+        public string FormulaText
+        {
+            get
+            {
+                // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
+                string Value = "";
+                Value = "HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight / 100";
+                return Value;
+            }
+        }
+
+        /// <summary>
+        /// Property to return a display-only literal version of the formula fitting in the 7m8 formula classes convention.
+        /// where place holders have replaced arguments.
+        /// Example:  "[RESULT] = [ARG1] / [ARG2]"   for a divide by formula
+        /// </summary>
+        public string FormulaTextWithPlaceholders
+        {
+            get
+            {
+                // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
+                string Value = "";
+                Value = "[RESULT] = 2 * [ARG1] * [ARG2] / 100";
+                return Value;
+            }
+        }
+
+        /// <summary>
+        /// Define MUChecker members that do work in the Formula classe's
+        /// GetMUCheckers function.
+        /// </summary>
+        public Collection6 GetMUCheckers(IRaiseMsg irm)
+        {
+            FS1IMUChecker IMUC = new FS1MUCheckerStandard();
+            IMUC.Setup(this.Name, this.Inputs.Count);
+
+            Collection6 Checkers = new Collection6();
+
+            // Both the result and input 1 are mass rates in lb/hr. Input 2 is a plain percentage.
+            IMUC.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr";
+            // Index 1 refers to the oil-mass input, so the result's hourly denominator is matched
+            // against it.
+            IMUC.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
+
+            IMUC.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
+            IMUC.MUInputs[2].ExpectedMeasUnits = "%";
+
+            Checkers.Add(IMUC, null, null, null);
+
+            // Return Collection
+            return Checkers;
+        }
+
+        /// <summary>
+        /// Property to return the inputs used by this FS1Formula.
+        /// </summary>
+        public FS1Inputs Inputs
+        {
+            get
+            {
+                return mcolInputs;
+            }
+        }
+
+        /// <summary>
+        /// Property to return the name of each FS1 Formula class.
+        /// For example, CO2EmissionRateC2ToCO2
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
+                string Value = "";
+                Value = "Formula D-2";
+                return Value;
+            }
+        }
+
+        /// <summary>
+        /// This function calculates the result based on the Inputs supplied in the Inputs array.
+        /// </summary>
+        public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+        {
+            FS1Value outvResult = null;
+            MonitorCodeEnum monitorCode = default(MonitorCodeEnum);
+
+            try
+            {
+                bool allowDivide = true;
+                outvResult = new FS1Value();
+
+                // The & is non-short-circuiting, so both range checks run and both can record a
+                // status in monitorCode. The Value is assigned only when both inputs pass.
+                if (allowDivide & mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
+                {
+                    // Inputs are converted to Decimal before multiplying. The percent is divided
+                    // by 100 to turn it into a fraction, and 2 is the SO2-to-sulfur factor in the
+                    // formula. For example, 1000 lb/hr of oil at 0.5 % sulfur gives 1000 * 2 * 0.5
+                    // / 100 = 10 lb/hr.
+                    outvResult.Value = (VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(2) * VB6Helpers.CDec(mcolInputs[2].Value)) / 100;
+                }
+
+                // The status codes are folded in order: first the range-check status with input 1,
+                // then that combined code with input 2.
+                outvResult.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)monitorCode, (MCEnum)mcolInputs[1].MonitorCode);
+                // The result from the line above is passed in here. Overwriting it with only input
+                // 2's code would drop the earlier statuses.
+                outvResult.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)outvResult.MonitorCode, (MCEnum)mcolInputs[2].MonitorCode);
+
+                return outvResult;
+
+            }
+            catch (Exception ex2)
+            {
+                // The error is recorded first, so Err.Number and Err.Description below describe
+                // this exception.
+                VB6Helpers.SetError(ex2);
+
+                if (irm != null)
+                {
+                    // "FS-063" identifies failures of this formula in the message stream.
+                    irm.RaiseMsg(MsgTypeEnum.mteSysErr, "FS-063: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                }
+
+                // On failure the result carries no value and is marked mpcFormFailed.
+                outvResult.Value = VB6Helpers.Null;
+                outvResult.MonitorCode = MonitorCodeEnum.mpcFormFailed;
+
+                return outvResult;
+            }
+        }
+
+        /// <summary>
+        /// Allows variable number of inputs specified at run-time.
+        /// Only used for hourly opacity right now.
+        /// Is set to false by default and should not be used for Formulas.
+        /// </summary>
+        public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
+        {
+            bool setVariableInputQuantity = default(bool);
+
+            // The call is refused with only a warning, and the warning is raised only when a
+            // message sink exists.
+            if (irm != null && !SupportsVariableInputQuantity)
+                irm.RaiseMsg(MsgTypeEnum.mteWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+
+            // This method always returns false, because the input count stays at two.
+            return setVariableInputQuantity;
+        }
+
+        public bool SupportsVariableInputQuantity
+        {
+            get { return false; }
+        }
+
+        #endregion
+
+        #region Class constructor and destructor
+
+        protected internal FS1FormulaD2()
+        {
+            // The constructor sizes the inputs collection so the indexes 1 and 2 used in Result
+            // exist.
+            Class_Initialize_VB6();
+        }
+
+        /// <summary>
+        /// Setup input quantity.
+        /// </summary>
+        private void Class_Initialize_VB6()
+        {
+            // Formula D2 uses two inputs:  MassOfOilConsumed & PercentSulfurByWeight
+            mcolInputs.Setup(2);
+        }
+
+        #endregion
+    }
+}

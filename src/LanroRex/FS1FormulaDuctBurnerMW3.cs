@@ -1,0 +1,137 @@
+using System;
+using CodeArchitects.VB6Library;
+using ElriraDP;
+
+namespace LanroRex
+{
+    [VB6ObjectAttribute("LanroRex.FS1FormulaDuctBurnerMW3")]
+    public class FS1FormulaDuctBurnerMW3 : FS1IFormula
+    {
+        public FS1FormulaDuctBurnerMW3()
+        {
+            Class_Initialize_VB6();
+        }
+
+        private FS1Inputs mcolInputs = new FS1Inputs();
+
+        private void Class_Initialize_VB6()
+        {
+            mcolInputs.Setup(2);
+        }
+
+        public string FormulaText
+        {
+            get
+            {
+                return "result = 0.293*(1-TurbineEfficiency)*TurbineHeatInputRate";
+            }
+        }
+
+        public string FormulaTextWithPlaceholders
+        {
+            get
+            {
+                return "[RESULT] = 0.293 * (1 - [ARG2]) * [ARG1]";
+            }
+        }
+
+        public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+        {
+            var oMUC = new FS1MUCheckerStandard();
+            oMUC.Setup(Name, mcolInputs.Count);
+
+            FS1IMUChecker oMUCheckerRemoteUse = oMUC;
+
+            // Pipe-separated alternatives are each accepted. The efficiency input expects no unit
+            // because it is a plain fraction.
+            oMUCheckerRemoteUse.MUResult.ExpectedMeasUnits = ("MW|MWe");
+            oMUCheckerRemoteUse.MUInputs[1].ExpectedMeasUnits = ("mmbtu/hr");
+            oMUCheckerRemoteUse.MUInputs[2].ExpectedMeasUnits = ("");
+
+            var col = new Collection6();
+            col.Add(oMUCheckerRemoteUse);
+
+            return col;
+        }
+
+        public FS1Inputs Inputs
+        {
+            get
+            {
+                return mcolInputs;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return "DuctBurnerMW3";
+            }
+        }
+
+        public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+        {
+
+            FS1Value oResultValue = null;
+
+            var lngMasterMC = default(MonitorCodeEnum);
+
+            try
+            {
+                // Both range checks use the non-short-circuit & operator, so each one always runs
+                // and writes its monitor code into lngMasterMC, even when an earlier check fails.
+                bool blnAllPass = true;
+                // The result object is created before the checks. If a range check fails, Value is
+                // left unset but a monitor code is still attached and returned.
+                oResultValue = new FS1Value();
+
+                // Range checks return fixed monitor code, need to be careful with monitor code sequence
+                if (blnAllPass & mcolInputs[1].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(0))
+                    & mcolInputs[2].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(-9999), Convert.ToDecimal(-9999), Convert.ToDecimal(0), Convert.ToDecimal(1)))
+                {
+
+                    // Back out formula is:Heat Dissipation Rate=TurbineHeatInputRate*(1-TurbineEfficiency)*0.293
+                    oResultValue.Value = 0.293m * (1 - VB6Helpers.CDec((dynamic)mcolInputs[2].Value)) * VB6Helpers.CDec((dynamic)mcolInputs[1].Value);
+                }
+                // The range-check code is combined only with the turbine heat input's own monitor
+                // code. Example of the formula: heat input 100 mmbtu/hr at efficiency 0.3 gives
+                // 0.293 * 0.7 * 100 = 20.51 MW.
+                oResultValue.MonitorCode = (MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMasterMC, (ZaltaDex.MCEnum)((MonitorCodeEnum)mcolInputs[1].MonitorCode));
+                return oResultValue;
+            }
+            catch (Exception ex)
+            {
+                // SetError records the exception so Err.Number and Err.Description below describe
+                // this failure.
+                VB6Helpers.SetError(ex);
+
+                if (irm != null) irm.RaiseMsg((ElriraMsgs.MsgTypeEnum)ElriraMsgs.MsgTypeEnum.MTE_Fatal_Calculation, "FS-607: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                // On any exception the value is Null and flagged as a calculation error, so
+                // callers always get an FS1Value and never an exception.
+                oResultValue.Value = VB6Helpers.Null;
+                oResultValue.MonitorCode = MonitorCodeEnum.MON_CODE_CALC_ERROR;
+                return oResultValue;
+            }
+        }
+
+        /// <summary>
+        /// This formula always takes exactly two inputs, so resizing is refused and only a warning
+        /// is raised.
+        /// </summary>
+        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+        {
+            if (irm != null)
+                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.MTE_Alert_GeneralWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            return false;
+        }
+
+        public bool SupportsVariableInputQuantity
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

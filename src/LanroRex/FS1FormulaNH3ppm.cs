@@ -1,0 +1,151 @@
+using System;
+using CodeArchitects.VB6Library;
+
+namespace LanroRex
+{
+	[VB6ObjectAttribute("LanroRex.FS1FormulaNH3ppm")]
+	public class FS1FormulaNH3ppm : FS1IFormula
+	{
+		private FS1Inputs mcolInputs = new FS1Inputs();
+		
+		protected internal FS1FormulaNH3ppm()
+		{
+			Class_Initialize_VB6();
+		}
+		
+		private void Class_Initialize_VB6()
+		{
+			// Exactly four inputs, indexed 1 to 4: NH3 flow, heat input, F-factor and O2
+			// percentage.
+			mcolInputs.Setup(count: 4);
+		}
+		
+		public string FormulaText
+		{
+			get
+			{
+				return "NH3 ppm = (NH3 Flow lb/hr / Heat Input) / (F-Factor * (20.9/(20.9 - %O2)) * 17 * 2.59E-9)";
+			}
+		}
+		
+		public string FormulaTextWithPlaceholders
+		{
+			get
+			{
+				return "[RESULT] = ([ARG1] / [ARG2]) / ([ARG3] * (20.9 / (20.9 - [ARG4])) * 17 * 0.00000000259)";
+			}
+		}
+		
+		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		{
+			var colvoidRetVal = default(Collection6);
+			FS1IMUChecker var_objbase;
+			FS1MUCheckerStandard objStandard = new FS1MUCheckerStandard();
+			objStandard.Setup(formulaName: Name, numOfInputs: mcolInputs.Count);
+			var_objbase = objStandard;
+			var_objbase.MUResult.ExpectedMeasUnits = "ppm";
+			var_objbase.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
+			// Input 1's denominator (hr) is paired with input 2's so their time units must agree.
+			var_objbase.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
+			var_objbase.MUInputs[2].ExpectedMeasUnits = "mmbtu/hr";
+			var_objbase.MUInputs[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
+			var_objbase.MUInputs[4].ExpectedMeasUnits = "%|%O2";
+			colvoidRetVal = new Collection6();
+			colvoidRetVal.Add((object) var_objbase);
+			return colvoidRetVal;
+		}
+		
+		public FS1Inputs Inputs
+		{
+			get
+			{
+				return mcolInputs;
+			}
+		}
+		
+		public string Name
+		{
+			get
+			{
+				return "NH3 ppm";
+			}
+		}
+		
+		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		{
+			decimal dblNH3Flow_lbs_hr = default(decimal);
+			decimal dblFFactor = default(decimal);
+			decimal dblO2 = default(decimal);
+			var objvoidRetVal = default(FS1Value);
+			ElriraDP.MonitorCodeEnum enmMasterMonCode;
+			enmMasterMonCode = default(ElriraDP.MonitorCodeEnum);
+			try
+			{
+				bool blnCanCalc;
+				
+				objvoidRetVal = new FS1Value();
+				blnCanCalc = true;
+				// Non-short-circuit '&' runs every range check even after one fails, so each check
+				// can fold its status into enmMasterMonCode; '&&' would skip the later inputs'
+				// status.
+				if (blnCanCalc & mcolInputs[1].CheckNumericRange(ref enmMasterMonCode, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref enmMasterMonCode))
+				{
+					// Flow lb/hr divided by heat input mmbtu/hr gives lb/mmbtu. A zero heat input
+					// throws DivideByZeroException and the catch returns BadBadData.
+					dblNH3Flow_lbs_hr = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value);
+					// Dilution correction 20.9 / (20.9 - %O2); for example, 3% O2 gives 20.9 /
+					// 17.9 ≈ 1.1676. O2 at 20.9 would divide by zero and land in the catch.
+					dblO2 = 20.9M / (20.9M - VB6Helpers.CDec(mcolInputs[4].Value));
+					// Denominator F-factor * O2 correction * 17 * 2.59E-9, matching FormulaText;
+					// 17 and 2.59E-9 are kept exactly as written there.
+					dblFFactor = VB6Helpers.CDec(mcolInputs[3].Value) * dblO2 * 17 * 0.00000000259M;
+					objvoidRetVal.Value = dblNH3Flow_lbs_hr / dblFFactor;
+				}
+				
+				// Status is merged from every input even when the range checks blocked the
+				// calculation, so Value stays unset but the result still carries the inputs'
+				// codes.
+				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) enmMasterMonCode, enm2: (ZaltaDex.MCEnum) mcolInputs[1].MonitorCode);
+				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[2].MonitorCode);
+				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[3].MonitorCode);
+				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[4].MonitorCode);
+				return objvoidRetVal;
+			}
+			catch (Exception excep)
+			{
+				VB6Helpers.SetError(excep);
+				if (irm != null)
+				{
+					irm.RaiseMsg(enmType: ElriraMsgs.MsgTypeEnum.ErrorDebug, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				}
+				
+				// Any failure gives a Null value with BadBadData, so callers get a result instead
+				// of an exception.
+				objvoidRetVal.Value = VB6Helpers.Null;
+				objvoidRetVal.MonitorCode = ElriraDP.MonitorCodeEnum.BadBadData;
+				return objvoidRetVal;
+			}
+		}
+		
+		/// <summary>
+		/// The input count is fixed at four; the request is always refused and false returned.
+		/// </summary>
+		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		{
+			if (irm != null)
+			{
+				irm.RaiseMsg(enmType: ElriraMsgs.MsgTypeEnum.WarningDebug, strMsg: "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			}
+			
+			return false;
+		}
+		
+		public bool SupportsVariableInputQuantity
+		{
+			get
+			{
+				return false;
+			}
+		}
+	}
+}

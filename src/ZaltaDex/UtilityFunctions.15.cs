@@ -1,0 +1,56 @@
+using System;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using C7Messages;
+using C7Constants;
+using System.Runtime.CompilerServices;
+using CodeArchitects.VB6Library;
+using C7m;
+using C7mMsgs;
+using C7mDP;
+using System.Windows.Forms;
+using C7mI;
+using static C7mMsgs.C7MsgCls;
+
+namespace ZaltaDex
+{
+    static partial class UtilityFunctions
+    {
+        /// <summary>
+        /// Bounds allow twelve integer and seven fractional digits.
+        /// </summary>
+        public const decimal cdecDecimal197MaxValue = 999999999999.9999999m;
+        public const decimal cdecDecimal197MinValue = -999999999999.9999999m;
+        /// <summary>
+        /// Returns true only when the value is numeric and its decimal conversion lies within the
+        /// two bounds inclusive. For example, 999999999999.9999999 passes and 1000000000000 fails.
+        /// A non-numeric value or any failure during conversion yields false.
+        /// </summary>
+        public static bool IsNumericValueInDecimalRange(object varValue)
+        {
+            try
+            {
+                if (VB6Helpers.IsNumeric(varValue))
+                {
+                    if ((dynamic)VB6Helpers.CDec(varValue) > VB6Helpers.CDec(cdecDecimal197MaxValue))
+                    {
+                        return false;
+                    }
+                    if ((dynamic)VB6Helpers.CDec(varValue) < VB6Helpers.CDec(cdecDecimal197MinValue))
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception e)
+            {
+                // Records the exception as the current VB6 error before returning false, so
+                // callers can still inspect it.
+                VB6Helpers.SetError(e);
+                return false;
+            }
+        }
+    }
+}
