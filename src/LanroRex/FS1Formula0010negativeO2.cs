@@ -1,9 +1,8 @@
 using System;
 using ZaltaDex;
 using CodeArchitects.VB6Library;
-using CodeArchitects.VBLibrary;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 using static ZaltaDex.PIDFunctions;
 using static ZaltaDex.MonitorProcessCodeFunctions;
 using static CodeArchitects.VB6Library.VB6Helpers;

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using CodeArchitects.VB6Library;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 namespace LanroRex
 {
 	[VB6Object("LanroRex.FS1Formula0020a")]
@@ -35,7 +35,7 @@ namespace LanroRex
 				return FormulaTextWithPlaceholders;
 			}
 		}
-		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
 			FS1MUCheckerStandard mucNew = new FS1MUCheckerStandard();
 			mucNew.Setup(Name, mcolInputs.Count);
@@ -66,11 +66,11 @@ namespace LanroRex
 				return Name;
 			}
 		}
-		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			FS1Value Result = default;
 			FS1Value r = null;
-			ElriraDP.MonitorCodeEnum mcResult = default;
+			C7mDP.MonitorCodeEnum mcResult = default;
 			decimal sngHumidity_vpct = default;
 			try
 			{
@@ -95,8 +95,8 @@ namespace LanroRex
 				}
 				// Only inputs 1 and 3 status codes are merged into the result; input 2 is not
 				// combined here.
-				r.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mcResult, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
-				r.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
+				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mcResult, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
 				Result = r;
 				return Result;
 			}
@@ -105,23 +105,23 @@ namespace LanroRex
 				VB6Helpers.SetError(ex);
 				if (irm is object)
 				{
-					irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtDevError4356, "FS-609: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtDevError4356, "FS-609: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// r is created first in the try, so it exists here unless the FS1Value constructor
 				// itself threw.
 				r.Value = VB6Helpers.Null;
-				r.MonitorCode = ElriraDP.MonitorCodeEnum.mcDevError;
+				r.MonitorCode = C7mDP.MonitorCodeEnum.mcDevError;
 				return r;
 			}
 		}
-		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 			bool SetVariableInputQuantity = default;
 			// Always returns false; the message is raised only when a sink is supplied.
 			SetVariableInputQuantity = false;
 			if (irm is object)
 			{
-				irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtProgFeedback, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtProgFeedback, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 				SetVariableInputQuantity = false;
 			}
 			return SetVariableInputQuantity;

@@ -2,7 +2,7 @@ using System;
 using static CodeArchitects.VB6Library.VB6Helpers;
 using CodeArchitects.VB6Library;
 using ZaltaDex;
-using ElriraDP;
+using C7mDP;
 
 namespace LanroRex {
     [VB6Object("LanroRex.FS1Formula0040")]
@@ -17,7 +17,7 @@ namespace LanroRex {
         public string FormulaTextWithPlaceholders {
             get => "[RESULT] = [ARG1] * ([ARG3] / [ARG2])";
         }
-        public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm) {
+        public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm) {
             FS1MUCheckerStandard cStandard = new FS1MUCheckerStandard();
             cStandard.Setup(Name, this.mcolInputs.Count);
             FS1IMUChecker cResult = cStandard;
@@ -37,7 +37,7 @@ namespace LanroRex {
 
         public string Name { get => "Formula 0040"; }
 
-        public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
+        public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
             FS1Value functionReturnValue = null;
             MonitorCodeEnum mc = MonitorCodeEnum.Uninitialized;
             try {
@@ -67,7 +67,7 @@ namespace LanroRex {
             } catch (Exception caughtException) {
                 SetError(caughtException);
                 // The source PID is included so the failing point can be traced from the message.
-                irm?.RaiseMsg(ElriraMsgs.MsgTypeEnum.Error,"FS-054: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.Error,"FS-054: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 // The result is never left holding a partial value after a failure; it is always
                 // Null with ServiceRequiredMalfunction.
                 functionReturnValue.Value = Null;
@@ -76,8 +76,8 @@ namespace LanroRex {
             }
         }
 
-        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount) {
-            irm?.RaiseMsg(ElriraMsgs.MsgTypeEnum.Warning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount) {
+            irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

@@ -7,19 +7,8 @@ using static ZaltaDex.UtilityFunctions;
 using ZaltaDex;
 using static ZaltaDex.PIDFunctions;
 using static ZaltaDex.MonitorProcessCodeFunctions;
-using static ZaltaDex.ConfigurationFunctions;
-using static ZaltaDex.CPES1Functions;
-using static ZaltaDex.CPES2Functions;
-using static ZaltaDex.FSFunctions;
-using static ZaltaDex.DilutionFunctions;
-using static ZaltaDex.MagnitudeClassFunctions;
-using static ZaltaDex.MagnitudeDLLFunctions;
-using static ZaltaDex.MDAPublicEnums;
-using static ZaltaDex.PrimativeVarianceAnalysisFunctions;
-using static ZaltaDex.RepCompCPESared;
 
 
-using static CodeArchitects.VB6Library.VB6Collection;
 
 
 namespace LanroRex 

@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using CodeArchitects.VB6Library;
 using ZaltaDex;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 
 namespace LanroRex
 {

@@ -40,7 +40,7 @@ namespace LanroRex
          /// Returns one checker covering the result and all four inputs. The irm parameter is not
          /// used.
          /// </summary>
-         public CodeArchitects.VB6Library.Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm )
+         public CodeArchitects.VB6Library.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm )
         {
             FS1MUCheckerStandard aFS1MUCheckerStandard = new FS1MUCheckerStandard();
             aFS1MUCheckerStandard.Setup(Name, mcolInputs.Count);
@@ -79,12 +79,12 @@ namespace LanroRex
             }
         } // Name
 
-        public FS1Value Result(ElriraMsgs.IRaiseMsg irm,int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
+        public FS1Value Result(C7mMsgs.IRaiseMsg irm,int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
         {
             decimal dblAir;
             decimal dblFFactor;
             FS1Value Result = null;
-            ElriraDP.MonitorCodeEnum lngMonitorCode=0;
+            C7mDP.MonitorCodeEnum lngMonitorCode=0;
 
             try
             {
@@ -115,10 +115,10 @@ namespace LanroRex
                 } // if blnCheckInput
 
                 // combine all monitor codes
-                Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
-                Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
-                Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
-                Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
+                Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+                Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
+                Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
+                Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
 
                 return Result;
 
@@ -128,21 +128,21 @@ namespace LanroRex
                 SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Error, "FS-0618: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Error, "FS-0618: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Result was created before any step that can throw, so it is never null here.
                 Result.Value =  Null;
-                Result.MonitorCode = ElriraDP.MonitorCodeEnum.Bad;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.Bad;
                 return Result;
             }
         } // Result
 
 
-        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+        public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
             {
-                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // The input count is fixed at 4, so this always refuses.
             return false;

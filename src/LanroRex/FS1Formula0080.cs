@@ -35,7 +35,7 @@ namespace LanroRex
         } // FormulaTextWithPlaceholders
 
 
-         public CodeArchitects.VB6Library.Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm )
+         public CodeArchitects.VB6Library.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm )
         {
             FS1MUCheckerStandard aFS1MUCheckerStandard = new FS1MUCheckerStandard();
             aFS1MUCheckerStandard.Setup(Name, mcolInputs.Count);
@@ -68,10 +68,10 @@ namespace LanroRex
             }
         } // Name
 
-        public FS1Value Result(ElriraMsgs.IRaiseMsg irm,int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
+        public FS1Value Result(C7mMsgs.IRaiseMsg irm,int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
         {
             FS1Value Result = null;
-            ElriraDP.MonitorCodeEnum lngMonitorCode = 0;
+            C7mDP.MonitorCodeEnum lngMonitorCode = 0;
 
             try
             {
@@ -92,7 +92,7 @@ namespace LanroRex
                 } // if blnCheckInput
 
                 // combine all monitor codes
-                Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+                Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
 
                 return Result;
 
@@ -102,22 +102,22 @@ namespace LanroRex
                 SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Error, "FS-056: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Error, "FS-056: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Result is always assigned before the first statement that can throw, so setting
                 // Null here cannot fail on a null Result.
                 Result.Value = Null;
-                Result.MonitorCode = ElriraDP.MonitorCodeEnum.Bad;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.Bad;
                 return Result;
             }
         } // Result
 
 
-        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+        public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
             {
-                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // Always returns false because the input count is fixed at one.
             return false;

@@ -1,5 +1,5 @@
 using CodeArchitects.VB6Library;
-using ElriraDP;
+using C7mDP;
 using System;
 
 namespace LanroRex
@@ -37,7 +37,7 @@ namespace LanroRex
 
     public string FormulaTextWithPlaceholders => "[RESULT] = [ARG1] * ([ARG2] / 29)";
 
-    public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+    public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
     {
       var mucTemp = new FS1MUCheckerStandard();
       mucTemp.Setup(Name, this.mcolInputs.Count);
@@ -56,7 +56,7 @@ namespace LanroRex
 
     public string Name => "Formula 0080a";
 
-      public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+      public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
     {
       MonitorCodeEnum MonCdFinal = default;
 
@@ -89,7 +89,7 @@ namespace LanroRex
           VB6Helpers.SetError(ex);
 
           if (irm != null)
-            irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.irmSeriousErr, "FS-625: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmSeriousErr, "FS-625: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
           Rslt.Value = VB6Helpers.Null;
           Rslt.MonitorCode = MonitorCodeEnum.MCFormulaErr;
@@ -97,10 +97,10 @@ namespace LanroRex
         }
     }
 
-    public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+    public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
     {
       if(irm != null)
-        irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.irmWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
       return false;
     }

@@ -1,5 +1,5 @@
 using CodeArchitects.VB6Library;
-using ElriraDP;
+using C7mDP;
 using System;
 
 namespace LanroRex
@@ -40,7 +40,7 @@ namespace LanroRex
     
     public string FormulaTextWithPlaceholders => "[RESULT] = 0.000001 * [ARG1] * ([ARG2] * 1000 * [ARG3]) / 385.3";
 
-    public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+    public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
     {
       var mucTemp = new FS1MUCheckerStandard();
       mucTemp.Setup(Name, this.mcolInputs.Count);
@@ -62,7 +62,7 @@ namespace LanroRex
 
     public string Name => "Formula 0090";
 
-      public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+      public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
     {
       MonitorCodeEnum MonCdFinal = default;
 
@@ -100,7 +100,7 @@ namespace LanroRex
           VB6Helpers.SetError(ex);
 
           if (irm != null)
-            irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.irmSeriousErr, "FS-057: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmSeriousErr, "FS-057: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
           Rslt.Value = VB6Helpers.Null;
           Rslt.MonitorCode = MonitorCodeEnum.MCFormulaErr;
@@ -108,10 +108,10 @@ namespace LanroRex
         }
     }
 
-    public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+    public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
     {
       if(irm != null)
-        irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.irmWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
       return false;
     }

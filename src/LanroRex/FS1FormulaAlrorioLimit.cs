@@ -80,7 +80,7 @@ namespace LanroRex
 
 		#endregion
 
-		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
 			FS1MUCheckerStandard checker = new FS1MUCheckerStandard();
 			// Sets up one unit checker per input, so the indexes 1 to 3 below must match the Setup
@@ -97,11 +97,11 @@ namespace LanroRex
 			return colRet;
 		}
 
-		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			FS1Value colRet = null;
 			bool bGood = false;
-			ElriraDP.MonitorCodeEnum lngMC = 0;
+			C7mDP.MonitorCodeEnum lngMC = 0;
 			
 			double sngBaseCoal = 0;
 			bool bFGR = false;
@@ -116,7 +116,7 @@ namespace LanroRex
 				if (! VB6Helpers.IsNumeric(mcolInputs[1].Value))
 				{
 					bGood = false;
-					lngMC = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+					lngMC = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
 				}
 
 				if (VB6Helpers.IsNumeric(mcolInputs[2].Value))
@@ -125,7 +125,7 @@ namespace LanroRex
 				else
 				{
 					bGood = false;
-					lngMC = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_DarsMalf);
+					lngMC = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_DarsMalf);
 				}
 
 				// Only a true string is accepted; a number that would convert to text is still
@@ -136,7 +136,7 @@ namespace LanroRex
 				else
 				{
 					bGood = false;
-					lngMC = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_DarsMalf);
+					lngMC = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_DarsMalf);
 				}
 
 				if (bGood)
@@ -211,7 +211,7 @@ namespace LanroRex
 
 						default:
 							bGood = false;
-							lngMC = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_FormulaInputOOR);
+							lngMC = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, ZaltaDex.MCEnum.MC_FormulaInputOOR);
 							break;
 					}
 
@@ -238,7 +238,7 @@ namespace LanroRex
 					}
 					else
 					{
-						colRet.MonitorCode = ElriraDP.MonitorCodeEnum.mcEquationFailed;
+						colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcEquationFailed;
 					}
 				}
 
@@ -251,22 +251,22 @@ namespace LanroRex
 				
 				if (! (irm == null))
 				{
-					irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mte_Error | ElriraMsgs.MsgTypeEnum.mte_Client | ElriraMsgs.MsgTypeEnum.mte_Server | ElriraMsgs.MsgTypeEnum.mte_Source, "FS-078: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mte_Error | C7mMsgs.MsgTypeEnum.mte_Client | C7mMsgs.MsgTypeEnum.mte_Server | C7mMsgs.MsgTypeEnum.mte_Source, "FS-078: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
 				// colRet is set at the start of the try, before anything that can throw, so it is
 				// never null here.
 				colRet.Value = VB6Helpers.Null;
-				colRet.MonitorCode = ElriraDP.MonitorCodeEnum.mcEquationFailed;
+				colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcEquationFailed;
 				return colRet;
 			}
 		}
 
-		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 			if (! (irm == null))
 			{
-				irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mte_Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mte_Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

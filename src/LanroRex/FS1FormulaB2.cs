@@ -39,7 +39,7 @@ namespace LanroRex
 		}
 
 
-		public VB6.Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		public VB6.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
 
 			LanroRex.FS1MUCheckerStandard objMUC = new LanroRex.FS1MUCheckerStandard();
@@ -87,10 +87,10 @@ namespace LanroRex
 			Class_Initialize_VB6();
 		}
 
-		public LanroRex.FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
+		public LanroRex.FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
 		{
 			LanroRex.FS1Value RVal = default(LanroRex.FS1Value);
-			ElriraDP.MonitorCodeEnum lngMonitorCode = 0;
+			C7mDP.MonitorCodeEnum lngMonitorCode = 0;
 
 			try
 			{
@@ -122,8 +122,8 @@ namespace LanroRex
 
 				// Codes are merged in order: first the range-check code with input 1's code, then
 				// that result with input 2's code, so every input status reaches the result.
-				RVal.MonitorCode = (ElriraDP.MonitorCodeEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode));
-				RVal.MonitorCode = (ElriraDP.MonitorCodeEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)RVal.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode));
+				RVal.MonitorCode = (C7mDP.MonitorCodeEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode));
+				RVal.MonitorCode = (C7mDP.MonitorCodeEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)RVal.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode));
 
 
 				return RVal;
@@ -134,26 +134,26 @@ namespace LanroRex
 				VB.VB6Helpers.SetError(ex);
 				if ((irm != null))
 				{
-					irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Exception, "FS-560: " + VB.VB6Helpers.CStr(VB.VB6Helpers.Err.Number)
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Exception, "FS-560: " + VB.VB6Helpers.CStr(VB.VB6Helpers.Err.Number)
                         + ", " + VB.VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
 
 				// Any exception gives a null value with FV_ProgramError, replacing any code merged
 				// before the failure.
 				RVal.Value = VB.VB6Helpers.Null;
-				RVal.MonitorCode = ElriraDP.MonitorCodeEnum.FV_ProgramError;
+				RVal.MonitorCode = C7mDP.MonitorCodeEnum.FV_ProgramError;
 
 				return RVal;
 			}
 		}
 
-		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 
 
 			if ((irm != null))
 			{
-				irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			// The input count stays at the two set in Setup.
 			return false;

@@ -124,8 +124,8 @@ namespace LanroRex
                 Int32 lngODFInd = 0;
                 Int32 lngFactorInd = 0;
 
-                DI1DataValue objFFFactor = default(DI1DataValue);
-                DI1DataValue objFFODF = default(DI1DataValue);
+                FS1Value objFFFactor = default(FS1Value);
+                FS1Value objFFODF = default(FS1Value);
 
                 Boolean blnInputsNumeric = false;
 
@@ -173,10 +173,10 @@ namespace LanroRex
                             lngFactorInd = lngODFInd * 2 + 2;
                             lngODFInd++;
 
-                            objFFODF = new DI1DataValue();
+                            objFFODF = new FS1Value();
                             objFFODF.Value = this.mcolInputs[lngFactorInd].Value;
                             objFFODF.MonitorCode = this.mcolInputs[lngFactorInd].MonitorCode;
-                            objFFFactor = new DI1DataValue();
+                            objFFFactor = new FS1Value();
                             objFFFactor.Value = this.mcolInputs[lngFactorInd + 1].Value;
                             objFFFactor.MonitorCode = this.mcolInputs[lngFactorInd + 1].MonitorCode;
 

@@ -69,7 +69,7 @@ namespace LanroRex
         /// </summary>
         public Collection6 GetMUCheckers(IRaiseMsg irm)
         {
-            FS1IMUChecker IMUC = new FS1MUCheckerStandard();
+            FS1MUCheckerStandard IMUC = new FS1MUCheckerStandard();
             IMUC.Setup(this.Name, this.Inputs.Count);
 
             Collection6 Checkers = new Collection6();

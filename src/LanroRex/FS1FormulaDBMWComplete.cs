@@ -1,7 +1,7 @@
 using System;
 using CodeArchitects.VB6Library;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 using ZaltaDex;
 namespace LanroRex
 {

@@ -8,7 +8,6 @@ using static CodeArchitects.VB6Library.VB6Helpers;
 using C7mDP;
 using ZaltaDex;
 using static ZaltaDex.MonitorProcessCodeFunctions;
-using static LanroRex.FormulaLibConstants;
 using static ZaltaDex.PIDFunctions;
 
 namespace LanroRex

@@ -1,13 +1,11 @@
 using System;
 using System.ComponentModel;
-using static CodeArchitects.VB6Library.VB6Declarations;
 using CodeArchitects.VB6Library;
-using static ZaltaDex.C7mEnums;
-using static ZaltaDex.C7mMsgFunctions;
-using static ZaltaDex.ZaltaDexFunctions;
-using static ZaltaDex.VB6Support;
 using C7mMsgs;
 using C7mDP;
+using ZaltaDex;
+using static CodeArchitects.VB6Library.VB6Helpers;
+using VB6 = CodeArchitects.VB6Library.VB6Helpers;
 namespace LanroRex
 {
     [VB6ObjectAttribute("LanroRex.FS1FormulaDuctBurnerMW")]
@@ -79,7 +77,7 @@ namespace LanroRex
                 {
                     // The obsolescence notice is raised on every call, before validation, yet the
                     // result is still computed.
-                    irm.RaiseMsg(MsgTypeEnum.SHErrorTextToFile, "FS-099: DUCTBURNERMW FORMULA IS OBSOLETE PER EPA GUIDANCE!   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.Company, "FS-099: DUCTBURNERMW FORMULA IS OBSOLETE PER EPA GUIDANCE!   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // The & operator is non-short-circuiting, so both range checks always run and each
                 // can record a code into lngMC; input 2 must lie within 0 to 1, and input 1 is
@@ -98,7 +96,7 @@ namespace LanroRex
             }
             catch (Exception ex)
             {
-                ex.SetError();
+                SetError(ex);
                 if (irm != null)
                 {
                     irm.RaiseMsg(MsgTypeEnum.SHErrorTextToFile, "FS-100: " + CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));

@@ -1,6 +1,6 @@
 using System;
 using CodeArchitects.VB6Library;
-using ElriraDP;
+using C7mDP;
 
 namespace LanroRex
 {
@@ -35,7 +35,7 @@ namespace LanroRex
             }
         }
 
-        public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+        public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
             var oMUC = new FS1MUCheckerStandard();
             oMUC.Setup(Name, mcolInputs.Count);
@@ -70,7 +70,7 @@ namespace LanroRex
             }
         }
 
-        public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+        public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
 
             FS1Value oResultValue = null;
@@ -106,7 +106,7 @@ namespace LanroRex
                 // this failure.
                 VB6Helpers.SetError(ex);
 
-                if (irm != null) irm.RaiseMsg((ElriraMsgs.MsgTypeEnum)ElriraMsgs.MsgTypeEnum.MTE_Fatal_Calculation, "FS-607: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                if (irm != null) irm.RaiseMsg((C7mMsgs.MsgTypeEnum)C7mMsgs.MsgTypeEnum.MTE_Fatal_Calculation, "FS-607: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
                 // On any exception the value is Null and flagged as a calculation error, so
                 // callers always get an FS1Value and never an exception.
                 oResultValue.Value = VB6Helpers.Null;
@@ -119,10 +119,10 @@ namespace LanroRex
         /// This formula always takes exactly two inputs, so resizing is refused and only a warning
         /// is raised.
         /// </summary>
-        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+        public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
-                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.MTE_Alert_GeneralWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MTE_Alert_GeneralWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

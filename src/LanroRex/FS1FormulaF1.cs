@@ -1,8 +1,8 @@
 using System;
 using CodeArchitects.VB6Library;
 using ZaltaDex;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 
 namespace LanroRex
 {

@@ -3,11 +3,6 @@ using CodeArchitects.VB6Library;
 using C7mDP;
 using C7mMsgs;
 using ZaltaDex;
-using static CodeArchitects.VB6Library.Strings;
-using static CodeArchitects.VB6Library.Information;
-using static CodeArchitects.VB6Library.Constants;
-using static CodeArchitects.VB6Library.FileSystem;
-using static LanroRex.HourlyFormulaFunctions;
 
 namespace LanroRex
 {
@@ -97,7 +92,7 @@ namespace LanroRex
 				VB6Helpers.SetError(ex);
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.Debug, "FS-419: " + ((dynamic)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.Error, "FS-419: " + ((dynamic)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// On any exception the result is Null with MCFSPropsException, so callers receive
 				// a value object rather than an exception.

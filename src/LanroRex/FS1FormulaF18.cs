@@ -69,9 +69,9 @@ public class FS1FormulaF18 : FS1IFormula
         }
     }
 
-    public C7mDP.FS1Value Result(C7mMsgs.IRaiseMsg irm, System.Int32 lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
+    public FS1Value Result(C7mMsgs.IRaiseMsg irm, System.Int32 lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
     {
-        C7mDP.FS1Value returnValue = null;
+        FS1Value returnValue = null;
         C7mDP.MonitorCodeEnum M = 0;
 
         try
@@ -89,7 +89,7 @@ public class FS1FormulaF18 : FS1IFormula
 
             if (curValueExists)
             {
-                C7mDP.FS1Value lcSandbox;
+                FS1Value lcSandbox;
                 lcSandbox = returnValue;
                 {
                     // Worked example: 1,000,000 scf/hr, 10% moisture, 9,000 dscf/mmbtu, 5% O2
@@ -114,10 +114,9 @@ public class FS1FormulaF18 : FS1IFormula
                 irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Bug, "FS-070: " + CodeArchitects.VB6Library.VB6Helpers.CStr((object)CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
             }
 
-            // On any exception the value becomes Null, but the monitor code is still reported as
-            // Healthy.
+            // On any exception the value becomes Null with a failure code.
             returnValue.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-            returnValue.MonitorCode = C7mDP.MonitorCodeEnum.Healthy;
+            returnValue.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
             return returnValue;
 
         }

@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using ElriraMsgs;
+using C7mMsgs;
 using CodeArchitects.VB6Library;
 using static CodeArchitects.VB6Library.VB6Helpers;
-using ElriraDP;
+using C7mDP;
 
 namespace LanroRex;
 

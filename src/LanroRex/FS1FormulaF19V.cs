@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using ElriraDP;
-using ElriraMsgs;
+using C7mDP;
+using C7mMsgs;
 using CodeArchitects.VB6Library;
 using static CodeArchitects.VB6Library.VB6Helpers;
 

@@ -169,7 +169,7 @@ namespace LanroRex
                 lobjRtn.Value = VB6Helpers.Null;
                 // The Null value together with ModCalcFailed marks the result as a failed
                 // calculation, not as zero.
-                lobjRtn.MonitorCode = C7mMsgs.InfoMonitorModule.ModCalcFailed;
+                lobjRtn.MonitorCode = C7mDP.MonitorCodeEnum.ModCalcFailed;
 
                 return lobjRtn;
             }

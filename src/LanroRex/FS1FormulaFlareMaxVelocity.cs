@@ -3,16 +3,11 @@ using Microsoft.VisualBasic;
 using static Microsoft.VisualBasic.Conversion;
 using Microsoft.VisualBasic.CompilerServices;
 using CodeArchitects.VB6Library;
-using static CodeArchitects.VB6Library.Strings6;
-using static CodeArchitects.VB6Library.Information6;
-using static CodeArchitects.VB6Library.Conversion6;
-using static CodeArchitects.VB6Library.FileSystem6;
 using static CodeArchitects.VB6Library.VB6Helpers;
 using static ZaltaDex.PIDFunctions;
 using C7mMsgs;
 using C7mDP;
 using ZaltaDex;
-using static ZaltaDex.Declarations;
 #pragma warning disable CS0108, CS0162, CS0219, CS1717, CS1911
 namespace LanroRex
 {

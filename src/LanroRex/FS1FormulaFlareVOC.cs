@@ -1,5 +1,5 @@
-using ElriraDP;
-using ElriraMsgs;
+using C7mDP;
+using C7mMsgs;
 using ZaltaDex;
 using CodeArchitects.VB6Library;
 using Microsoft.VisualBasic.CompilerServices;

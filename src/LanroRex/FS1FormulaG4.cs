@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using CodeArchitects.VB6Library;
-using ElriraDP;
-using ElriraMsgs;
+using C7mDP;
+using C7mMsgs;
 using ZaltaDex;
 
 namespace LanroRex
@@ -97,7 +97,7 @@ namespace LanroRex
 
                 if (irm is object)
                 {
-                    irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.RawLogMsg, "FS-074: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.RawLogMsg, "FS-074: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 };
                 // If the exception came from the FS1Value constructor, ResultRet is still null
                 // here and this line would throw.
@@ -113,7 +113,7 @@ namespace LanroRex
         {
             if (irm is object)
             {
-                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.Debug, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Debug, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

@@ -46,7 +46,7 @@ namespace LanroRex
 
 
 
-		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
 			return null;
 
@@ -80,10 +80,10 @@ namespace LanroRex
 
 
 
-		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			FS1Value Result = default(FS1Value);
-			ElriraDP.MonitorCodeEnum lngMonitorCode = default(ElriraDP.MonitorCodeEnum);
+			C7mDP.MonitorCodeEnum lngMonitorCode = default(C7mDP.MonitorCodeEnum);
 			try
 			{
 
@@ -100,7 +100,7 @@ namespace LanroRex
 				}
 				// Only input 4's own monitor code is combined with the range-check result; inputs
 				// 1 to 3 contribute just through their range checks.
-				Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
+				Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
 				return Result;
 			}
 			catch (Exception _e1)
@@ -108,23 +108,23 @@ namespace LanroRex
 				VB6Helpers.SetError(_e1);
 				if (irm != null)
 				{
-					irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtError, "FS-076: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtError, "FS-076: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// On any exception the result is Null with mcInvalid, so callers always get a
 				// value object rather than an exception.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = ElriraDP.MonitorCodeEnum.mcInvalid;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcInvalid;
 				return Result;
 			}
 		}
 
 
 
-		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.mtInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 

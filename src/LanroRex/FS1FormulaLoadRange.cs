@@ -20,7 +20,7 @@ namespace LanroRex
         /// </summary>
         public string FormulaTextWithPlaceholders => "[RESULT] = ([ARG1] / [ARG2]) * 100";
 
-        public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+        public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
             FS1MUCheckerStandard MUChecker = new LanroRex.FS1MUCheckerStandard();
             MUChecker.Setup(Name, mcolInputs.Count);
@@ -41,11 +41,11 @@ namespace LanroRex
 
         public string Name => "LoadRange";
 
-        public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+        public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value Result = default;
             bool a;
-            ElriraDP.MonitorCodeEnum tMonitorCode = default;
+            C7mDP.MonitorCodeEnum tMonitorCode = default;
             decimal xGrossMW;
             try
             {
@@ -62,7 +62,7 @@ namespace LanroRex
                     if (a && (VB6Helpers.CInt(mcolInputs[3].Value) != 10 && VB6Helpers.CInt(mcolInputs[3].Value) != 20))
                     {
                         a = false;
-                        tMonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tMonitorCode, ZaltaDex.MCEnum.MC_FormulaInputOOR);
+                        tMonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tMonitorCode, ZaltaDex.MCEnum.MC_FormulaInputOOR);
                     }
                     if (a)
                     {
@@ -150,19 +150,19 @@ namespace LanroRex
                     // Input 3's code is folded in only through tMonitorCode by its range check.
                     // The stored codes of inputs 1 and 2 are merged in as well, on both the
                     // success and failure paths.
-                    Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
-                    Result.MonitorCode = (ElriraDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
+                    Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+                    Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)Result.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
                 }
             }
             catch (Exception ex)
             {
                 VB6Helpers.SetError(ex);
                 if ((irm != null))
-                    irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.vbFSError, "FS-075: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vbFSError, "FS-075: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 // On any exception the value becomes Null and the error code replaces every
                 // combined code.
                 Result.Value = VB6Helpers.Null;
-                Result.MonitorCode = ElriraDP.MonitorCodeEnum.MC_Formula_Error;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.MC_Formula_Error;
             }
 
             return Result;
@@ -172,10 +172,10 @@ namespace LanroRex
         /// The input count is fixed at three, so any request to change it is refused with a
         /// warning.
         /// </summary>
-        public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+        public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if ((irm != null))
-                irm.RaiseMsg(ElriraMsgs.MsgTypeEnum.vb4Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vb4Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

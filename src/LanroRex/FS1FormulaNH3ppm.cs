@@ -17,7 +17,7 @@ namespace LanroRex
 		{
 			// Exactly four inputs, indexed 1 to 4: NH3 flow, heat input, F-factor and O2
 			// percentage.
-			mcolInputs.Setup(count: 4);
+			mcolInputs.Setup(lngInputCount: 4);
 		}
 		
 		public string FormulaText
@@ -36,12 +36,12 @@ namespace LanroRex
 			}
 		}
 		
-		public Collection6 GetMUCheckers(ElriraMsgs.IRaiseMsg irm)
+		public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
 			var colvoidRetVal = default(Collection6);
 			FS1IMUChecker var_objbase;
 			FS1MUCheckerStandard objStandard = new FS1MUCheckerStandard();
-			objStandard.Setup(formulaName: Name, numOfInputs: mcolInputs.Count);
+			objStandard.Setup(strFormulaName: Name, lngInputCount: mcolInputs.Count);
 			var_objbase = objStandard;
 			var_objbase.MUResult.ExpectedMeasUnits = "ppm";
 			var_objbase.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
@@ -71,14 +71,14 @@ namespace LanroRex
 			}
 		}
 		
-		public FS1Value Result(ElriraMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
+		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			decimal dblNH3Flow_lbs_hr = default(decimal);
 			decimal dblFFactor = default(decimal);
 			decimal dblO2 = default(decimal);
 			var objvoidRetVal = default(FS1Value);
-			ElriraDP.MonitorCodeEnum enmMasterMonCode;
-			enmMasterMonCode = default(ElriraDP.MonitorCodeEnum);
+			C7mDP.MonitorCodeEnum enmMasterMonCode;
+			enmMasterMonCode = default(C7mDP.MonitorCodeEnum);
 			try
 			{
 				bool blnCanCalc;
@@ -105,10 +105,10 @@ namespace LanroRex
 				// Status is merged from every input even when the range checks blocked the
 				// calculation, so Value stays unset but the result still carries the inputs'
 				// codes.
-				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) enmMasterMonCode, enm2: (ZaltaDex.MCEnum) mcolInputs[1].MonitorCode);
-				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[2].MonitorCode);
-				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[3].MonitorCode);
-				objvoidRetVal.MonitorCode = (ElriraDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enm1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, enm2: (ZaltaDex.MCEnum) mcolInputs[4].MonitorCode);
+				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) enmMasterMonCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[1].MonitorCode);
+				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[2].MonitorCode);
+				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[3].MonitorCode);
+				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[4].MonitorCode);
 				return objvoidRetVal;
 			}
 			catch (Exception excep)
@@ -116,13 +116,13 @@ namespace LanroRex
 				VB6Helpers.SetError(excep);
 				if (irm != null)
 				{
-					irm.RaiseMsg(enmType: ElriraMsgs.MsgTypeEnum.ErrorDebug, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.ErrorDebug, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
 				// Any failure gives a Null value with BadBadData, so callers get a result instead
 				// of an exception.
 				objvoidRetVal.Value = VB6Helpers.Null;
-				objvoidRetVal.MonitorCode = ElriraDP.MonitorCodeEnum.BadBadData;
+				objvoidRetVal.MonitorCode = C7mDP.MonitorCodeEnum.BadBadData;
 				return objvoidRetVal;
 			}
 		}
@@ -130,11 +130,11 @@ namespace LanroRex
 		/// <summary>
 		/// The input count is fixed at four; the request is always refused and false returned.
 		/// </summary>
-		public bool SetVariableInputQuantity(ElriraMsgs.IRaiseMsg irm, int lngCount)
+		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(enmType: ElriraMsgs.MsgTypeEnum.WarningDebug, strMsg: "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.WarningDebug, strMsg: "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			
 			return false;

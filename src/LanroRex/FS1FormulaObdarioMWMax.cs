@@ -3,8 +3,6 @@ using System;
 using System.Runtime.CompilerServices;
 using CodeArchitects.VB6Library;
 using Microsoft.VisualBasic.CompilerServices;
-using static CodeArchitects.VB6Library.Strings;
-using static CodeArchitects.VB6Library.FileSystem;
 using static Microsoft.VisualBasic.Interaction;
 using static CodeArchitects.VB6Library.VB6Helpers;
 #pragma warning restore 108

@@ -1,7 +1,7 @@
 using System;
 using CodeArchitects.VB6Library;
-using ElriraDP;
-using ElriraMsgs;
+using C7mDP;
+using C7mMsgs;
 using ZaltaDex;
 using Microsoft.VisualBasic;
 

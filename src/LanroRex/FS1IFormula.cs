@@ -1,5 +1,5 @@
 using CodeArchitects.VB6Library;
-using ElriraMsgs;
+using C7mMsgs;
 
 namespace LanroRex
 {

@@ -165,7 +165,7 @@ namespace LanroRex {
         return "Formula 0010";
       }
     }
-    public FS1Value Result(IRaiseMsg irm, int lngSourcePID, ZaltaDex.FSDiluentOptions lngDilOp) {
+    public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
       FS1Value result = null;
       try {
         bool bOK;

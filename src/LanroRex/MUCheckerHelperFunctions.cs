@@ -1,5 +1,5 @@
 using LanroRex;
-using ElriraMsgs;
+using C7mMsgs;
 using ZaltaDex;
 
 namespace LanroRex

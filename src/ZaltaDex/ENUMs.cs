@@ -84,7 +84,32 @@ namespace ZaltaDex
         /// </summary>
         MC_LowestPriorityGood = MC_Normal,
         MC_LowestPriorityDown = MC_ProcessDown,
-        MC_LowestPriorityInvalid = MC_DarsMalf
+        MC_LowestPriorityInvalid = MC_DarsMalf,
+        /// <summary>
+        /// The codes below lie above MaxMonitorCode, so IsMonitorCode reports them as not real
+        /// monitor codes and CombineMonitorCodes must not be given them.
+        /// </summary>
+        MC_Stored_Intermediate = 85,
+        MC_HourlyDataCap = 86,
+        MC_UnusedSubValue = 87,
+        MC_CalOrMaint = 88,
+        MC_Maintenance = 89,
+        MC_OutOfRange = 90,
+        MC_ProcessUp = 91,
+        MC_ProcessUpCapped = 92,
+        MC_Filled = 93,
+        MC_DownHourMissingData = 94,
+        MC_Invalid = 95,
+        MC_ValueOORCalHr = 96,
+        MC_ValueOORMaint = 97,
+        MC_Excluded = 98,
+        MC_90DayOlderData = 99,
+        /// <summary>Starting codes that any code combined onto them replaces.</summary>
+        Unknown = MC_Normal,
+        SODA = MC_Normal,
+        /// <summary>A formula that could not compute its value.</summary>
+        CouldNotCalcOrCheck = MC_DarsMalf,
+        ErrorWhileCalcOrCheck = MC_DarsMalf
 }
 
 }

@@ -1,6 +1,6 @@
 using CodeArchitects.VB6Library;
-using ElriraMsgs;
-using ElriraDP;
+using C7mMsgs;
+using C7mDP;
 
 namespace ZaltaDex
 {

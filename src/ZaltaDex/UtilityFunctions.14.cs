@@ -9,7 +9,7 @@ namespace ZaltaDex
     /// Stateless string, date and display helpers. All text comparisons use binary (case-sensitive,
     /// ordinal) matching.
     /// </summary>
-    internal static class UtilityFunctions
+    internal static partial class UtilityFunctions
     {
         /// <summary>
         /// Percent-encodes each listed reserved or punctuation character, plus space, CR, LF and

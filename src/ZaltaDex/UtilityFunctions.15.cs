@@ -1,16 +1,10 @@
 using System;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using C7Messages;
-using C7Constants;
 using System.Runtime.CompilerServices;
 using CodeArchitects.VB6Library;
-using C7m;
 using C7mMsgs;
 using C7mDP;
-using System.Windows.Forms;
-using C7mI;
-using static C7mMsgs.C7MsgCls;
 
 namespace ZaltaDex
 {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace ZaltaDex
 {
-  internal static class UtilityFunctions
+  internal static partial class UtilityFunctions
   {
     public static string ConvertNumericArrayToCommaDelimitedList(dynamic varTagList, string strDelimiter)
     {

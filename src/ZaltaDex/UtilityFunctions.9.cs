@@ -3,9 +3,6 @@ using System;
 using CodeArchitects.VB6Library;
 using Microsoft.VisualBasic;
 
-using static C7m.CoreModule7a;
-using static C7m.DataModule;
-using static C7mMsgs.DialogModuleFunctions;
 
 
 namespace ZaltaDex

@@ -4,7 +4,6 @@
 #pragma warning disable CS0414 // Variable Is assigned but never used
 
 using CodeArchitects.VB6Library;
-using CodeArchitects.VBLibrary;
 using System;
 namespace ZaltaDex
 {

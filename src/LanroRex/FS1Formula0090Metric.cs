@@ -88,7 +88,7 @@ namespace LanroRex
 				VB6Helpers.SetError(exc);
 				if (irm != null) irm.RaiseMsg(MsgTypeEnum.mstWarning, "FS-390: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = (MonitorCodeEnum)(MCEnum.CouldNotCalcOrCheck + MCEnum.ErrorWhileCalcOrCheck);
+				Result.MonitorCode = (MonitorCodeEnum)(MCEnum.CouldNotCalcOrCheck | MCEnum.ErrorWhileCalcOrCheck);
 				return Result;
 			}
 		}
