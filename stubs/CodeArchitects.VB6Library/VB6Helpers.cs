@@ -1,6 +1,7 @@
 // Stand-in for the VB6 migration runtime (CodeArchitects.VB6Library): only the members that LanroRex
 // calls, each doing VB6's work, handed on to Microsoft.VisualBasic where that does the same.
 using System;
+using System.Globalization;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using VBStrings = Microsoft.VisualBasic.Strings;
@@ -15,18 +16,50 @@ namespace CodeArchitects.VB6Library
         public string ProgID { get; }
     }
 
+    /// <summary>A VB6 run-time error raised by number, as Err.Raise raises it.</summary>
+    public sealed class VB6Exception : Exception
+    {
+        public VB6Exception(int number, string description) : base(description) { Number = number; }
+        public int Number { get; }
+    }
+
     /// <summary>VB6's global Err object.</summary>
     public sealed class ErrObject6
     {
-        public int Number => Information.Err().Number;
-        public string Description => Information.Err().Description;
+        public int Number { get; private set; }
+        public string Description { get; private set; } = "";
+
+        /// <summary>VB6's own text for a run-time error number, or null where it has none.</summary>
+        internal static string ErrorText(int number)
+        {
+            string text = Conversion.ErrorToString(number);
+            return text == Conversion.ErrorToString(1) ? null : text.TrimEnd('.');
+        }
+
+        internal void Set(Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            if (ex is VB6Exception vb6)
+            {
+                Number = vb6.Number;
+                Description = vb6.Message;
+                return;
+            }
+            Number = Information.Err().Number;
+            Description = ErrorText(Number) ?? ex.Message;
+        }
 
         public void Raise(int number, object source = null, object description = null)
         {
-            Information.Err().Raise(number, source, description);
+            throw new VB6Exception(number, description as string ?? ErrorText(number) ?? "Application-defined or object-defined error");
         }
 
-        public void Clear() { Information.Err().Clear(); }
+        public void Clear()
+        {
+            ProjectData.ClearProjectError();
+            Number = 0;
+            Description = "";
+        }
     }
 
     public static class VB6Helpers
@@ -41,14 +74,14 @@ namespace CodeArchitects.VB6Library
         /// <summary>Fills Err.Number and Err.Description from an exception, as an On Error handler would.</summary>
         public static void SetError(Exception ex)
         {
-            ProjectData.SetProjectError(ex);
+            Err.Set(ex);
         }
 
         private static object NotNull(object value)
         {
             if (value is DBNull)
             {
-                Information.Err().Raise(94); // Invalid use of Null
+                throw new VB6Exception(94, "Invalid use of Null");
             }
             return value;
         }
@@ -68,6 +101,8 @@ namespace CodeArchitects.VB6Library
             {
                 case null: return "";
                 case bool b: return b ? "True" : "False";
+                case double d: return d.ToString("G15", CultureInfo.CurrentCulture);
+                case float f: return f.ToString("G7", CultureInfo.CurrentCulture);
                 default: return Conversions.ToString(value);
             }
         }
@@ -137,8 +172,9 @@ namespace CodeArchitects.VB6Library
         public static string Replace(string expression, string find, string replacement, int start = 1, int count = -1, CompareMethod compare = CompareMethod.Binary) =>
             VBStrings.Replace(expression, find, replacement, start, count, compare) ?? "";
 
+        /// <summary>As in VB6, an empty expression gives an empty array.</summary>
         public static string[] Split(string expression, string delimiter = " ", int limit = -1, CompareMethod compare = CompareMethod.Binary) =>
-            VBStrings.Split(expression, delimiter, limit, compare);
+            string.IsNullOrEmpty(expression) ? new string[0] : VBStrings.Split(expression, delimiter, limit, compare);
 
         public static int LBound(Array array, int dimension = 1) => Information.LBound(array, dimension);
         public static int UBound(Array array, int dimension = 1) => Information.UBound(array, dimension);
