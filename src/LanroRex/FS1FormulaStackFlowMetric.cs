@@ -158,7 +158,7 @@ namespace LanroRex
       catch (Exception exc)
       {
         SetError(exc);
-        irm?.RaiseMsg((MsgTypeEnum)4356, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
+        irm?.RaiseMsg(MsgTypeEnum.mtDevError4356, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
         // On any exception the value is cleared and marked as failing the range check, so callers
         // still get a value object rather than an exception.
         objValue.Value = Null;
