@@ -134,11 +134,9 @@ public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions
         {
             irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cMsgTypeErrDialog, "FS-073: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
         }
-        // These assignments are made to the result object, but the method still returns null to
-        // the caller.
         _retval.Value = VB6Helpers.Null;
         _retval.MonitorCode = MonitorCodeEnum.cMCBadCalculationData;
-        return null;
+        return _retval;
     }
 }
         const string cExpectedMeasUnitsForInputs1And2_TimeTypes1And2 = "mmbtu/hr|MW|MWe|GJ/hr|lb/MW|lbs/MW";
