@@ -90,14 +90,14 @@ namespace LanroRex
                     // Inputs 4–6 are new x, lower limit and upper limit. The lower limit is tested
                     // first, so if limit 5 exceeds limit 6 the result is clamped to input 5.
                     // Example: x=12, limits 0..10 gives 10.
-                    dblNewX = (decimal)mcolInputs[4].Value;
+                    dblNewX = VB6Helpers.CDec(mcolInputs[4].Value);
                     if (dblNewX < VB6Helpers.CDec(mcolInputs[5].Value))
                     {
-                        dblNewX = (decimal)mcolInputs[5].Value;
+                        dblNewX = VB6Helpers.CDec(mcolInputs[5].Value);
                     }
                     else if (dblNewX > VB6Helpers.CDec(mcolInputs[6].Value))
                     {
-                        dblNewX = (decimal)mcolInputs[6].Value;
+                        dblNewX = VB6Helpers.CDec(mcolInputs[6].Value);
                     }
 
                     // Example: point (2, 5), slope 3, clamped x 4 gives 5 + 3*(4-2) = 11.
