@@ -98,7 +98,7 @@ namespace LanroRex
                     // The dry reading must be at least the wet reading plus 0.2, e.g. wet 12.0
                     // needs dry of at least 12.2; this keeps the divisor away from the wet value
                     // and from zero.
-                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[1].Value) + 0.2m));
+                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[1].Value) - 0.2m));
                 }
 
                 if (ReadyForCalc)
