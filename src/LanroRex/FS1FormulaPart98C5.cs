@@ -99,8 +99,9 @@ namespace LanroRex
 					resultRet.Value = (44M / 12M) * VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * (VB6Helpers.CDec(mcolInputs[3].Value) / VB6Helpers.CDec(mcolInputs[4].Value)) * 0.001M;
 				}
 
-				// The result always takes input 1's monitor code, even when the range checks fail.
-				resultRet.MonitorCode = mcolInputs[1].MonitorCode;
+				// The range-check code is combined with input 1's monitor code, so a failed check
+				// never leaves a good code on a result without a value.
+				resultRet.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMonitorCode, (MCEnum)mcolInputs[1].MonitorCode);
 				return resultRet;
 			}
 
