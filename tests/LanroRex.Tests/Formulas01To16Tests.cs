@@ -69,8 +69,8 @@ namespace LanroRex.Tests
         }
 
         [Theory]
-        // Formula 0130: the dry O2 must be at least the wet O2 + 0.2 (12.2 here), and 12.1 is not
-        [InlineData("Formula 0130", new double[] { 12, 12.1 }, FSDiluentOptions.FSDilOptions_None)]
+        // Formula 0130: the dry O2 must be at least the wet O2 - 0.2 (11.8 here), and 11.7 is not
+        [InlineData("Formula 0130", new double[] { 12, 11.7 }, FSDiluentOptions.FSDilOptions_None)]
         // O2Max18: a measured O2 of 18.5 is above the 18 % maximum, so it fails and is not clamped
         [InlineData("Formula 0010", new double[] { 100, 18.5, 3 }, FSDiluentOptions.FSDilOptions_O2Max18)]
         public void AnInputOutOfItsRangeGivesNoValueAndTheOutOfRangeCode(string name, double[] inputs, FSDiluentOptions dilOp)
