@@ -37,7 +37,7 @@ namespace LanroRex
 		{
 			get
 			{
-				return "EmissionLimit = (Temp-50)*(M100 - 50) + K100 - (((M100 - M75)*(Temp - 50) + K100 - K75)/25) * (100 - Load)";
+				return "EmissionLimit = (Temp-50)*M100 + K100 - (((M100 - M75)*(Temp - 50) + K100 - K75)/25) * (100 - Load)";
 			}
 		}
 		

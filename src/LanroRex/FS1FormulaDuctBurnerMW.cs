@@ -35,7 +35,7 @@ namespace LanroRex
             get
             {
                 string result = default;
-                result = "[RESULT] = [ARG2] + [ARG3] * X + [ARG4] * X^2 + [ARG5] * X^3 + [ARG6] * X^4 + [ARG7] * X^5\r\n  X = [ARG1]";
+                result = "[RESULT] = [ARG1] * [ARG2] / 3.413";
                 return result;
             }
         }

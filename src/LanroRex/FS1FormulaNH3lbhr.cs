@@ -27,7 +27,7 @@ namespace LanroRex
             mcolInputs.Setup(4);
         }
 
-        public string FormulaText => "NH3 lb/hr = NH3 injection * ((NO:NO2 ratio factor) * (SCR NOx - stack NOx))";
+        public string FormulaText => "NH3 lb/hr = NH3 injection - ((NO:NO2 ratio factor) * (SCR NOx - stack NOx))";
 
         public string FormulaTextWithPlaceholders => "[RESULT] = [ARG1] - ([ARG2] * ([ARG3] - [ARG4]))";
 
