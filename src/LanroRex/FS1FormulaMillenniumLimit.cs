@@ -182,6 +182,12 @@ namespace LanroRex
 					resRV.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMonitorCode, (MCEnum)mcolInputs[1].MonitorCode);
 					resRV.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)resRV.MonitorCode, (MCEnum)mcolInputs[2].MonitorCode);
 				}
+				else
+				{
+					// No value: the combined code goes out, and a failure code where it is still good.
+					if (MonitorProcessCodeFunctions.IsMonitorCodeGood((MCEnum)lngMonitorCode)) { lngMonitorCode = MonitorCodeEnum.mcError; }
+					resRV.MonitorCode = lngMonitorCode;
+				}
 			}
 
 			catch (Exception exc)
