@@ -76,7 +76,7 @@ namespace LanroRex
 		{
 			get
 			{
-				return "Obvibex-Talnevex Limit";
+				return "Obvibex-Nassau Limit";
 			}
 		}
 
