@@ -27,7 +27,7 @@ namespace LanroRex
             mcolInputs.Setup(4);
         }
 
-        public string FormulaText => "NH3 lb/hr = NH3 injection * ((NO:NO2 ratio factor) * (SCR NOx - stack NOx))";
+        public string FormulaText => "NH3 lb/hr = NH3 injection - ((NO:NO2 ratio factor) * (SCR NOx - stack NOx))";
 
         public string FormulaTextWithPlaceholders => "[RESULT] = [ARG1] - ([ARG2] * ([ARG3] - [ARG4]))";
 
@@ -68,7 +68,7 @@ namespace LanroRex
 
         public FS1Inputs Inputs => mcolInputs;
 
-        public string Name => "Formula NH3 lbhr";
+        public string Name => "NH3 lb/hr";
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
