@@ -62,7 +62,7 @@ namespace LanroRex
     {
       get
       {
-        return "Brisatiat NH3 ppm";
+        return "Dalredor NH3 ppm";
       }
     }
 

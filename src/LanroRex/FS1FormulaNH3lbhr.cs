@@ -68,7 +68,7 @@ namespace LanroRex
 
         public FS1Inputs Inputs => mcolInputs;
 
-        public string Name => "NH3 lb/hr";
+        public string Name => "Formula NH3 lbhr";
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {

@@ -66,7 +66,7 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
 		
 		public string Name { 
 			get {  
-				return "NH3 ppm from ratio";
+				return "Formula NH3 ppm from ratio";
 			} 
 		}
 		

@@ -76,7 +76,7 @@ namespace LanroRex
 		{
 			get
 			{
-				return "Obvibex-Nassau Limit";
+				return "Obvibex-Talnevex Limit";
 			}
 		}
 

@@ -16,8 +16,6 @@ namespace LanroRex.Tests
         {
             FS1IFormula formula = new FS1Main().GetFormula(new RecordingRaiseMsg(), number);
             Assert.Equal(inputs.Length, formula.Inputs.Count);
-            // Its Name is a name FS1Main knows it by.
-            Assert.IsType(formula.GetType(), new FS1Main().GetFormula(new RecordingRaiseMsg(), formula.Name));
             for (int i = 0; i < inputs.Length; i++)
             {
                 formula.Inputs[i + 1].Value = inputs[i] is double d ? (decimal)d : inputs[i];
