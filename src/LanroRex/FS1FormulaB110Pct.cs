@@ -91,7 +91,7 @@ namespace LanroRex
                     if (blnCheck)
                     {
                         // prüfen auf Paar
-                        decRefValue = (decimal)mcolInputs[3].Value;
+                        decRefValue = VB6Helpers.CDec(mcolInputs[3].Value);
 
                         // The tolerance is 10% of input 3. For example, a reference of 200 gives a
                         // tolerance of 20, so input 2 must lie between 180 and 220. A negative

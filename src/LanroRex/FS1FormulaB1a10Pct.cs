@@ -85,7 +85,7 @@ namespace LanroRex
                     if (blnCheck)
                     {
                         // prüfen auf Paar
-                        decRefValue = (decimal)mcolInputs[3].Value;
+                        decRefValue = VB6Helpers.CDec(mcolInputs[3].Value);
 
                         // The band is plus or minus 10% of input 3. For example, a reference of 50
                         // gives a band from 45 to 55 for input 2.

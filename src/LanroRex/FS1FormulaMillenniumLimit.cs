@@ -119,11 +119,11 @@ namespace LanroRex
 				{
 					// Clamped to 0-105, the span of the table's temperature points, so GetLimit
 					// only interpolates.
-					sngAmbientTemp = (decimal)mcolInputs[1].Value;
+					sngAmbientTemp = VB6Helpers.CDec(mcolInputs[1].Value);
 					if (sngAmbientTemp < 0.0m) { sngAmbientTemp = 0.0m; }
 					else if (sngAmbientTemp > 105.0m) { sngAmbientTemp = 105.0m; }
 					blnMethod4CEMSubstituionForPM = VB6Helpers.CBool(mcolInputs[3].Value);
-					sngLoadRange = (decimal)mcolInputs[2].Value;
+					sngLoadRange = VB6Helpers.CDec(mcolInputs[2].Value);
 					// The load floor depends on the substitution flag. It is 75 with substitution
 					// and 62 without, because those are the lowest tabulated loads each mode uses.
 					if (blnMethod4CEMSubstituionForPM)

@@ -103,7 +103,7 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 			if (blnContinue & mcolInputs[1].CheckNumericRange(ref intMC, 0) & mcolInputs[2].CheckNumericRange(ref intMC, 0) & mcolInputs[3].CheckNumericRange(ref intMC, 0, 50) & mcolInputs[4].CheckNumericRange(ref intMC, 0) & mcolInputs[5].CheckNumericRange(ref intMC, 0, 100)) {
 				
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[1].MonitorCode)) {
-					decTemp = (decimal) mcolInputs[1].Value;
+					decTemp = VB6Helpers.CDec(mcolInputs[1].Value);
 					blnUsedB = true;
 				}
 				
@@ -113,7 +113,7 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 				}
 				
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[4].MonitorCode)) {
-					decMassluX = (decimal) mcolInputs[4].Value;
+					decMassluX = VB6Helpers.CDec(mcolInputs[4].Value);
 					blnUsedX = true;
 				}
 				

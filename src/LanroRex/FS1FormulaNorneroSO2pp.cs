@@ -104,7 +104,7 @@ namespace LanroRex
 					// and only the flows whose monitors are not down count toward the heat input.
 					if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[2].MonitorCode))
 					{
-						eStackFlow = (decimal) (mcolInputs[2].Value);
+						eStackFlow = VB6Helpers.CDec(mcolInputs[2].Value);
 						bUsedStackFlowCorr = true;
 					}
 					if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[3].MonitorCode))
@@ -115,7 +115,7 @@ namespace LanroRex
 					
 					if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[5].MonitorCode))
 					{
-						eFuelFlow = (decimal) (mcolInputs[5].Value);
+						eFuelFlow = VB6Helpers.CDec(mcolInputs[5].Value);
 						bUsedFuelFlow = true;
 					}
 					

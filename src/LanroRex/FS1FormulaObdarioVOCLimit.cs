@@ -76,10 +76,8 @@ namespace LanroRex {
                 // codes to localResult. With && a failure on input 1 would skip the check on input
                 // 2.
                 if ((proceed & (mcolInputs[1].CheckNumericRange(ref localResult, 0) & mcolInputs[2].CheckNumericRange(ref localResult)))) {
-                    // The direct casts require each Value to hold a decimal. Anything else throws
-                    // and goes to the error path.
-                    Perc_basis = ((decimal)(mcolInputs[1].Value));
-                    MaxTemp = ((decimal)(mcolInputs[2].Value));
+                    Perc_basis = (VB6Helpers.CDec(mcolInputs[1].Value));
+                    MaxTemp = (VB6Helpers.CDec(mcolInputs[2].Value));
                     // Below 50% there is no applicable limit, so the result is Null rather than a
                     // number.
                     if ((Perc_basis < 50m)) {

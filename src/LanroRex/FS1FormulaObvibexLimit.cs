@@ -135,7 +135,7 @@ namespace LanroRex
 
 				if (blnGoodVal)
 				{
-					dblLoad = (decimal)mcolInputs[1].Value;
+					dblLoad = VB6Helpers.CDec(mcolInputs[1].Value);
 					// Load is held to 0–120 before any formula uses it, so every linear limit
 					// stays within the values it gives at those two ends.
 					if (dblLoad < 0)
@@ -147,7 +147,7 @@ namespace LanroRex
 						dblLoad = 120;
 					}
 
-					dblTemperature = (decimal)mcolInputs[2].Value;
+					dblTemperature = VB6Helpers.CDec(mcolInputs[2].Value);
 					if (dblTemperature < 0)
 					{
 						// Only negative temperatures are raised to 0. There is no upper clamp.

@@ -66,11 +66,11 @@ namespace LanroRex
 					// Inputs 1–6 are indexed from 1; input 4 is X before clamping. The order of
 					// the checks is lower bound first, so if the lower bound exceeds the upper, X
 					// ends at the lower bound.
-					curRangeLimit = (decimal) (dynamic) mcolInputs[4].Value;
+					curRangeLimit = CDec(mcolInputs[4].Value);
 					if (curRangeLimit < CDec(mcolInputs[5].Value)) {
-						curRangeLimit = (decimal) (dynamic) mcolInputs[5].Value;
+						curRangeLimit = CDec(mcolInputs[5].Value);
 					} else if (curRangeLimit > CDec(mcolInputs[6].Value)) {
-						curRangeLimit = (decimal) (dynamic) mcolInputs[6].Value;
+						curRangeLimit = CDec(mcolInputs[6].Value);
 					} // if ( curRangeLimit < CDec(mcolInputs[5].Value)
 					// Example: ARG1=2, ARG2=3, ARG3=1, X clamped to 4 gives 2*16 + 3*4 + 1 = 45.
 					Result.Value = CDec(mcolInputs[1].Value) * (curRangeLimit * curRangeLimit) + CDec(mcolInputs[2].Value) * curRangeLimit + CDec(mcolInputs[3].Value);

@@ -17,7 +17,7 @@ namespace LanroRex
 		public string FormulaText
 		{
 			get { 
-				return "result = [(Power + (((HPSteamEnth-HPFeedWaterEnth)*HPFeedFlow - (LPSteamEnth-LPFeedWaterEnth)*LPFeedFlow)) * 2.778Me-4)/(Gas*LHV*2.778Me-4)]*100%";
+				return "result = [(Power + (((HPSteamEnth-HPFeedWaterEnth)*HPFeedFlow + (LPSteamEnth-LPFeedWaterEnth)*LPFeedFlow)) * 2.778Me-4)/(Gas*LHV*2.778Me-4)]*100%";
 			}
 		}
 
