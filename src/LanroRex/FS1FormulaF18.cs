@@ -41,8 +41,8 @@ public class FS1FormulaF18 : FS1IFormula
         obj = checker;
         obj.MUResult.ExpectedMeasUnits = "MJ/hr|GJ/hr";
         // In the metric form, the result's numerator (MJ or GJ) is matched against the denominator
-        // of input 4, as given by the index here.
-        obj.MUResult.IndexOfOtherDenominatorToMatchWithThisNumerator = 4;
+        // of input 3, the F-factor (dscf/MJ or dsm3/GJ).
+        obj.MUResult.IndexOfOtherDenominatorToMatchWithThisNumerator = 3;
         // The metric flow rate may be written in any of these spellings, with or without the N
         // prefix and the ^ sign.
         obj.MUInputs[1].ExpectedMeasUnits = "m3h|m^3h|m3hr|m^3hr|m3/h|m^3/h|m3/hr|m^3/hr|Nm3/h|Nm^3/h|Nm3/hr|Nm^3/hr";
