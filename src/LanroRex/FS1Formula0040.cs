@@ -48,11 +48,11 @@ namespace LanroRex {
                 if (bolSuccess) {
                     // Uses non-short-circuit & so all three range checks always run, letting each
                     // one update mc even after an earlier check has failed.
-                    if (this.mcolInputs[1].CheckNumericRange(ref mc)& this.mcolInputs[2].CheckNumericDiluentRange(lngDilOp,ref mc) & this.mcolInputs[3].CheckNumericRange(ref mc)) {
+                    if (this.mcolInputs[1].CheckNumericRange(ref mc)& this.mcolInputs[2].CheckNumericDiluentRange(lngDilOp,ref mc, true) & this.mcolInputs[3].CheckNumericRange(ref mc)) {
                         // Same as MeasuredEmissionValue * DesiredCO2Correction / CO2InFlueGas,
                         // with ARG2 as flue gas CO2 and ARG3 as the reference. Example: 100 ppm *
-                        // (15 / 10) = 150 ppm corrected. A zero ARG2 throws, and the catch reports
-                        // a malfunction.
+                        // (15 / 10) = 150 ppm corrected. ARG2 is checked as CO2, so a zero ARG2
+                        // fails its range check.
                         functionReturnValue.Value = CDec(this.mcolInputs[1].Value) * (CDec(this.mcolInputs[3].Value) / CDec(this.mcolInputs[2].Value));
                     }
                 }

@@ -84,6 +84,8 @@ namespace LanroRex.Tests
         [Theory]
         // O2Cap19: O2 19.5 is clamped to 19; 100 * (20.9 - 3) / (20.9 - 19) = 1790 / 1.9 = 942.1053
         [InlineData("Formula 0010", new double[] { 100, 19.5, 3 }, FSDiluentOptions.FSDilOptions_O2Cap19, 942.1053)]
+        // CO2Cap5: Formula 0040's flue-gas CO2 of 4 is raised to 5; 60 * (12 / 5) = 144
+        [InlineData("Formula 0040", new double[] { 60, 4, 12 }, FSDiluentOptions.FSDilOptions_CO2Cap5, 144.0)]
         public void ACappedDiluentIsClampedAndAddsTheDiluentCapCode(string name, double[] inputs, FSDiluentOptions dilOp, double expected)
         {
             FS1Value result = Compute(new RecordingRaiseMsg(), name, inputs, dilOp);
