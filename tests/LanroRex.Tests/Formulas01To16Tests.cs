@@ -14,12 +14,7 @@ namespace LanroRex.Tests
 
         private static FS1Value Compute(RecordingRaiseMsg irm, string name, double[] inputs, FSDiluentOptions dilOp)
         {
-            FS1IFormula formula = new FS1Main().GetFormula(irm, name);
-            Assert.Equal(inputs.Length, formula.Inputs.Count);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                formula.Inputs[i + 1].Value = (decimal)inputs[i];
-            }
+            FS1IFormula formula = Caller.SetInputs(new FS1Main().GetFormula(irm, name), Array.ConvertAll(inputs, x => (object)(decimal)x));
             return formula.Result(irm, 0, dilOp);
         }
 

@@ -9,12 +9,7 @@ namespace LanroRex.Tests
     {
         private static FS1Value Run(RecordingRaiseMsg irm, string name, FSDiluentOptions dilOpt, double[] inputs)
         {
-            FS1IFormula formula = new FS1Main().GetFormula(irm, name);
-            Assert.Equal(inputs.Length, formula.Inputs.Count);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                formula.Inputs[i + 1].Value = inputs[i];
-            }
+            FS1IFormula formula = Caller.SetInputs(new FS1Main().GetFormula(irm, name), System.Array.ConvertAll(inputs, x => (object)x));
             return formula.Result(irm, 0, dilOpt);
         }
 

@@ -10,11 +10,7 @@ namespace LanroRex.Tests
     {
         private static FS1Value Run(string name, FSDiluentOptions dilOp, object[] inputs, RecordingRaiseMsg irm, int pid = 0)
         {
-            FS1IFormula formula = new FS1Main().GetFormula(irm, name);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                formula.Inputs[i + 1].Value = inputs[i];
-            }
+            FS1IFormula formula = Caller.SetInputs(new FS1Main().GetFormula(irm, name), inputs);
             return formula.Result(irm, pid, dilOp);
         }
 

@@ -14,13 +14,7 @@ namespace LanroRex.Tests
         /// <summary>Looks the formula up and sets its inputs (a double is given as the decimal it reads as).</summary>
         private static FS1IFormula WithInputs(string number, params object[] inputs)
         {
-            FS1IFormula formula = new FS1Main().GetFormula(new RecordingRaiseMsg(), number);
-            Assert.Equal(inputs.Length, formula.Inputs.Count);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                formula.Inputs[i + 1].Value = inputs[i] is double d ? (decimal)d : inputs[i];
-            }
-            return formula;
+            return Caller.SetInputs(new FS1Main().GetFormula(new RecordingRaiseMsg(), number), inputs);
         }
 
         private static FS1Value Run(string number, RecordingRaiseMsg irm, params object[] inputs)

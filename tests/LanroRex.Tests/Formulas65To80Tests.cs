@@ -11,12 +11,7 @@ namespace LanroRex.Tests
     {
         private static FS1Value Run(string name, FSDiluentOptions dilOp, RecordingRaiseMsg irm, params object[] inputs)
         {
-            FS1IFormula formula = new FS1Main().GetFormula(irm, name);
-            Assert.Equal(inputs.Length, formula.Inputs.Count);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                formula.Inputs[i + 1].Value = inputs[i];
-            }
+            FS1IFormula formula = Caller.SetInputs(new FS1Main().GetFormula(irm, name), inputs);
             return formula.Result(irm, 0, dilOp);
         }
 

@@ -12,14 +12,7 @@ namespace LanroRex.Tests
         private static FS1Value Run(RecordingRaiseMsg irm, string name, int count, object[] inputs)
         {
             FS1IFormula formula = count == 0 ? new FS1Main().GetFormula(irm, name) : new FS1Main().GetFormula2(irm, name, count);
-            for (int i = 0; i < inputs.Length; i++)
-            {
-                if (inputs[i] != null)
-                {
-                    formula.Inputs[i + 1].Value = inputs[i];
-                }
-            }
-            return formula.Result(irm, 0, FSDiluentOptions.FSDilOptions_None);
+            return Caller.SetInputs(formula, inputs).Result(irm, 0, FSDiluentOptions.FSDilOptions_None);
         }
 
         [Theory]
