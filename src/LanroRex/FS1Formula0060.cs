@@ -120,7 +120,7 @@ namespace LanroRex
 					// Static pressure may be negative but must not go below minus the barometric
 					// pressure, so absolute pressure PS stays at or above zero; this runs only
 					// after input 4 passed its own check.
-					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, -9999m, -9999m, VB6Helpers.CDec(-mcolInputs[4].Value));
+					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[4].Value));
 				}
 
 

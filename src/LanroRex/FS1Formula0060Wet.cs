@@ -93,7 +93,7 @@ namespace LanroRex
 				{
                     // Input 4 is checked only after the others pass, because its limit is taken
                     // from input 3's value, which must already be valid.
-                    pblnInputCheck &= mcolInputs[4].CheckNumericRange(ref plngMonitorCodePart, -9999m, -9999m, VB6Helpers.CDec(-mcolInputs[3].Value));
+                    pblnInputCheck &= mcolInputs[4].CheckNumericRange(ref plngMonitorCodePart, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[3].Value));
 				}
 
 				if (pblnInputCheck)

@@ -115,7 +115,7 @@ namespace LanroRex
                     // Static pressure is checked only after barometric pressure passed, because
                     // its lower bound is minus the barometric value, so absolute stack pressure PS
                     // never goes below zero.
-                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, -9999, -9999, VB6Helpers.CDec(-mcolInputs[4].Value));
+                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, -9999, -9999, -VB6Helpers.CDec(mcolInputs[4].Value));
                 }
 
                 if (blnAllGood)

@@ -22,7 +22,7 @@ namespace LanroRex
 
         }
 
-        public string FormulaText { get { return ""; } }
+        public string FormulaText { get { return "StackFlow = 3600 * (1 - StackGasMoisture) * MetersPerSecond * Area * ((293.3/AbsoluteStackTemp) * (StackPressureAbsolute/760))"; } }
 
         public string FormulaTextWithPlaceholders { get { return "[RESULT] = 3600 * (1 - BSW) * 34.97 * [ARG7] * Sqrt([ARG2]) * Sqrt(TSA / (PS * GasDensityWet)) * [ARG6] * ((293.3 / TSA) * (PS / 760))\r\n  BSW = [ARG3] / 100\r\n  TSA = [ARG1] + 273.15\r\n  PS = [ARG4] + [ARG5]\r\n  GasDensityWet = [ARG8] * (1 - BSW) + 18 * BSW"; } }
 
@@ -59,7 +59,7 @@ namespace LanroRex
             }
         }
 
-        public string Name { get { return "Formula 0060dry"; } }
+        public string Name { get { return "Formula 0060dry Metric"; } }
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
@@ -95,7 +95,7 @@ namespace LanroRex
                     // the negated value of input 4. This keeps the absolute stack pressure PS at
                     // zero or above. If input 5 were checked first, it could read an input 4 that
                     // had not yet been validated.
-                    blnCalcIsValid &= this.mcolInputs[5].CheckNumericRange(ref lngInputMC, -9999M, -9999M, VB6Helpers.CDec(-this.mcolInputs[4].Value));
+                    blnCalcIsValid &= this.mcolInputs[5].CheckNumericRange(ref lngInputMC, -9999M, -9999M, -VB6Helpers.CDec(this.mcolInputs[4].Value));
                 }
 
                 if (blnCalcIsValid)

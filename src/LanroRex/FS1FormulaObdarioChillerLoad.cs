@@ -94,7 +94,7 @@ namespace LanroRex
 						else {
 							case5 = decLoad >= 280M;
 							if (case5) {
-								decValue = 70M + (decLoad - 280M)*0.1584302M;
+								decValue = 70M + (decLoad - 280M)*0.1587302M;
 							}
 							else {
 								case6 = decLoad >= 224M;
@@ -130,13 +130,11 @@ namespace LanroRex
 												else {
 													case11 = decLoad >= 65M;
 													if (case11) {
-														decValue = 10M + (decLoad - 65M)*.2142857M;
+														decValue = 14M + (decLoad - 65M)*.2142857M;
 													}
 													else {
 														// Negative loads give 0 percent; 65 lb/hr gives
-														// about 14 percent here and 10 percent in the band
-														// above, so the table is not continuous at that
-														// bound.
+														// 14 percent, where the band above starts.
 														if (decLoad >= 0M)
 															decValue = decLoad*0.2153846M;
 														else

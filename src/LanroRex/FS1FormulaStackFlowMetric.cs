@@ -127,7 +127,7 @@ namespace LanroRex
           // Input 4 is checked against the negative of input 3, so their sum stays at or above
           // zero before it reaches the square root; it runs only after input 3 has passed its own
           // check.
-          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), CDec(-mcolInputs[3].Value));
+          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), -CDec(mcolInputs[3].Value));
         }
 
         // if inputs are good, then compute the result

@@ -83,7 +83,7 @@ namespace LanroRex
                     // Input 4 is checked only once input 3 has passed, because its lower bound is
                     // the negative of input 3; PS = input 3 + input 4 can then never drop below
                     // zero.
-                    blnInputsAreValid &= mcolInputs[4].CheckNumericRange(ref cmpdMCEnum, (decimal)(-9999), (decimal)(-9999), CodeArchitects.VB6Library.VB6Helpers.CDec(-mcolInputs[3].Value));  // Go ahead and flag VOID inputs
+                    blnInputsAreValid &= mcolInputs[4].CheckNumericRange(ref cmpdMCEnum, (decimal)(-9999), (decimal)(-9999), -CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[3].Value));  // Go ahead and flag VOID inputs
                 }
 
                 if (blnInputsAreValid)

@@ -25,7 +25,7 @@ namespace LanroRex
         {
             get
             {
-                return "";
+                return @"StackVelocity = 34.97 * PitotTubeConstant * Sqrt(DeltaP) * Sqrt(TSA/(PS*GDW))";
             }
         }
 
@@ -106,7 +106,7 @@ namespace LanroRex
                     // Runs only after the other checks pass, since its lower bound comes from
                     // input 4's value. Static pressure may not fall below minus the barometric
                     // pressure, so the absolute pressure PS stays at or above zero.
-                    blnOk &= mcolInputs[5].CheckNumericRange(ref lngMC, -9999m, -9999m, VB6Helpers.CDec(-mcolInputs[4].Value));
+                    blnOk &= mcolInputs[5].CheckNumericRange(ref lngMC, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[4].Value));
                 }
 
                 if (blnOk)

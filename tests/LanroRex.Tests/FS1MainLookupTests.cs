@@ -32,6 +32,17 @@ namespace LanroRex.Tests
         }
 
         [Fact]
+        public void TheMetricFormula0060dryIsFoundByItsOwnName()
+        {
+            var irm = new RecordingRaiseMsg();
+
+            FS1IFormula formula = new FS1Main().GetFormula(irm, "84");
+
+            Assert.IsType<FS1Formula0060dryMetric>(new FS1Main().GetFormula(irm, formula.Name));
+            Assert.Empty(irm.Messages);
+        }
+
+        [Fact]
         public void AnUnknownNameGivesNullAndOneError()
         {
             var irm = new RecordingRaiseMsg();

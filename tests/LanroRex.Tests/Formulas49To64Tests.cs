@@ -219,7 +219,9 @@ namespace LanroRex.Tests
         [Theory]
         [InlineData(600, 100)]            // 493 and above: 100
         [InlineData(433, 92.5)]           // 90 + (433 - 413) * 0.125
-        [InlineData(300, 73.168604)]      // 70 + (300 - 280) * 0.1584302
+        [InlineData(300, 73.174604)]      // 70 + (300 - 280) * 0.1587302 (10 / 63)
+        [InlineData(80, 17.214286)]       // 14 + (80 - 65) * 0.2142857 (6 / 28)
+        [InlineData(65, 14)]              // the 65-93 band starts where 65 * 0.2153846 (14 / 65) ends
         [InlineData(183.5, 45)]           // 40 + (183.5 - 183) * 10
         [InlineData(30, 6.461538)]        // 30 * 0.2153846
         public void ObdarioChillerLoadReadsItsTable(double load, double expected)
