@@ -61,6 +61,20 @@ namespace LanroRex.Tests
         // TSA 423.15, PS 760, GasDensityWet 27.9: 34.97 * 0.84 * sqrt(25) * sqrt(423.15 / 21204)
         // = 146.874 * 0.1412666 = 20.748332
         [InlineData("Stack Velocity Dry Metric", 0, 20.7483, 4, new object[] { 150.0, 25.0, 10.0, 750.0, 10.0, 0.84, 29.0 })]
+        // The pressure that bounds the static pressure from below is given as numeric text.
+        // TSA 528, PS 29.92, BSW 0.1: 3600 * 0.9 * 85.49 * 0.84 * Sqrt(528 / (29.92 * 29)) * 10 = 1815000.6
+        [InlineData("Formula 0060", 0, 1815000.6, 1, new object[] { 68.0, 1.0, 10.0, "29.92", 0.0, 10.0, 0.84, 29.0 })]
+        // as above with GasDensWet 27.9: 232669.6 * Sqrt(528 / (29.92 * 27.9)) * 10 = 1850434.3
+        [InlineData("Formula 0060dry", 0, 1850434.3, 1, new object[] { 68.0, 1.0, 10.0, "29.92", 0.0, 10.0, 0.84, 29.0 })]
+        // TSA 700, PS 29.5: 3600 * 85.49 * 0.84 * 0.8 * Sqrt(700 / (29.5 * 28.5)) * 12 * (528 / 700) * (29.5 / 29.92) = 1684147.9
+        [InlineData("Formula 0060Wet", 0, 1684147.9, 1, new object[] { 240.0, 0.64, "30", -0.5, 12.0, 0.84, 28.5 })]
+        // TSA 760, PS 30: 85.49 * 0.84 * 0.9 * Sqrt(760 / (30 * 28.5)) = 60.9342
+        [InlineData("StackVelocity", 0, 60.9342, 4, new object[] { 300.0, 0.81, "29.5", 0.5, 0.84, 28.5 })]
+        // TSA 300, PS 1: 66.839 * 0.8 * 500 * Sqrt(12 * 1 / (1 * 300)) = 26735.6 * 0.2 = 5347.12
+        [InlineData("Stack Flow Metric", 0, 5347.12, 2, new object[] { 27.0, 12.0, "1", 0.0, 500.0, 0.8, 1.0 })]
+        // worked in the rows above with the pressure as a number
+        [InlineData("Formula 0060 dry metric", 0, 111963.9327, 4, new object[] { 20.0, 25.0, 10.0, "750", 10.0, 2.0, 0.84, 29.0 })]
+        [InlineData("Stack Velocity Dry Metric", 0, 20.7483, 4, new object[] { 150.0, 25.0, 10.0, "750", 10.0, 0.84, 29.0 })]
         public void ComputesWhatItsFormulaTextSays(string name, int count, double expected, int places, object[] inputs)
         {
             var irm = new RecordingRaiseMsg();
@@ -70,32 +84,6 @@ namespace LanroRex.Tests
             Assert.Equal((decimal)expected, decimal.Round((decimal)result.Value, places));
             Assert.Equal(MonitorCodeEnum.mcGood, result.MonitorCode);
             Assert.Empty(irm.Messages);
-        }
-
-        [Theory]
-        // The pressure that bounds the static pressure from below is given as numeric text.
-        // TSA 528, PS 29.92, BSW 0.1: 3600 * 0.9 * 85.49 * 0.84 * Sqrt(528 / (29.92 * 29)) * 10 = 1815000.6
-        [InlineData("Formula 0060", 1815000.6, 1, new object[] { 68.0, 1.0, 10.0, "29.92", 0.0, 10.0, 0.84, 29.0 })]
-        // as above with GasDensWet 27.9: 232669.6 * Sqrt(528 / (29.92 * 27.9)) * 10 = 1850434.3
-        [InlineData("Formula 0060dry", 1850434.3, 1, new object[] { 68.0, 1.0, 10.0, "29.92", 0.0, 10.0, 0.84, 29.0 })]
-        // TSA 700, PS 29.5: 3600 * 85.49 * 0.84 * 0.8 * Sqrt(700 / (29.5 * 28.5)) * 12 * (528 / 700) * (29.5 / 29.92) = 1684147.9
-        [InlineData("Formula 0060Wet", 1684147.9, 1, new object[] { 240.0, 0.64, "30", -0.5, 12.0, 0.84, 28.5 })]
-        // TSA 760, PS 30: 85.49 * 0.84 * 0.9 * Sqrt(760 / (30 * 28.5)) = 60.9342
-        [InlineData("StackVelocity", 60.9342, 4, new object[] { 300.0, 0.81, "29.5", 0.5, 0.84, 28.5 })]
-        // TSA 300, PS 1: 66.839 * 0.8 * 500 * Sqrt(12 * 1 / (1 * 300)) = 26735.6 * 0.2 = 5347.12
-        [InlineData("Stack Flow Metric", 5347.12, 2, new object[] { 27.0, 12.0, "1", 0.0, 500.0, 0.8, 1.0 })]
-        // worked in ComputesWhatItsFormulaTextSays
-        [InlineData("Formula 0060 dry metric", 111963.9327, 4, new object[] { 20.0, 25.0, 10.0, "750", 10.0, 2.0, 0.84, 29.0 })]
-        [InlineData("Stack Velocity Dry Metric", 20.7483, 4, new object[] { 150.0, 25.0, 10.0, "750", 10.0, 0.84, 29.0 })]
-        public void ABarometricPressureGivenAsNumericTextBoundsTheStaticPressure(string name, double expected, int places, object[] inputs)
-        {
-            var irm = new RecordingRaiseMsg();
-
-            FS1Value result = Run(irm, name, 0, inputs);
-
-            Assert.Empty(irm.Messages);
-            Assert.Equal((decimal)expected, decimal.Round((decimal)result.Value, places));
-            Assert.Equal(MonitorCodeEnum.mcGood, result.MonitorCode);
         }
 
         [Theory]
