@@ -93,9 +93,9 @@ namespace LanroRex
 						r.Value = ((18m) * sngHumidity_vpct) / (29 * (100 * VB6Helpers.CDec(mcolInputs[1].Value) - sngHumidity_vpct));
 					}
 				}
-				// Only inputs 1 and 3 status codes are merged into the result; input 2 is not
-				// combined here.
+				// The status codes of all three inputs are merged into the result.
 				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mcResult, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
 				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
 				Result = r;
 				return Result;

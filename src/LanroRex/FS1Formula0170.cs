@@ -67,10 +67,9 @@ namespace LanroRex
             objStdChecker.MUResult.IndexOfOtherInputToMatch = 1;
             objStdChecker.MUInputs[1].ExpectedMeasUnits = 
                 "millibars|millibar|mBar";
-            // Input 2 is declared in °F, but the formula adds it to 242.55 without any conversion.
-            // Changing the declared unit therefore changes the meaning of the result.
+            // Input 2 is in °C: the formula adds it to 242.55 without any conversion.
             objStdChecker.MUInputs[2].ExpectedMeasUnits = 
-                "°F|degrees F|deg F|F";
+                "°C|degrees C|deg C|C";
             Collection6 objCollection = new Collection6();
             objCollection.Add(objStdChecker);
             return objCollection;

@@ -81,8 +81,9 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 		objChecker.Setup(this.Name, this.mcolInputs.Count);
 		FS1IMUChecker argobjMUChecker1 = (FS1IMUChecker)objChecker;
 		// Input 4 is listed with percent units even though it may be left empty.
-		argobjMUChecker1.MUResult.ExpectedMeasUnits = "%|%H2O";
-		argobjMUChecker1.MUInputs[1].ExpectedMeasUnits = "%";
+		// The dew point is in kelvin, and input 1 is SO2 in ppm.
+		argobjMUChecker1.MUResult.ExpectedMeasUnits = "K|degrees K|deg K";
+		argobjMUChecker1.MUInputs[1].ExpectedMeasUnits = "ppm";
 		argobjMUChecker1.MUInputs[2].ExpectedMeasUnits = "%";
 		argobjMUChecker1.MUInputs[3].ExpectedMeasUnits = "%";
 		argobjMUChecker1.MUInputs[4].ExpectedMeasUnits = "%";

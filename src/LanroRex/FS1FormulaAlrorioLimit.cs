@@ -88,8 +88,8 @@ namespace LanroRex
 			checker.Setup(Name, mcolInputs.Count);
 			FS1IMUChecker c = checker;
 			c.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr|MW|MWe";
-			c.MUInputs[1].ExpectedMeasUnits = "°F|degrees F|deg F|F";
 			//Base Coal Flow [%]
+			c.MUInputs[1].ExpectedMeasUnits = "%";
 			c.MUInputs[2].ExpectedMeasUnits = "";
 			c.MUInputs[3].ExpectedMeasUnits = "";
 			Collection6 colRet = new Collection6();

@@ -142,8 +142,9 @@ namespace LanroRex
                     outvResult.Value = (2m / 7000m) * 1000000 * (VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value));
                 }
 
-                // The range-check status is merged with the status code carried by input 1.
+                // The range-check status is merged with the status codes carried by inputs 1 and 2.
                 outvResult.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)monitorCode, (MCEnum)mcolInputs[1].MonitorCode);
+                outvResult.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)outvResult.MonitorCode, (MCEnum)mcolInputs[2].MonitorCode);
 
                 return outvResult;
 

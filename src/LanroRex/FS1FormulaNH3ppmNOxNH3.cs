@@ -122,10 +122,8 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
                                                               tempOB.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tempOB.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
                                                               tempOB.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tempOB.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
                                                               tempOB.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tempOB.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[5].MonitorCode);
-                                                              // Only inputs 1 to 6 are folded in here, so input
-                                                              // 7's own monitor code never reaches the result. Its
-                                                              // range check above still feeds into MCV.
                                                               tempOB.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tempOB.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[6].MonitorCode);
+                                                              tempOB.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tempOB.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[7].MonitorCode);
 
 
             } 

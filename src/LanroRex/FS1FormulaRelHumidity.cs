@@ -42,9 +42,9 @@ namespace LanroRex
                        "  DryBulbTemp = [ARG3]\r\n" +
                        "  AirPress = 101.325 * Exp(-0.0001184 * AltitudeMeters)\r\n" +
                        "  ConvFactor = 0.00066 * (1 + 0.00115 * WetBulbTemp)\r\n" +
-                       "  SaturationVaporPress = Exp((16.78 * WetBulbTemp - 116.9) / (WetBulbTemp + 273.3))\r\n" +
+                       "  SaturationVaporPress = Exp((16.78 * WetBulbTemp - 116.9) / (WetBulbTemp + 237.3))\r\n" +
                        "  VaporPress = SaturationVaporPress - ConvFactor * AirPress * (DryBulbTemp - WetBulbTemp)\r\n" +
-                       "  SaturatedVaporPress = Exp((16.78 * DryBulbTemp - 116.9) / (DryBulbTemp + 273.3))\r\n" +
+                       "  SaturatedVaporPress = Exp((16.78 * DryBulbTemp - 116.9) / (DryBulbTemp + 237.3))\r\n" +
                        "  Exp() = e raised to power";
             }
         }
@@ -102,7 +102,7 @@ namespace LanroRex
                     // height; at 1000 m it is about 101.325 * e^-0.1184, roughly 90.0.
                     double airPress = 101.325 * Math.Exp(-0.0001184 * altitudeMeters);
                     double convFactor = 0.00066 * (1 + (0.00115 * wetBulbTemp));
-                    double saturationVaporPress = Math.Exp(((16.78 * wetBulbTemp) - 116.9) / (wetBulbTemp + 273.3));
+                    double saturationVaporPress = Math.Exp(((16.78 * wetBulbTemp) - 116.9) / (wetBulbTemp + 237.3));
                     // Wet-bulb depression (dry minus wet) lowers the vapour pressure below
                     // saturation at the wet-bulb temperature; when both temperatures are equal the
                     // result is 100%.
@@ -110,7 +110,7 @@ namespace LanroRex
                     // Same saturation expression as above but at the dry-bulb temperature, so the
                     // ratio below compares actual vapour pressure with the most the air could
                     // hold.
-                    double saturatedVaporPress = Math.Exp(((16.78 * dryBulbTemp) - 116.9) / (dryBulbTemp + 273.3));
+                    double saturatedVaporPress = Math.Exp(((16.78 * dryBulbTemp) - 116.9) / (dryBulbTemp + 237.3));
                     // No clamping is applied, so inconsistent inputs (wet bulb above dry bulb, or
                     // a large depression) can give values above 100 or below 0.
                     double result = 100.0 * (vaporPress / saturatedVaporPress);

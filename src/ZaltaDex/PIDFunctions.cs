@@ -1089,7 +1089,7 @@ namespace ZaltaDex
                 }
 
                 // terminate scan
-                lngStart = VB6Helpers.Instr(lngInstr, strPIDList, ",", CompareMethod.Binary);
+                lngStart = VB6Helpers.Instr(lngInstr + 1, strPIDList, ",", CompareMethod.Binary);
                 if (lngStart == 0)
                 {
                     return false;

@@ -279,7 +279,7 @@ namespace ZaltaDex
 					// With no closing delimiter, everything after the opening one is returned.
 					return VB6Helpers.Mid(strText, lngStartCharPos + VB6Helpers.Len(strStartChar));
 				}
-				lngNextPos = lngEndCharPos + 1;
+				lngNextPos = lngEndCharPos + VB6Helpers.Len(strEndChar);
 				return VB6Helpers.Mid(strText, lngStartCharPos + VB6Helpers.Len(strStartChar), (lngEndCharPos - (lngStartCharPos + VB6Helpers.Len(strStartChar))));
 			}
 

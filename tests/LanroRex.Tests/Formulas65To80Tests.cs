@@ -104,9 +104,9 @@ namespace LanroRex.Tests
         public void RelativeHumidityFollowsItsFormulaText()
         {
             // altitude 0 ft: AirPress = 101.325; wet 20 C, dry 25 C: ConvFactor = 0.00066 * 1.023 = 0.00067518
-            // SatVP(20) = Exp(218.7 / 293.3) = 2.107817; VP = 2.107817 - 0.00067518 * 101.325 * 5 = 1.765754
-            // SatVP(25) = Exp(302.6 / 298.3) = 2.757750; 100 * 1.765754 / 2.757750 = 64.0288
-            AssertGood(64.0288m, Run("Relative Humidity", 0, 20, 25));
+            // SatVP(20) = Exp(218.7 / 257.3) = 2.339601; VP = 2.339601 - 0.00067518 * 101.325 * 5 = 1.997538
+            // SatVP(25) = Exp(302.6 / 262.3) = 3.169712; 100 * 1.997538 / 3.169712 = 63.0195
+            AssertGood(63.0195m, Run("Relative Humidity", 0, 20, 25));
         }
 
         [Fact]
@@ -192,6 +192,24 @@ namespace LanroRex.Tests
 
             Assert.True(VB6Helpers.IsNull(result.Value));
             Assert.Equal(MCEnum.MC_FormulaInputOOR, (MCEnum)result.MonitorCode);
+        }
+
+        [Theory]
+        // 0020a: the relative humidity (input 2)
+        [InlineData("Formula 0020a", 2, 1013, 40, 31.7)]
+        // D-1h: the GCV (input 2)
+        [InlineData("Formula D-1h", 2, 7, 1000)]
+        // 61, NH3 ppm from ratio: the gas constant (input 7)
+        [InlineData("61", 7, 17, 30, 50, 2, 4, 1.0165, 340)]
+        public void AnInRangeInputsOwnCodeReachesTheResult(string name, int index, params object[] inputs)
+        {
+            FS1IFormula formula = Caller.SetInputs(new FS1Main().GetFormula(new RecordingRaiseMsg(), name), inputs);
+            formula.Inputs[index].MonitorCode = (MonitorCodeEnum)MCEnum.MC_ProcessDown;
+
+            FS1Value result = formula.Result(new RecordingRaiseMsg(), 0, FSDiluentOptions.FSDilOptions_None);
+
+            Assert.False(VB6Helpers.IsNull(result.Value));
+            Assert.Equal(MCEnum.MC_ProcessDown, (MCEnum)result.MonitorCode);
         }
 
         [Theory]

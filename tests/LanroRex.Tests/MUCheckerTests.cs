@@ -60,6 +60,21 @@ namespace LanroRex.Tests
             Assert.Equal(Prefix0 + "Formula input [O2] has unexpected measurement units (ppm). Expected measurement units: %, %O2. Formula 'Formula 0010'.", message.Text);
         }
 
+        [Theory]
+        // Formula 0170 computes in °C (17.502 * T / (242.55 + T)).
+        [InlineData("Formula 0170", "mBar", "mBar", "°C")]
+        // Alrorio Limit: input 1 is the base coal flow in percent.
+        [InlineData("Alrorio Limit", "lb/hr", "%", "", "")]
+        // Acid Dew Point-Verhoff: SO2 in ppm (divided by 10000), the dew point in kelvin.
+        [InlineData("Acid Dew Point-Verhoff", "K", "ppm", "%", "%", "%")]
+        public void TheUnitsAFormulaComputesInPassItsCheck(string strFormula, string strResult, params string[] inputUnits)
+        {
+            FS1IMUChecker checker = Checker(strFormula);
+            SetUnits(checker, strResult, System.Array.ConvertAll(inputUnits, u => ("Input", u)));
+
+            Assert.Empty(Check(checker).Messages);
+        }
+
         [Fact]
         public void CrossChecksCompareNumeratorsDenominatorsAndOtherInputs()
         {
