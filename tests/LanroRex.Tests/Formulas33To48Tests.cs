@@ -104,6 +104,8 @@ namespace LanroRex.Tests
         [InlineData("Load Range", "FS-075: ", 10, 0.4, 10)]
         // 7.9E28 / 0.5 overflows Decimal.
         [InlineData("Formula F-8", "FS-073: ", 7.9E28, 0.5, 1)]
+        // 7.9E28 * (100 / (100 * 1E-20)) overflows Decimal.
+        [InlineData("Formula F-18", "FS-070: ", 7.9E28, 0, 1E-20, 3)]
         public void AFailureInsideResultIsReportedAndGivesNoValueAndAFailureCode(string name, string prefix, params object[] inputs)
         {
             var irm = new RecordingRaiseMsg();
