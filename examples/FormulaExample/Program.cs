@@ -13,7 +13,7 @@ namespace FormulaExample
             string strType = enmType switch
             {
                 MsgTypeEnum.mteError => "Error",
-                MsgTypeEnum.Company => "Warning",
+                MsgTypeEnum.mteWarning => "Warning",
                 MsgTypeEnum.mteStatus => "Notice",
                 _ => enmType.ToString()
             };

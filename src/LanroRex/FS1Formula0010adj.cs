@@ -71,7 +71,7 @@ namespace LanroRex
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value oResult = null;
-            MonitorCodeEnum oMC = MonitorCodeEnum.Valid;
+            MonitorCodeEnum oMC = MonitorCodeEnum.mcGood;
 
             try
             {
@@ -105,12 +105,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.Err, "FS-318: " + (VB6Helpers.CStr(VB6Helpers.Err.Number) + (", " + (VB6Helpers.Err.Description + ("   PID=" + PIDFunctions.PIDToStr(lngSourcePID))))));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-318: " + (VB6Helpers.CStr(VB6Helpers.Err.Number) + (", " + (VB6Helpers.Err.Description + ("   PID=" + PIDFunctions.PIDToStr(lngSourcePID))))));
                 }
                 // oResult was created first in the try, so it exists here unless the FS1Value
                 // constructor itself threw.
                 oResult.Value = VB6Helpers.Null;
-                oResult.MonitorCode = MonitorCodeEnum.SystemIssue;
+                oResult.MonitorCode = MonitorCodeEnum.mcError;
                 return oResult;
             }
         }
@@ -124,7 +124,7 @@ namespace LanroRex
             // This routine allows us to increase the number of inputs in the test measure methodoloy level.
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.Informational, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // Returning false tells the caller that the input count stays at four.
             return false;

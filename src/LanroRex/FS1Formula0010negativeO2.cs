@@ -104,19 +104,19 @@ namespace LanroRex
 			{
 				VB6Helpers.SetError(exc);
 				
-				if ((object)irm != null) irm.RaiseMsg(MsgTypeEnum.mExceptionOccured, "FS-617: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDToStr(lngSourcePID));
+				if ((object)irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-617: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDToStr(lngSourcePID));
 				
 				// On any exception the result is Null with an invalidating monitor code, so a
 				// failed calculation is never passed on as a number.
 				res.Value = VB6Helpers.Null;
-                res.MonitorCode = MonitorCodeEnum.DaysValueInFormulaInvalid_MR_QAL2_Invalidate;
+                res.MonitorCode = MonitorCodeEnum.mcError;
 				return res;
 			}
 		}
 
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.M, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

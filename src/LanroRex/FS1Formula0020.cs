@@ -102,7 +102,7 @@ namespace LanroRex
 			FS1Value _return_value = null;
 
 
-			MonitorCodeEnum lngMC2 = MonitorCodeEnum.MCPass;
+			MonitorCodeEnum lngMC2 = MonitorCodeEnum.mcGood;
 
 			double dblTemp;
 			double dblPres;
@@ -168,13 +168,13 @@ namespace LanroRex
 
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.mtError, "FS-104: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-104: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 
 				// Value is set to Null so a failed calculation carries no partial number, only
-				// MCInvalidResult.
+				// mcError.
 				_return_value.Value = VB6Helpers.Null;
-				_return_value.MonitorCode = MonitorCodeEnum.MCInvalidResult;
+				_return_value.MonitorCode = MonitorCodeEnum.mcError;
 
 
 				return _return_value;
@@ -187,7 +187,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.mtWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 
 			return false;

@@ -105,12 +105,12 @@ namespace LanroRex
 				VB6Helpers.SetError(ex);
 				if (irm is object)
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtDevError4356, "FS-609: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-609: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// r is created first in the try, so it exists here unless the FS1Value constructor
 				// itself threw.
 				r.Value = VB6Helpers.Null;
-				r.MonitorCode = C7mDP.MonitorCodeEnum.mcDevError;
+				r.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return r;
 			}
 		}
@@ -121,7 +121,7 @@ namespace LanroRex
 			SetVariableInputQuantity = false;
 			if (irm is object)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtProgFeedback, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 				SetVariableInputQuantity = false;
 			}
 			return SetVariableInputQuantity;

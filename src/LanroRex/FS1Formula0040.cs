@@ -39,7 +39,7 @@ namespace LanroRex {
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
             FS1Value functionReturnValue = null;
-            MonitorCodeEnum mc = MonitorCodeEnum.Uninitialized;
+            MonitorCodeEnum mc = MonitorCodeEnum.mcGood;
             try {
                 bool bolSuccess = true;
 
@@ -67,17 +67,17 @@ namespace LanroRex {
             } catch (Exception caughtException) {
                 SetError(caughtException);
                 // The source PID is included so the failing point can be traced from the message.
-                irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.Error,"FS-054: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError,"FS-054: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 // The result is never left holding a partial value after a failure; it is always
-                // Null with ServiceRequiredMalfunction.
+                // Null with mcError.
                 functionReturnValue.Value = Null;
-                functionReturnValue.MonitorCode = MonitorCodeEnum.ServiceRequiredMalfunction;
+                functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
                 return functionReturnValue;
             }
         }
 
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount) {
-            irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

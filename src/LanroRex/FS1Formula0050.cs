@@ -59,7 +59,7 @@ namespace LanroRex
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value retval = null;
-            C7mDP.MonitorCodeEnum g_MC = ((C7mDP.MonitorCodeEnum)(0));
+            C7mDP.MonitorCodeEnum g_MC = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
                 bool g_blnOperational = true;
@@ -85,12 +85,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if ((irm != null))
                 {
-                    irm.RaiseMsg((C7mMsgs.MsgTypeEnum)(((int)(C7mMsgs.MsgTypeEnum.msgError)) + ((int)(C7mMsgs.MsgTypeEnum.msgIDBase)) + ((int)(C7mMsgs.MsgTypeEnum.msgTechAlarm)) + ((int)(C7mMsgs.MsgTypeEnum.msgLogOnly))), (("FS-052: ") + VB6Helpers.CStr(VB6Helpers.Err.Number) + (", ") + VB6Helpers.Err.Description + ("   PID=") + (ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID))));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, (("FS-052: ") + VB6Helpers.CStr(VB6Helpers.Err.Number) + (", ") + VB6Helpers.Err.Description + ("   PID=") + (ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID))));
                 }
-                // On any exception the value becomes Null and the monitor code is forced to 18,
+                // On any exception the value becomes Null and the monitor code is forced to mcError,
                 // replacing any merged codes.
                 retval.Value = (VB6Helpers.Null);
-                retval.MonitorCode = ((C7mDP.MonitorCodeEnum)(18));
+                retval.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return retval;
             }
         }
@@ -98,7 +98,7 @@ namespace LanroRex
         {
             if ((irm != null))
             {
-                irm.RaiseMsg((C7mMsgs.MsgTypeEnum)(((int)(C7mMsgs.MsgTypeEnum.msgEvent)) + ((int)(C7mMsgs.MsgTypeEnum.msgTechAlarm)) + ((int)(C7mMsgs.MsgTypeEnum.msgLogOnly))), (("Formula '") + (Name) + ("' does not support a variable input quantity. Attempt to set input quantity will be ignored")));
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, (("Formula '") + (Name) + ("' does not support a variable input quantity. Attempt to set input quantity will be ignored")));
             }
             // The input count stays at four. The request is only logged.
             return false;

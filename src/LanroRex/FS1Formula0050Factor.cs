@@ -100,13 +100,13 @@ namespace LanroRex
 
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.MsgErr, "FS-608: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-608: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // Result was created before any step that can throw, so it is never null here; the
                 // caller receives a Null value flagged as not calculated, not an exception.
                 Result.Value = VB6Helpers.Null;
-                Result.MonitorCode = C7mDP.MonitorCodeEnum.InputCalcNotPerformed;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return Result;
             }
         }
@@ -115,7 +115,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.MsgVerbose, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             // The input count stays fixed at four; false tells the caller the request was ignored.

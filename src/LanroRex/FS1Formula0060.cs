@@ -187,11 +187,11 @@ namespace LanroRex
 			{
 
 				VB6Helpers.SetError(excep);
-				irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.msgERROR, "FS-053: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
-				// On any exception the result is Null with an InvalidData code, and the error is
+				irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-053: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				// On any exception the result is Null with the mcError code, and the error is
 				// reported with its number and the source PID.
 				objFSV.Value = VB6Helpers.Null;
-				objFSV.MonitorCode = C7mDP.MonitorCodeEnum.InvalidData;
+				objFSV.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
 				ResultRet = objFSV;
 				return ResultRet;
@@ -202,7 +202,7 @@ namespace LanroRex
 		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
 			 bool SetVariableInputQuantityRet = default;
-			irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.msgINFORM, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			SetVariableInputQuantityRet = false;
 			return SetVariableInputQuantityRet;
 		}

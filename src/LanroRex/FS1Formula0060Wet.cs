@@ -131,13 +131,13 @@ namespace LanroRex
 				{
 					// FS-053 marks a failure inside this formula. The source PID is included so
 					// the failing monitor can be found.
-					irm.RaiseMsg(MsgTypeEnum.mterrInternalBug, $"FS-053: {VB6Helpers.CStr(VB6Helpers.Err.Number)}, {VB6Helpers.Err.Description}   PID={PIDToStr(lngSourcePID)}");
+					irm.RaiseMsg(MsgTypeEnum.mteError, $"FS-053: {VB6Helpers.CStr(VB6Helpers.Err.Number)}, {VB6Helpers.Err.Description}   PID={PIDToStr(lngSourcePID)}");
 				}
 
 				lobjfsVal.Value = VB6Helpers.Null;
 				// After an error the result is Null, marked as blank inputs, and is never a
 				// partial value.
-				lobjfsVal.MonitorCode = MonitorCodeEnum.mcBlankInputs;
+				lobjfsVal.MonitorCode = MonitorCodeEnum.mcError;
 				
 
 				return lobjfsVal;
@@ -148,7 +148,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.mtwarn, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
 

@@ -88,7 +88,7 @@ namespace LanroRex
             double sngGasDensWet=0;
             double sngFlow=0;
             bool blnAllGood=false;
-            MonitorCodeEnum lngMCTemp = MonitorCodeEnum.MSG_ACTUAL_DATA;
+            MonitorCodeEnum lngMCTemp = MonitorCodeEnum.mcGood;
             try
             {
                 blnAllGood = true;
@@ -157,13 +157,13 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.MSGTYPE_SuppressedOperational_Error_Msgbox,
+                    irm.RaiseMsg(MsgTypeEnum.mteError,
                         "FS-053: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Any exception gives a null value with SYSTEM_DOWN, so callers always get a
                 // result object, never an exception.
                 result.Value = VB6Helpers.Null;
-                result.MonitorCode = MonitorCodeEnum.MSG_SYSTEM_DOWN;
+                result.MonitorCode = MonitorCodeEnum.mcError;
                 return result;
             }
         }
@@ -174,7 +174,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.MSGTYPE_Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

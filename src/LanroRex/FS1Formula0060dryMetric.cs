@@ -136,13 +136,13 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtError, "FS-391: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-391: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any exception the Value is cleared and the code is set to mcFmlError. Because
+                // On any exception the Value is cleared and the code is set to mcError. Because
                 // of this, callers never receive a partially computed value.
                 vbret.Value = VB6Helpers.Null;
-                vbret.MonitorCode = C7mDP.MonitorCodeEnum.mcFmlError;
+                vbret.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return vbret;
             }
         }
@@ -155,7 +155,7 @@ namespace LanroRex
             bool vbret = false;
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtInformation, "Formula '" + (dynamic)this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + (dynamic)this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             return vbret;

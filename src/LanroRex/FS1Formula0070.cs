@@ -116,12 +116,12 @@ namespace LanroRex
                 {
                     if (!ReferenceEquals(irm, null))
                     {
-                        irm.RaiseMsg(MsgTypeEnum.mtError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr((int)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                        irm.RaiseMsg(MsgTypeEnum.mteError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr((int)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                     }
                     // On any error the value is Null and the code is the function-error status.
                     // The message is raised only when irm is given.
                     result.Value = VB6Helpers.Null;
-                    result.MonitorCode = MonitorCodeEnum.mecSysErr_Msg_FuncErr;
+                    result.MonitorCode = MonitorCodeEnum.mcError;
                     return result;
                 }
             }
@@ -131,7 +131,7 @@ namespace LanroRex
         {
             if (!ReferenceEquals(irm, null))
             {
-                irm.RaiseMsg(MsgTypeEnum.mtInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // The input count stays fixed at four, so this always returns false.
             return false;

@@ -128,11 +128,11 @@ namespace LanroRex
                 SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Error, "FS-0618: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-0618: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Result was created before any step that can throw, so it is never null here.
                 Result.Value =  Null;
-                Result.MonitorCode = C7mDP.MonitorCodeEnum.Bad;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return Result;
             }
         } // Result
@@ -142,7 +142,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // The input count is fixed at 4, so this always refuses.
             return false;

@@ -111,13 +111,13 @@ namespace LanroRex
 
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.mtDebugInformational | MsgTypeEnum.mtLogFile, "FS-561: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-561: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // rslt is created first inside the try, so it can only be null here if that
                 // constructor itself throws.
                 rslt.Value = VB6Helpers.Null;
-                rslt.MonitorCode = MonitorCodeEnum.mcErrorConvertingUnits;
+                rslt.MonitorCode = MonitorCodeEnum.mcError;
             }
 
             return rslt;
@@ -130,7 +130,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.mtInformational | MsgTypeEnum.mtLogFile, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

@@ -102,12 +102,12 @@ namespace LanroRex
                 SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Error, "FS-056: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-056: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Result is always assigned before the first statement that can throw, so setting
                 // Null here cannot fail on a null Result.
                 Result.Value = Null;
-                Result.MonitorCode = C7mDP.MonitorCodeEnum.Bad;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return Result;
             }
         } // Result
@@ -117,7 +117,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // Always returns false because the input count is fixed at one.
             return false;

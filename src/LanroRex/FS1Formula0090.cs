@@ -100,10 +100,10 @@ namespace LanroRex
           VB6Helpers.SetError(ex);
 
           if (irm != null)
-            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmSeriousErr, "FS-057: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-057: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
           Rslt.Value = VB6Helpers.Null;
-          Rslt.MonitorCode = MonitorCodeEnum.MCFormulaErr;
+          Rslt.MonitorCode = MonitorCodeEnum.mcError;
           return Rslt;
         }
     }
@@ -111,7 +111,7 @@ namespace LanroRex
     public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
     {
       if(irm != null)
-        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.irmWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
       return false;
     }

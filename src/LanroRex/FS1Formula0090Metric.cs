@@ -86,16 +86,16 @@ namespace LanroRex
 			catch (Exception exc)
 			{
 				VB6Helpers.SetError(exc);
-				if (irm != null) irm.RaiseMsg(MsgTypeEnum.mstWarning, "FS-390: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+				if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-390: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = (MonitorCodeEnum)(MCEnum.CouldNotCalcOrCheck | MCEnum.ErrorWhileCalcOrCheck);
+				Result.MonitorCode = MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
 
 		public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 		{
-			if (irm != null) irm.RaiseMsg(MsgTypeEnum.mstInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
 			return false;
 		}

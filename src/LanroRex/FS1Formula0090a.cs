@@ -87,11 +87,11 @@ public class FS1Formula0090a : FS1IFormula
         {
             VB6Helpers.SetError(exc);
             if (irm != null)
-                irm.RaiseMsg(MsgTypeEnum.FS_626, "FS-626: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                irm.RaiseMsg(MsgTypeEnum.mteError, "FS-626: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + PIDFunctions.PIDToStr(lngSourcePID));
             // On any error the value becomes Null and the code Unknown, so callers always get an
             // FS1Value back and never an exception.
             argResult.Value = VB6Helpers.Null;
-            argResult.MonitorCode = MonitorCodeEnum.Unknown;
+            argResult.MonitorCode = MonitorCodeEnum.mcError;
             return argResult;
         }
     }
@@ -105,7 +105,7 @@ public class FS1Formula0090a : FS1IFormula
         var argSetVariableInputQuantity = false;
         if (irm != null)
         {
-            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.SetArgValue, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
         }
         return argSetVariableInputQuantity;
     }

@@ -73,7 +73,7 @@ namespace LanroRex
             decimal decEmissionRate = Decimal.Zero;
             decimal decHeatInput = Decimal.Zero;
             FS1Value objValue = (FS1Value)null;
-            C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.Success;
+            C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
                 bool blnInputsValid = true;
@@ -100,12 +100,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MsgIntError, "FS-058: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-058: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // Any exception yields a Null value with SystemError, and the caller always gets
+                // Any exception yields a Null value with mcError, and the caller always gets
                 // an FS1Value back.
                 objValue.Value = VB6Helpers.Null;
-                objValue.MonitorCode = C7mDP.MonitorCodeEnum.SystemError;
+                objValue.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return objValue;
             }
         }
@@ -114,7 +114,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MsgInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

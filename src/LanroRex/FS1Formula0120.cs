@@ -66,7 +66,7 @@ namespace LanroRex
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value objValue = (FS1Value)null;
-            C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.Success;
+            C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
                 bool blnInputsValid = true;
@@ -77,7 +77,7 @@ namespace LanroRex
                 {
                     // For example, 2 kscfh gives 2 * 1000 * 29 = 58000; divided by a constant of
                     // 385 this is about 150.65. A constant of zero makes the division throw, which
-                    // ends in the SystemError path.
+                    // ends in the mcError path.
                     objValue.Value = VB6Helpers.CDec(mcolInputs[1].Value) * 1000m * 29m / VB6Helpers.CDec(mcolInputs[2].Value);
                 }
                 // The input codes are folded in order after the range status, so a degraded input
@@ -91,11 +91,11 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MsgIntError, "FS-059: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-059: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Null here separates a failed calculation from a zero result.
                 objValue.Value = VB6Helpers.Null;
-                objValue.MonitorCode = C7mDP.MonitorCodeEnum.SystemError;
+                objValue.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return objValue;
             }
         }
@@ -104,7 +104,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MsgInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

@@ -132,13 +132,13 @@ namespace LanroRex
 
                 if ((irm != null))
                 {
-                    irm.RaiseMsg(MsgTypeEnum.ERROR, "FS-060: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description +"   PID=" +  PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-060: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description +"   PID=" +  PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any failure the value becomes Null and the code MCBlank, so callers never get
+                // On any failure the value becomes Null and the code mcError, so callers never get
                 // a partial result.
                 Result.Value = VB6Helpers.Null;
-                Result.MonitorCode = MonitorCodeEnum.MCBlank;
+                Result.MonitorCode = MonitorCodeEnum.mcError;
                 return Result;
             }
         }
@@ -147,7 +147,7 @@ namespace LanroRex
         {
             if ((irm != null))
             {
-                irm.RaiseMsg(MsgTypeEnum.INFO, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

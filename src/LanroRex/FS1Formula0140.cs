@@ -91,12 +91,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtError, "FS-061: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-061: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // Any exception yields a Null value and mcUnableToCompute rather than propagating;
+                // Any exception yields a Null value and mcError rather than propagating;
                 // the message carries the source PID for tracing.
                 ret.Value = VB6Helpers.Null;
-                ret.MonitorCode = C7mDP.MonitorCodeEnum.mcUnableToCompute;
+                ret.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return ret;
             }
         }
@@ -105,7 +105,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

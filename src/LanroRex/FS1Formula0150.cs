@@ -78,12 +78,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtError, "FS-062: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-062: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // On any exception the result is Null with mcUnableToCompute, and the error is
+                // On any exception the result is Null with mcError, and the error is
                 // reported only when a message sink is supplied.
                 ret.Value = VB6Helpers.Null;
-                ret.MonitorCode = C7mDP.MonitorCodeEnum.mcUnableToCompute;
+                ret.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return ret;
             }
         }
@@ -95,7 +95,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

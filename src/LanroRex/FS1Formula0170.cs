@@ -152,7 +152,7 @@ namespace LanroRex
                     // irm is optional. When it is null the error is recorded only through
                     // SetError.
                     irm.RaiseMsg(
-                        MsgTypeEnum.mtInvestigate,
+                        MsgTypeEnum.mteError,
                         "FS-105: " + CStr(Err.Number) +
                             ", " + Err.Description + "   PID=" +
                             PIDToStr(lngSourcePID)
@@ -172,7 +172,7 @@ namespace LanroRex
             if (irm != null)
             {
                 irm.RaiseMsg(
-                    MsgTypeEnum.mtWarning,
+                    MsgTypeEnum.mteStatus,
                     "Formula '" + Name + "' does not support a variable " +
                         "input quantity. Attempt to set input quantity " +
                         "will be ignored"

@@ -124,12 +124,12 @@ namespace LanroRex
 
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.FSMTEError, "FS-106: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-106: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// On any exception the result is Null with an error monitor code, so callers
 				// always get a value object back.
 				Result.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-				Result.MonitorCode = (MonitorCodeEnum)C7mDP.MonitorCodeEnum.FSMCError;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -139,7 +139,7 @@ namespace LanroRex
 
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.FSMTLogInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

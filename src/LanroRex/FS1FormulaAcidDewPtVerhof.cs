@@ -201,11 +201,11 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 			VB6Helpers.SetError(ex);
 			if(irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.FormulaError, "FS-621: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)); 
+				irm.RaiseMsg(MsgTypeEnum.mteError, "FS-621: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)); 
 			}
 			// objFormulaResult is assigned before anything that can throw, so it is not null here.
 			objFormulaResult.Value = VB6Helpers.Null;
-			objFormulaResult.MonitorCode = C7mDP.MonitorCodeEnum.MonitorCodeError;
+			objFormulaResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 			Result = objFormulaResult;
 		}
 		return Result;
@@ -221,7 +221,7 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 		if(irm != null)
 		{
 			//if we don't raise these messages, we don't need to raise the message in the formula definition
-			irm.RaiseMsg(MsgTypeEnum.Information, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 		}
 		// Returning false tells the caller that the input count stays at four.
 		return false;

@@ -230,7 +230,7 @@ namespace LanroRex
 					colRet.Value = VB6Helpers.Null;
 
 					// A failure may leave lngMC still good, e.g. when input 1 is not numeric but
-					// its own code is good; mcEquationFailed is used then so a null value never
+					// its own code is good; mcError is used then so a null value never
 					// goes out with a good code.
 					if (! ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeGood((ZaltaDex.MCEnum)lngMC))
 					{
@@ -238,7 +238,7 @@ namespace LanroRex
 					}
 					else
 					{
-						colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcEquationFailed;
+						colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 					}
 				}
 
@@ -251,13 +251,13 @@ namespace LanroRex
 				
 				if (! (irm == null))
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mte_Error | C7mMsgs.MsgTypeEnum.mte_Client | C7mMsgs.MsgTypeEnum.mte_Server | C7mMsgs.MsgTypeEnum.mte_Source, "FS-078: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-078: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
 				// colRet is set at the start of the try, before anything that can throw, so it is
 				// never null here.
 				colRet.Value = VB6Helpers.Null;
-				colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcEquationFailed;
+				colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return colRet;
 			}
 		}
@@ -266,7 +266,7 @@ namespace LanroRex
 		{
 			if (! (irm == null))
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mte_Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

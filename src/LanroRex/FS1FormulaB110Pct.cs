@@ -131,11 +131,11 @@ namespace LanroRex
                 {
                     VB6Helpers.SetError(ex);
                     if (!(irm is null))
-                        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.E_SourceFormulaAnalyser_UnexpectedError, "FS-559: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-559: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
                     // On any exception the value is set to Null and the code is set to the formula
                     // error code, which replaces any codes already combined.
                     ret.Value = VB6Helpers.Null;
-                    ret.MonitorCode = C7mDP.MonitorCodeEnum.DS0310FormulaError;
+                    ret.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                     return ret;
                 }
             }
@@ -151,7 +151,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (!(irm is null))
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.W_Unspecified, "Formula '" + Name + "' " + "does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' " + "does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
             // The number of inputs is fixed at three in Class_Initialize_VB6, so lngCount is
             // ignored.
             return false;

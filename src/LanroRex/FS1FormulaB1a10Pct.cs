@@ -119,11 +119,11 @@ namespace LanroRex
                 {
                     VB6Helpers.SetError(ex);
                     if (!(irm is null))
-                        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.E_SourceFormulaAnalyser_UnexpectedError, "FS-0639: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-0639: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
                     // Any exception sets Value to Null and replaces the monitor code with the
                     // formula error code.
                     ret.Value = VB6Helpers.Null;
-                    ret.MonitorCode = C7mDP.MonitorCodeEnum.DS0310FormulaError;
+                    ret.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                     return ret;
                 }
             }
@@ -139,7 +139,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (!(irm is null))
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.W_Unspecified, "Formula '" + Name + "' " + "does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' " + "does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
             // The number of inputs stays at three, and lngCount is ignored.
             return false;
         }

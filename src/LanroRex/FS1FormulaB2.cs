@@ -134,14 +134,14 @@ namespace LanroRex
 				VB.VB6Helpers.SetError(ex);
 				if ((irm != null))
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Exception, "FS-560: " + VB.VB6Helpers.CStr(VB.VB6Helpers.Err.Number)
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-560: " + VB.VB6Helpers.CStr(VB.VB6Helpers.Err.Number)
                         + ", " + VB.VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
 
-				// Any exception gives a null value with FV_ProgramError, replacing any code merged
+				// Any exception gives a null value with mcError, replacing any code merged
 				// before the failure.
 				RVal.Value = VB.VB6Helpers.Null;
-				RVal.MonitorCode = C7mDP.MonitorCodeEnum.FV_ProgramError;
+				RVal.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
 				return RVal;
 			}
@@ -153,7 +153,7 @@ namespace LanroRex
 
 			if ((irm != null))
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			// The input count stays at the two set in Setup.
 			return false;

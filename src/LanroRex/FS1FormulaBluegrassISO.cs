@@ -198,14 +198,14 @@ namespace LanroRex
                 // no message is raised.
                 if (irm is object)
                 {
-                    irm.RaiseMsg((MsgTypeEnum)(MsgTypeEnum.vbFSError | MsgTypeEnum.vbMessageDefinedByDataSystem), "FS-620: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-620: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 //This function needs to return a value, no matter what happens in it
                 Result.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-                // Any exception leaves the value Null and marks the reading BADREAD. Callers
+                // Any exception leaves the value Null and marks the reading with mcError. Callers
                 // therefore always get an FS1Value back, never an exception.
-                Result.MonitorCode = MonitorCodeEnum.BADREAD;
+                Result.MonitorCode = MonitorCodeEnum.mcError;
                 return Result;
             }
         }
@@ -216,7 +216,7 @@ namespace LanroRex
         {
             //this function only raises a message
             if ((irm is object))
-                irm.RaiseMsg((MsgTypeEnum)(MsgTypeEnum.vbFSSystemMessage | MsgTypeEnum.vbMessageDefinedByDataSystem | MsgTypeEnum.vbMessageIdInMessage), "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // Returning false tells the caller that the input count was not changed. The count
             // stays fixed at 3.

@@ -90,7 +90,7 @@ namespace LanroRex
           ngrDilCorr = 20.95M - CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[6].Value);
           ngrDenom = CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[3].Value) * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[4].Value) * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[5].Value);
           // A zero denominator makes decimal division throw. The catch below then returns Null
-          // with bmcErrProcessing.
+          // with mcError.
           objResult.Value = ngrNumer * ngrDilCorr / ngrDenom;
         }
         // This runs even when a range check failed. Value then stays unset, but the range code and
@@ -105,12 +105,12 @@ namespace LanroRex
         CodeArchitects.VB6Library.VB6Helpers.SetError(excep);
         if (!(irm == null))
         {
-          irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Err, "FS-166: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+          irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-166: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
         }
         // objResult is created first in the try, so it is non-null here unless that constructor
         // itself threw.
         objResult.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-        objResult.MonitorCode = C7mDP.MonitorCodeEnum.bmcErrProcessing;
+        objResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
         return objResult;
       }
     }
@@ -119,7 +119,7 @@ namespace LanroRex
     {
       if (!(irm == null))
       {
-        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Inf, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
       }
       // The input count is fixed at 6 by Setup in the constructor.
       return false;

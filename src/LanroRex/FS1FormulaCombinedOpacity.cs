@@ -115,11 +115,11 @@ namespace LanroRex
                 Double dblSpecGas = 0;
                 Double dblGoodODFSum = 0;
                 Double dblGoodSF = 0;
-                ZaltaDex.MCEnum enCombinedCode = MCEnum.Unknown;
+                ZaltaDex.MCEnum enCombinedCode = MCEnum.MC_Normal;
                 Int32 lngBadInputCount = 0;
                 Double dblBadODFSum = 0;
                 Double dblBadSF = 0;
-                ZaltaDex.MCEnum enBadODFCode = MCEnum.Unknown;
+                ZaltaDex.MCEnum enBadODFCode = MCEnum.MC_Normal;
 
                 Int32 lngODFInd = 0;
                 Int32 lngFactorInd = 0;
@@ -141,15 +141,14 @@ namespace LanroRex
                 dblGoodODFSum = 0;
                 dblGoodSF = 0;
 
-                // The good code starts at Unknown and is merged with each non-down monitor code in
+                // The good code starts at MC_Normal and is merged with each non-down monitor code in
                 // turn.
-                enCombinedCode = MCEnum.Unknown;
+                enCombinedCode = MCEnum.MC_Normal;
                 lngBadInputCount = 0;
                 dblBadODFSum = 0;
                 dblBadSF = 0;
-                // The bad code starts at SODA rather than Unknown, so every down code is merged
-                // onto SODA.
-                enBadODFCode = MCEnum.SODA;
+                // The bad code starts at MC_Normal too, and every down code is merged onto it.
+                enBadODFCode = MCEnum.MC_Normal;
 
                 //  Get PLCF
                 dblSpecGas = ZaltaDex.UtilityFunctions.CDbl_(ZaltaDex.UtilityFunctions.Nz_(mcolInputs[1].Value));
@@ -221,7 +220,7 @@ namespace LanroRex
                                 dblThisODFCalc = 0;
                                 if (ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeGood(((MCEnum)enMCCombined)))
                                 {
-                                    enMCCombined = MonitorCodeEnum.N128_FormulaInputMissing;
+                                    enMCCombined = MonitorCodeEnum.mcError;
                                 }
                             }
 
@@ -264,13 +263,13 @@ namespace LanroRex
             catch (Exception ex) {
                 VB6.SetError(ex);
                 if ((irm != null)) {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.RM_Errors, "FS-622: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-622: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // On any failure the value is Null and the code is N19. The message is raised only
                 // when a message sink was passed in.
                 Result.Value = VB6.Null;
-                Result.MonitorCode = MonitorCodeEnum.N19_FormulaCalcError;
+                Result.MonitorCode = MonitorCodeEnum.mcError;
                 return Result;
             }
         }
@@ -309,7 +308,7 @@ namespace LanroRex
         {
             if ((irm != null))
             {
-                irm.RaiseMsg(MsgTypeEnum.RM_Informational, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             // The input count is fixed at seven, so this always returns false.

@@ -159,13 +159,13 @@ namespace LanroRex
                 {
                     // "FS-453" identifies this formula's failure in the message stream. The PID
                     // shows which source was being calculated.
-                    irm.RaiseMsg(MsgTypeEnum.mteSysErr, "FS-453: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-453: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any exception the result carries no value and is marked mpcFormFailed, so
+                // On any exception the result carries no value and is marked mcError, so
                 // callers can tell a failed calculation from a computed one.
                 outvResult.Value = VB6Helpers.Null;
-                outvResult.MonitorCode = MonitorCodeEnum.mpcFormFailed;
+                outvResult.MonitorCode = MonitorCodeEnum.mcError;
 
                 return outvResult;
             }
@@ -183,7 +183,7 @@ namespace LanroRex
             // The call is refused, and only a warning is raised. It is raised only when a message
             // sink is supplied.
             if (irm != null && !SupportsVariableInputQuantity)
-                irm.RaiseMsg(MsgTypeEnum.mteWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // This method always returns false here, because the input count is fixed at two.
             return setVariableInputQuantity;

@@ -164,12 +164,12 @@ namespace LanroRex
                 if (irm != null)
                 {
                     // "FS-064" identifies failures of this formula in the message stream.
-                    irm.RaiseMsg(MsgTypeEnum.mteSysErr, "FS-064: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-064: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On failure the result carries no value and is marked mpcFormFailed.
+                // On failure the result carries no value and is marked mcError.
                 outvResult.Value = VB6Helpers.Null;
-                outvResult.MonitorCode = MonitorCodeEnum.mpcFormFailed;
+                outvResult.MonitorCode = MonitorCodeEnum.mcError;
 
                 return outvResult;
             }
@@ -187,7 +187,7 @@ namespace LanroRex
             // The call is refused with only a warning, and the warning is raised only when a
             // message sink exists.
             if (irm != null && !SupportsVariableInputQuantity)
-                irm.RaiseMsg(MsgTypeEnum.mteWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // This method always returns false, because the input count stays at two.
             return setVariableInputQuantity;

@@ -107,14 +107,14 @@ namespace LanroRex
 			
 				if (irm != null) 
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeErrorFlag | C7mMsgs.MsgTypeEnum.cmMsgTypeBadData, 
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, 
 						"FS-065: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + 
 						VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// On any exception the result is a Null value flagged as no value produced, never
 				// a partial number.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = C7mDP.MonitorCodeEnum.cmMonNoValueProduced;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -123,7 +123,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeInformational, 
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, 
 					"Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;

@@ -97,14 +97,14 @@ namespace LanroRex
 			
 				if (irm != null) 
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeErrorFlag | C7mMsgs.MsgTypeEnum.cmMsgTypeBadData, 
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, 
 						"FS-066: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + 
 						VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// Failure yields Null with the no-value code; the message carries error number,
 				// description and source PID.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = C7mDP.MonitorCodeEnum.cmMonNoValueProduced;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -116,7 +116,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeInformational, 
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, 
 					"Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;

@@ -104,14 +104,14 @@ namespace LanroRex
 			
 				if (irm != null) 
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeErrorFlag | C7mMsgs.MsgTypeEnum.cmMsgTypeBadData, 
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, 
 						"FS-452: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + 
 						VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// Any exception gives a Null value and the no-value-produced code rather than a
 				// partial result.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = C7mDP.MonitorCodeEnum.cmMonNoValueProduced;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -120,7 +120,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cmMsgTypeInformational, 
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, 
 					"Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;

@@ -126,12 +126,12 @@ namespace LanroRex
 				VB6Helpers.SetError(exc);
 				if( irm != null )
 				{
-					irm.RaiseMsg(MsgTypeEnum.Err, "FS-613: " + VB6Helpers.CStr( VB6Helpers.Err.Number ) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-613: " + VB6Helpers.CStr( VB6Helpers.Err.Number ) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
 				// On any exception the value becomes Null and the status marks a relational
 				// calculation, so callers always receive a result object.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = MonitorCodeEnum.MonitorCodeRelationalCalculation;
+				Result.MonitorCode = MonitorCodeEnum.mcError;
 				return Result;
 			}
 		} //Result
@@ -141,7 +141,7 @@ namespace LanroRex
 			bool SetVariableInputQuantity = default;
 			if( irm != null )
 			{
-				irm.RaiseMsg(MsgTypeEnum.Dbg, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			SetVariableInputQuantity = false;
 			return SetVariableInputQuantity;

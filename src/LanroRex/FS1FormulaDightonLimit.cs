@@ -196,13 +196,13 @@ namespace LanroRex
             {
                 SetError(ex);
 
-                irm?.RaiseMsg(MsgTypeEnum.prompt_User_ok, "FS-077: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDToStr(lngSourcePID));
+                irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-077: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDToStr(lngSourcePID));
 
                 // Value is set through functionReturnValue, which is still null if the failure
                 // happens before it is created; constant loading before that point does not throw
                 // in the shown code.
                 functionReturnValue.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-                functionReturnValue.MonitorCode = MonitorCodeEnum.CalcError;
+                functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
             }
 
             return functionReturnValue;
@@ -227,7 +227,7 @@ namespace LanroRex
 			// Always returns false because the input count stays at three.
 			bool functionReturnValue = false;
 			
-            irm?.RaiseMsg(MsgTypeEnum.outp_Display_information, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm?.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
 			functionReturnValue = false;
 			

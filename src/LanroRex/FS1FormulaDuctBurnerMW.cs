@@ -77,7 +77,7 @@ namespace LanroRex
                 {
                     // The obsolescence notice is raised on every call, before validation, yet the
                     // result is still computed.
-                    irm.RaiseMsg(MsgTypeEnum.Company, "FS-099: DUCTBURNERMW FORMULA IS OBSOLETE PER EPA GUIDANCE!   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteWarning, "FS-099: DUCTBURNERMW FORMULA IS OBSOLETE PER EPA GUIDANCE!   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // The & operator is non-short-circuiting, so both range checks always run and each
                 // can record a code into lngMC; input 2 must lie within 0 to 1, and input 1 is
@@ -99,12 +99,12 @@ namespace LanroRex
                 SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.SHErrorTextToFile, "FS-100: " + CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-100: " + CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // On any exception the result becomes a VB6 Null flagged EqnCalcError, so callers
+                // On any exception the result becomes a VB6 Null flagged mcError, so callers
                 // always get a value object back.
                 frmrslt.Value = VB6.Null;
-                frmrslt.MonitorCode = MonitorCodeEnum.EqnCalcError;
+                frmrslt.MonitorCode = MonitorCodeEnum.mcError;
                 result = frmrslt;
                 return result;
             }
@@ -114,7 +114,7 @@ namespace LanroRex
             bool result = default;
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.SHTextToFile, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // The input count is fixed at two, so the request is ignored and false is returned.
             result = false;

@@ -92,7 +92,7 @@ namespace LanroRex
 
                 // The obsolescence warning is raised on every call, before any input is examined.
                 if (irm != null)
-                    irm.RaiseMsg(MsgTypeEnum.Company, "FS-615: DUCTBURNERMW2 FORMULA IS OBSOLETE; it is problematic for 75 FFTL calculations. Use \"DBMW Complete\" instead." + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteWarning, "FS-615: DUCTBURNERMW2 FORMULA IS OBSOLETE; it is problematic for 75 FFTL calculations. Use \"DBMW Complete\" instead." + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
                 //'Check this formula's monitor code first:
                 if (MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) (mcolInputs[3].MonitorCode)))
@@ -149,7 +149,7 @@ namespace LanroRex
                 VB6Helpers.SetError(exc);
 
                 if (irm != null)
-                    irm.RaiseMsg(MsgTypeEnum.Error, "FS-563: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-563: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 
                 //'Formula was unsuccessful. We could empty this function's return value,
                 //' ...but we don't; a formula should do that when its inputs
@@ -158,7 +158,7 @@ namespace LanroRex
                 //' the return value to bad data and its value to empty and return the formula's
                 //' return value to the caller:
                 functionReturnValue.Value = VB6Helpers.Null;
-                functionReturnValue.MonitorCode = MonitorCodeEnum.cBad0;
+                functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
                 return functionReturnValue;
 
             }
@@ -168,7 +168,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.Debug, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             // The input count stays fixed at four. Callers get false, and a message only when irm
             // is supplied.

@@ -106,11 +106,11 @@ namespace LanroRex
                 // this failure.
                 VB6Helpers.SetError(ex);
 
-                if (irm != null) irm.RaiseMsg((C7mMsgs.MsgTypeEnum)C7mMsgs.MsgTypeEnum.MTE_Fatal_Calculation, "FS-607: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+                if (irm != null) irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-607: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
                 // On any exception the value is Null and flagged as a calculation error, so
                 // callers always get an FS1Value and never an exception.
                 oResultValue.Value = VB6Helpers.Null;
-                oResultValue.MonitorCode = MonitorCodeEnum.MON_CODE_CALC_ERROR;
+                oResultValue.MonitorCode = MonitorCodeEnum.mcError;
                 return oResultValue;
             }
         }
@@ -122,7 +122,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MTE_Alert_GeneralWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

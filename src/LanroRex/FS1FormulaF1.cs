@@ -107,12 +107,12 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
 
                 if (irm != null)
-                    irm.RaiseMsg((MsgTypeEnum)MsgTypeEnum.MTE_Fatal_Calculation, "FS-417: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-417: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
                 // On any exception the caller gets a Null value marked as a calculation error
                 // instead of an exception. The message carries the source PID.
                 CalcFormulaF1.Value = VB6Helpers.Null;
-                CalcFormulaF1.MonitorCode = MonitorCodeEnum.MON_CODE_CALC_ERROR;
+                CalcFormulaF1.MonitorCode = MonitorCodeEnum.mcError;
                 return CalcFormulaF1;
             }
         }
@@ -124,7 +124,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
-                irm.RaiseMsg(MsgTypeEnum.MTE_Alert_GeneralWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

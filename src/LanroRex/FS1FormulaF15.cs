@@ -67,7 +67,7 @@ namespace LanroRex
 		public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			FS1Value fs1result = null;
-			MonitorCodeEnum pcInput = MonitorCodeEnum.MCFail;
+			MonitorCodeEnum pcInput = MonitorCodeEnum.mcGood;
 			try
 			{
 				bool checkerResult = true;
@@ -92,12 +92,12 @@ namespace LanroRex
 				VB6Helpers.SetError(ex);
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.Error, "FS-419: " + ((dynamic)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-419: " + ((dynamic)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
-				// On any exception the result is Null with MCFSPropsException, so callers receive
+				// On any exception the result is Null with mcError, so callers receive
 				// a value object rather than an exception.
 				fs1result.Value = VB6Helpers.Null;
-				fs1result.MonitorCode = MonitorCodeEnum.MCFSPropsException;
+				fs1result.MonitorCode = MonitorCodeEnum.mcError;
 				return fs1result;
 			}
 		}
@@ -109,7 +109,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.Msg, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

@@ -112,13 +112,13 @@ namespace LanroRex
 			{
 				VB6Helpers.SetError(ex);
 				if (irm != null)
-					irm.RaiseMsg(MsgTypeEnum.ErrorMsg, "FS-069: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-069: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "" + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				{
 					// Any exception, including divide by zero when the F-factor is 0, yields a
 					// null value with a system error code.
 					var withBlock1 = result;
 					withBlock1.Value = VB6Helpers.Null;
-					withBlock1.MonitorCode = MonitorCodeEnum.SystemErrorCodes;
+					withBlock1.MonitorCode = MonitorCodeEnum.mcError;
 				}
 				return result;
 			}
@@ -130,7 +130,7 @@ namespace LanroRex
 		public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 		{
 			if (irm != null)
-				irm.RaiseMsg(MsgTypeEnum.WarningMsg, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
 			return false;
 		}
 		

@@ -111,7 +111,7 @@ public class FS1FormulaF18 : FS1IFormula
             CodeArchitects.VB6Library.VB6Helpers.SetError(e);
             if (irm is not null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Bug, "FS-070: " + CodeArchitects.VB6Library.VB6Helpers.CStr((object)CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-070: " + CodeArchitects.VB6Library.VB6Helpers.CStr((object)CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
             }
 
             // On any exception the value becomes Null with a failure code.
@@ -126,7 +126,7 @@ public class FS1FormulaF18 : FS1IFormula
     {
         if (irm is not null)
         {
-            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Status, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
         }
 
         // The input count is fixed at four, so this always returns false and changes nothing.

@@ -126,11 +126,11 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
         {
             SetError(exc);
             if (irm is not null)
-                irm.RaiseMsg(MsgTypeEnum.MsgError, "FS-0637: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0637: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
             // FSRes was already created before anything that could throw, so it can be set here
             // and returned with a processing-error code.
             FSRes.Value = Null;
-            FSRes.MonitorCode = MonitorCodeEnum.NumericProcessingError;
+            FSRes.MonitorCode = MonitorCodeEnum.mcError;
             return FSRes;
         }
     }
@@ -163,7 +163,7 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
     {
         if (irm is not null)
-            irm.RaiseMsg(MsgTypeEnum.MsgWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
         return false;
     }
 

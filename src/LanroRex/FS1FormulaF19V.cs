@@ -123,9 +123,9 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
         {
             SetError(exc);
             if (irm is not null)
-                irm.RaiseMsg(MsgTypeEnum.MsgError, "FS-0636: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0636: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
             FSRes.Value = Null;
-            FSRes.MonitorCode = MonitorCodeEnum.NumericProcessingError;
+            FSRes.MonitorCode = MonitorCodeEnum.mcError;
             return FSRes;
         }
     }
@@ -160,7 +160,7 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
     {
         if (irm is not null)
-            irm.RaiseMsg(MsgTypeEnum.MsgWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
         return false;
     }
 

@@ -125,12 +125,12 @@ namespace LanroRex
 				SetError(excep);
 				if((irm != null))
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.M_ERR_EXCEP_DIALOG, ("FS-082: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, ("FS-082: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)));
 				}
                 // If the exception came from the FS1Value constructor, result is still null here
                 // and this assignment throws.
                 result.Value = Null;
-                result.MonitorCode = C7mDP.MonitorCodeEnum.MC_FORM_CALC_ERROR;
+                result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return result;
 			}
 		}
@@ -139,7 +139,7 @@ namespace LanroRex
 		{
 			if((irm != null))
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.M_MSG_WARNING, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

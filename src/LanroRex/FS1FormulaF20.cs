@@ -115,11 +115,11 @@ namespace LanroRex
 				SetError(excep);
 				if((irm != null))
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.M_ERR_EXCEP_DIALOG, ("FS-072: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, ("FS-072: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID)));
 				}
-                // A failed calculation returns Null with MC_FORM_CALC_ERROR instead of rethrowing.
+                // A failed calculation returns Null with mcError instead of rethrowing.
                 result.Value = Null;
-                result.MonitorCode = C7mDP.MonitorCodeEnum.MC_FORM_CALC_ERROR;
+                result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return result;
 			}
 		}
@@ -128,7 +128,7 @@ namespace LanroRex
 		{
 			if((irm != null))
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.M_MSG_WARNING, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

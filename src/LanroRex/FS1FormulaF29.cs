@@ -95,10 +95,10 @@ namespace LanroRex
                 VB6Helpers.SetError(exc);
                 // The null-conditional call lets a missing message sink fall through silently
                 // while the result is still marked failed.
-                irm?.RaiseMsg(MsgTypeEnum.msgError, "FS-618: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-618: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 Result.Value = VB6Helpers.Null;
                 // Any exception yields a null value marked not evaluated, never a partial number.
-                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcNotEvaluated;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return Result;
             }
 
@@ -107,7 +107,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
             // Count changes are refused; callers must rely on the false return.
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.msgInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

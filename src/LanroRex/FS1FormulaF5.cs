@@ -115,12 +115,12 @@ catch (Exception ex)
 VB6Helpers.SetError(ex);
 if (irm is object)
 {
-irm.RaiseMsg(MsgTypeEnum.ESProcessing, "FS-067: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+irm.RaiseMsg(MsgTypeEnum.mteError, "FS-067: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 }
 // Any exception, including division by zero when the oxygen value equals 20.9, yields a Null value
 // flagged as bad formula data.
 oResult.Value = VB6Helpers.Null;
-oResult.MonitorCode = MonitorCodeEnum.mcBadFormulaData;
+oResult.MonitorCode = MonitorCodeEnum.mcError;
 return oResult;
 }
 }
@@ -131,7 +131,7 @@ public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 
 if (irm is object)
 {
-irm.RaiseMsg(MsgTypeEnum.mtInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 }
 return false;
 }

@@ -161,15 +161,15 @@ namespace LanroRex
                 {
                     // The error is reported as non-fatal and the call still returns a value, so
                     // one bad calculation does not stop the caller.
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtErrorNonFatal, "FS-168: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-168: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // lobjRtn can still be null here only if the FS1Value constructor itself threw, in
                 // which case this line throws from inside the handler.
                 lobjRtn.Value = VB6Helpers.Null;
-                // The Null value together with ModCalcFailed marks the result as a failed
+                // The Null value together with mcError marks the result as a failed
                 // calculation, not as zero.
-                lobjRtn.MonitorCode = C7mDP.MonitorCodeEnum.ModCalcFailed;
+                lobjRtn.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
                 return lobjRtn;
             }
@@ -186,7 +186,7 @@ namespace LanroRex
         {
             if ((irm != null))
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtInfo, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             // The return value false tells the caller the count was not changed.

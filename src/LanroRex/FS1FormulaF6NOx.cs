@@ -136,10 +136,10 @@ namespace LanroRex
                 // error, so callers never receive a partly computed result.
                 SetError(vbException);
                 // The PID is included so the failing source can be identified in the alert.
-                irm?.RaiseMsg(MsgTypeEnum.eMsgAlert, "FS-068: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-068: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
                 oValue.Value = Null;
-                oValue.MonitorCode = MonitorCodeEnum.eMonitorCodeInternalErrorException;
+                oValue.MonitorCode = MonitorCodeEnum.mcError;
                 return oValue;
             }
         }
@@ -150,7 +150,7 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            irm?.RaiseMsg(MsgTypeEnum.eMsgWarning, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            irm?.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

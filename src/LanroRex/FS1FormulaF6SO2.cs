@@ -112,10 +112,10 @@ namespace LanroRex
 			}
 			catch(Exception exc) {
 				VB6Helpers.SetError(exc);
-				if(irm!=null)irm.RaiseMsg(MsgTypeEnum.The_entity_may_be_in_an_error_state_Tell_the_user_the_error_message_and_abort_the_current_process, "FS-418: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+				if(irm!=null)irm.RaiseMsg(MsgTypeEnum.mteError, "FS-418: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				// objResult is assigned before any call that can throw, so it is never null here.
 				objResult.Value = VB6Helpers.Null;
-				objResult.MonitorCode = MonitorCodeEnum.RBODerivedError;
+				objResult.MonitorCode = MonitorCodeEnum.mcError;
 
 				return objResult;
 			}
@@ -124,7 +124,7 @@ namespace LanroRex
 		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             // The input count is fixed, so a resize request only warns and returns false.
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.General_Warning_type_of_error_that_generally_does_not_cause_entity_to_enter_error_state, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

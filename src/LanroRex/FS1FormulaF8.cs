@@ -132,10 +132,10 @@ public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions
         CodeArchitects.VB6Library.VB6Helpers.SetError(exc);
         if (irm != null)
         {
-            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cMsgTypeErrDialog, "FS-073: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+            irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-073: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
         }
         _retval.Value = VB6Helpers.Null;
-        _retval.MonitorCode = MonitorCodeEnum.cMCBadCalculationData;
+        _retval.MonitorCode = MonitorCodeEnum.mcError;
         return _retval;
     }
 }
@@ -169,7 +169,7 @@ public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 {
     if (irm != null)
     {
-        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.cMsgTypeWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
     }
     return false;
 }

@@ -107,12 +107,12 @@ public class FS1FormulaFlareMaxVelocity: FS1IFormula
                     {
                     objResult.Value = Null;
                     // A bad code from the range check is passed on as is. A code the check reports
-                    // as good, even though the input failed, is replaced with emEditLenBlank, so a
+                    // as good, even though the input failed, is replaced with mcError, so a
                     // null result never carries a good monitor code.
                     if (!MonitorProcessCodeFunctions.IsMonitorCodeGood((MCEnum)enmMonitorCode))
                         objResult.MonitorCode = enmMonitorCode;
                     else
-                        objResult.MonitorCode = MonitorCodeEnum.emEditLenBlank;
+                        objResult.MonitorCode = MonitorCodeEnum.mcError;
                     }
 
                 return objResult;
@@ -123,11 +123,11 @@ public class FS1FormulaFlareMaxVelocity: FS1IFormula
                 // Err.Description in the FS-624 text describe this exception.
                 SetError(e);
                 if (irm != null)
-                    irm.RaiseMsg(MsgTypeEnum.mtBadOperation, "FS-624: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-624: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDToStr(lngSourcePID));
 
-                //Something's wrong: return an emEditLenBlank so it will be ignored
+                //Something's wrong: return mcError so it will be ignored
                 objResult.Value = Null;
-                objResult.MonitorCode = MonitorCodeEnum.emEditLenBlank;
+                objResult.MonitorCode = MonitorCodeEnum.mcError;
                 return objResult;
                 }
             }
@@ -142,7 +142,7 @@ public class FS1FormulaFlareMaxVelocity: FS1IFormula
             functionReturnValue = false;
 
             if (irm != null)
-                irm.RaiseMsg(MsgTypeEnum.mtInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             return functionReturnValue;
             

@@ -77,7 +77,7 @@ namespace LanroRex
 
             if (!IsInputCountValid(mcolInputs.Count))
             {
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.RawError, "FS-0627: Input count not valid for formula '" + Name + "'");
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0627: Input count not valid for formula '" + Name + "'");
                 // A null return tells callers that no checkers can be built for an invalid count.
                 return null;
             }
@@ -208,12 +208,12 @@ namespace LanroRex
             {
                 VB6.SetError(ex);
 
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.RawError, "FS-0628: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0628: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
                 // Any exception yields a Null value with monitor code USR rather than propagating,
                 // and FS-0628 reports the source PID.
                 functionReturnValue.Value = VB6.Null;
-                functionReturnValue.MonitorCode = MonitorCodeEnum.USR;
+                functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
                 return functionReturnValue;
             }
         }
@@ -237,7 +237,7 @@ namespace LanroRex
             {
                 VB6.SetError(ex);
 
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.RawError, "FS-0629: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description);
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0629: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description);
                 return false;
             }
         }

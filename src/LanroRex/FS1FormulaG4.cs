@@ -97,13 +97,12 @@ namespace LanroRex
 
                 if (irm is object)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.RawLogMsg, "FS-074: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-074: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 };
                 // If the exception came from the FS1Value constructor, ResultRet is still null
                 // here and this line would throw.
                 ResultRet.Value = VB6Helpers.Null;
-                ResultRet.MonitorCode = (MonitorCodeEnum)(MonitorCodeEnum.TTIssueProcessingInput
-                        | MonitorCodeEnum.ErrorCodeInCalculation);
+                ResultRet.MonitorCode = MonitorCodeEnum.mcError;
             }
 
             return ResultRet;
@@ -113,7 +112,7 @@ namespace LanroRex
         {
             if (irm is object)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Debug, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

@@ -124,11 +124,11 @@ namespace LanroRex
             {
                 VB6Helpers.SetError(exn);
                 // FS-614 tags this failure, and the message includes the source PID to trace it.
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.vb6SystemError, Convert.ToString("FS-614: " + (Convert.ToString(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID))));
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, Convert.ToString("FS-614: " + (Convert.ToString(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID))));
                 functionReturnValue.Value = VB6Helpers.Null;
                 // A failed computation reports Null together with a diagnostic failure code, never
                 // a partial value.
-                functionReturnValue.MonitorCode = C7mDP.MonitorCodeEnum.mcDiagnosticFailure;
+                functionReturnValue.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return functionReturnValue;
             }
         }
@@ -136,7 +136,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
             // The input count is fixed at three by Setup(3).
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.vb6Warning, Convert.ToString("Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, Convert.ToString("Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
             return false;
         }
 

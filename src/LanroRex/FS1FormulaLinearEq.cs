@@ -108,12 +108,12 @@ namespace LanroRex
 				VB6Helpers.SetError(_e1);
 				if (irm != null)
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtError, "FS-076: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-076: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
-				// On any exception the result is Null with mcInvalid, so callers always get a
+				// On any exception the result is Null with mcError, so callers always get a
 				// value object rather than an exception.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcInvalid;
+				Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -124,7 +124,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtInfo, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 

@@ -117,14 +117,14 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(MsgTypeEnum.msgtErrorOnCurrentAction, "FS-080: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", "
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-080: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", "
                     + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // On any exception the value is Null and the code is a permanent error, so callers
                 // need not inspect the message.
                 functionReturnValue.Value = VB6Helpers.Null;
-                functionReturnValue.MonitorCode = MonitorCodeEnum.mccPermanentError;
+                functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
 
                 return functionReturnValue;
 
@@ -138,7 +138,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.msgtWarning, "Formula '" + Name +
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name +
                     "' does not support a variable input quantity. Attempt to set input quantity will be" +
                     " ignored");
             }

@@ -158,11 +158,11 @@ namespace LanroRex
             {
                 VB6Helpers.SetError(ex);
                 if ((irm != null))
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vbFSError, "FS-075: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-075: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 // On any exception the value becomes Null and the error code replaces every
                 // combined code.
                 Result.Value = VB6Helpers.Null;
-                Result.MonitorCode = C7mDP.MonitorCodeEnum.MC_Formula_Error;
+                Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
             }
 
             return Result;
@@ -175,7 +175,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
             if ((irm != null))
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vb4Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

@@ -306,7 +306,7 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 // With no irm the error is only stored through SetError and no message is raised.
                 if (irm != null)
-                    irm.RaiseMsg(MsgTypeEnum.Emsg_GenericButton3, "FS-049: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + PIDFunctions.PIDToStr(lngSourcePID) + " EL=" + VB6Helpers.CStr(lngEL));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-049: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + PIDFunctions.PIDToStr(lngSourcePID) + " EL=" + VB6Helpers.CStr(lngEL));
                 // After an error, the value and the code are both reset, so a partly set result is
                 // never returned.
                 FSFSValue.Value = VB6Helpers.Null;
@@ -323,7 +323,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(MsgTypeEnum.Emsg_Information, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

@@ -91,7 +91,7 @@ namespace LanroRex
 		{
 			FS1Value resRV = null;
 			bool blnIsValid = false;
-			MonitorCodeEnum lngMonitorCode = MonitorCodeEnum.MC_None;
+			MonitorCodeEnum lngMonitorCode = MonitorCodeEnum.mcGood;
 			decimal sngAmbientTemp = 0m;
 			decimal sngLoadRange = 0m;
 			bool blnMethod4CEMSubstituionForPM = false;
@@ -193,11 +193,11 @@ namespace LanroRex
 			catch (Exception exc)
 			{
 				CodeArchitects.VB6Library.VB6Helpers.SetError(exc);
-				if (irm != null) { irm.RaiseMsg(MsgTypeEnum.MsgFormErrors, "FS-078: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID)); }
+				if (irm != null) { irm.RaiseMsg(MsgTypeEnum.mteError, "FS-078: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID)); }
 				// On failure, any partial value is replaced by Null and the equipment-malfunction
 				// code, so no half-computed limit is returned.
 				resRV.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-				resRV.MonitorCode = MonitorCodeEnum.MC_EqpmtMalf;
+				resRV.MonitorCode = MonitorCodeEnum.mcError;
 			}
 
 			return resRV;
@@ -404,7 +404,7 @@ namespace LanroRex
 		public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 		{
 			// Input count is fixed at five by Setup. Requests are reported and refused.
-			if (irm != null) { irm.RaiseMsg(MsgTypeEnum.MsgFormErrorsDebug, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"); }
+			if (irm != null) { irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"); }
 			return false;
 		}
 

@@ -137,11 +137,11 @@ namespace LanroRex
 			catch(Exception exc)
 			{
 				VB6Helpers.SetError(exc);
-				irm?.RaiseMsg(MsgTypeEnum.Error, "FS-449: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + PIDFunctions.PIDToStr(lngSourcePID) + ")");
-				// Any exception yields a null value flagged CalcFormulaError instead of
+				irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-449: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + PIDFunctions.PIDToStr(lngSourcePID) + ")");
+				// Any exception yields a null value flagged mcError instead of
 				// propagating to the caller.
 				tempResult.Value = VB6Helpers.Null;
-				tempResult.MonitorCode = MonitorCodeEnum.CalcFormulaError;
+				tempResult.MonitorCode = MonitorCodeEnum.mcError;
 				return tempResult;
 			}
 		}
@@ -150,7 +150,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.Debug, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

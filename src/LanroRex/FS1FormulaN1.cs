@@ -110,14 +110,14 @@ namespace LanroRex
                 
                 if (irm is object)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Enm_ErrorMessage, "FS-420: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-420: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
                 }
 
                 // On any exception the value is cleared and the failure code overrides every
                 // combined input code.
                 result.Value = Null;
-                result.MonitorCode = MonitorCodeEnum.MC_CALCULATION_FAILURE;
+                result.MonitorCode = MonitorCodeEnum.mcError;
 
                 return result;
             }
@@ -128,7 +128,7 @@ namespace LanroRex
         {
             if (irm is object)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Enm_Warning, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

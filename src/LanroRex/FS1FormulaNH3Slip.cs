@@ -82,7 +82,7 @@ namespace LanroRex
 		public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
 			FS1Value Result = default(FS1Value);
-			MonitorCodeEnum vntMonCode = (MonitorCodeEnum)0;
+			MonitorCodeEnum vntMonCode = MonitorCodeEnum.mcGood;
 			try
 			{
 				bool blnOkay = true;
@@ -113,13 +113,13 @@ namespace LanroRex
 				VB6Helpers.SetError(exc);
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.RMT_ADD_MSG_TO_SM_QUEUE, "FS-285: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-285: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 
-				// On any exception the result is Null with code MC_EIE, so callers get a value
+				// On any exception the result is Null with code mcError, so callers get a value
 				// rather than an exception.
 				Result.Value = VB6Helpers.Null;
-				Result.MonitorCode = MonitorCodeEnum.MC_EIE;
+				Result.MonitorCode = MonitorCodeEnum.mcError;
 				return Result;
 			}
 		}
@@ -128,7 +128,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.RMT_NOTIFY_MSG_TO_LOG, (string)("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, (string)("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
 			}
 
 			// Always false: the input count is fixed at five.

@@ -154,7 +154,7 @@ namespace LanroRex {
                 // Records the exception so Err.Number and Err.Description below reflect it.
                 VB6Helpers.SetError(exc);
                 if (irm is not null) {
-                    irm.RaiseMsg((MsgTypeEnum)(MsgTypeEnum.Err | MsgTypeEnum.Always), "FS-611: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-611: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // Result is always created before any input is read, so it is non-null here; a
@@ -166,7 +166,7 @@ namespace LanroRex {
         }
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
             if (irm is not null) {
-                irm.RaiseMsg(MsgTypeEnum.FyiWarn, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             // The input count stays at 10; false tells the caller the request was not applied.

@@ -128,7 +128,7 @@ namespace LanroRex
 
 				if (irm != null)
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtAlert, "FS-562: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-562: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
 				// *********************************************************************************
 				// FE-561 - If any error occurs caught in this Result Function, then return the value as 
@@ -136,7 +136,7 @@ namespace LanroRex
 				mclsVal.Value = VB6Helpers.Null;
 				// Any exception, including divide by zero, returns a Null value with monitor code
 				// 18.
-				mclsVal.MonitorCode = C7mDP.MonitorCodeEnum.PreviousValueSubstitutedDueToMonitorValidationFailure_18;
+				mclsVal.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 			}
 
 			return mclsVal;
@@ -146,7 +146,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mtCaution, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

@@ -122,14 +122,14 @@ namespace LanroRex
                 SetError(ex);                
                 if (irm is object)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Enm_ErrorMessage, "FS-108: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-108: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
                 }
 
                 // Any exception clears the value and reports calculation failure in place of the
                 // combined input codes.
                 result.Value = Null;
-                result.MonitorCode = MonitorCodeEnum.MC_CALCULATION_FAILURE;
+                result.MonitorCode = MonitorCodeEnum.mcError;
 
                 return result;
             }
@@ -140,7 +140,7 @@ namespace LanroRex
         {
             if (irm is object)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Enm_Warning, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
             return false;
         }

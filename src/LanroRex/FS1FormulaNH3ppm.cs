@@ -91,7 +91,7 @@ namespace LanroRex
 				if (blnCanCalc & mcolInputs[1].CheckNumericRange(ref enmMasterMonCode, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref enmMasterMonCode))
 				{
 					// Flow lb/hr divided by heat input mmbtu/hr gives lb/mmbtu. A zero heat input
-					// throws DivideByZeroException and the catch returns BadBadData.
+					// throws DivideByZeroException and the catch returns mcError.
 					dblNH3Flow_lbs_hr = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value);
 					// Dilution correction 20.9 / (20.9 - %O2); for example, 3% O2 gives 20.9 /
 					// 17.9 ≈ 1.1676. O2 at 20.9 would divide by zero and land in the catch.
@@ -116,13 +116,13 @@ namespace LanroRex
 				VB6Helpers.SetError(excep);
 				if (irm != null)
 				{
-					irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.ErrorDebug, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.mteError, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
-				// Any failure gives a Null value with BadBadData, so callers get a result instead
+				// Any failure gives a Null value with mcError, so callers get a result instead
 				// of an exception.
 				objvoidRetVal.Value = VB6Helpers.Null;
-				objvoidRetVal.MonitorCode = C7mDP.MonitorCodeEnum.BadBadData;
+				objvoidRetVal.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return objvoidRetVal;
 			}
 		}
@@ -134,7 +134,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.WarningDebug, strMsg: "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.mteStatus, strMsg: "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			
 			return false;

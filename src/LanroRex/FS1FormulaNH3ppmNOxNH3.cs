@@ -76,7 +76,7 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
 		
 			bool ok = true;
 			FS1Value tempOB = null;
-			C7mDP.MonitorCodeEnum MCV = C7mDP.MonitorCodeEnum.Valid; //iteratively applied to the inputs
+			C7mDP.MonitorCodeEnum MCV = C7mDP.MonitorCodeEnum.mcGood; //iteratively applied to the inputs
 			decimal dNH3Term = default(decimal);
 			decimal dRatio = default(decimal);
             
@@ -106,7 +106,7 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
                                                                                                                                   // zero bound, so a zero exhaust flow or zero NOx
                                                                                                                                   // inlet throws divide-by-zero here. The catch block
                                                                                                                                   // then reports FS-147 and marks the result
-                                                                                                                                  // MissingRequired.
+                                                                                                                                  // mcError.
                                                                                                                                   dRatio = dNH3Term / (VB6Helpers.CDec(mcolInputs[5].Value) * VB6Helpers.CDec(mcolInputs[3].Value));
                                                                                                                                   // Multiplying the ratio by input 3 cancels the input
                                                                                                                                   // 3 in the divisor above, so the first bracket works
@@ -132,13 +132,13 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
                 VB6Helpers.SetError(exc);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.ProgrammingError, "FS-147: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-147: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
                 // tempOB is set before anything that could throw inside the try, so it is not null
                 // when execution reaches here.
                 tempOB.Value = VB6Helpers.Null;
-                tempOB.MonitorCode = C7mDP.MonitorCodeEnum.MissingRequired;
+                tempOB.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
             }
             return tempOB;
 		}
@@ -150,7 +150,7 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
 		public Boolean SetVariableInputQuantity( C7mMsgs.IRaiseMsg irm,  Int32 lngCount)
 		{
 			if (irm != null) {
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Information, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");}
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");}
 			return false;
 		}
 		

@@ -118,12 +118,12 @@ namespace LanroRex
 		} catch(Exception ex){
 			VB6Helpers.SetError(ex);
 			if(irm != null){
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vb6LogDiagSubErr, "FS-144: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-144: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 			}
 			// Any exception, such as a division by zero, gives a Null value with a
 			// calculation-error code. This replaces the monitor codes gathered so far.
 			Result.Value = VB6Helpers.Null;
-			Result.MonitorCode = C7mDP.MonitorCodeEnum.MC_FormulaCalcError;
+			Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 			return Result;
 		}
 	}
@@ -133,7 +133,7 @@ namespace LanroRex
 	public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount){
 		bool set_VariableInputQuantity = false;
 		if(irm != null){
-			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.vb6LogDiagGenStat, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 		}
 		return set_VariableInputQuantity;
 	}

@@ -144,26 +144,26 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 			} else {
 				Result.Value = VB6Helpers.Null;
 				// A failed range check that still left a good code would otherwise look valid, so
-				// it is forced to CODE_ERROR.
+				// it is forced to mcError.
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeGood((MCEnum) intMC)) {
 					Result.MonitorCode = intMC;
 				} else {
-					Result.MonitorCode = MonitorCodeEnum.CODE_ERROR;
+					Result.MonitorCode = MonitorCodeEnum.mcError;
 				}
 			}
 			
 			return Result;
 		} catch (Exception ex) {
-    // Errors become a null value with CODE_ERROR instead of propagating, so callers always get a
+    // Errors become a null value with mcError instead of propagating, so callers always get a
     // Result.
     VB6Helpers.SetError(ex);
 
 			if (!(irm == null)) {
-				irm.RaiseMsg((MsgTypeEnum) MsgTypeEnum.msgtypError, "FS-145: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+				irm.RaiseMsg(MsgTypeEnum.mteError, "FS-145: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 			}
 			
 			Result.Value = VB6Helpers.Null;
-			Result.MonitorCode = MonitorCodeEnum.CODE_ERROR;
+			Result.MonitorCode = MonitorCodeEnum.mcError;
 			return Result;
 		}
 }
@@ -171,7 +171,7 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 {
 		if (!(irm == null)) {
-			irm.RaiseMsg(MsgTypeEnum.msgtypWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 		}
 		return false;
 }

@@ -167,7 +167,7 @@ namespace LanroRex
 					}
 					else
 					{
-						functionReturnValue.MonitorCode = MonitorCodeEnum.MCE_INCOMPLETE;
+						functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
 					}
 				}
 				return functionReturnValue;
@@ -180,10 +180,10 @@ namespace LanroRex
 					// Any arithmetic error, including division by zero when the total heat input
 					// or the F-factor term is zero, is reported with the source PID and yields a
 					// null incomplete result.
-					irm.RaiseMsg(MsgTypeEnum.MTE_MONITORLOCATION_PROBLEM, "FS-146: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-146: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				functionReturnValue.Value = VB6Helpers.Null;
-				functionReturnValue.MonitorCode = MonitorCodeEnum.MCE_INCOMPLETE;
+				functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
 				return functionReturnValue;
 			}
 		}
@@ -195,7 +195,7 @@ namespace LanroRex
 			{
 				// The input count is fixed at eight, so requests to change it are refused and
 				// return false.
-				irm.RaiseMsg(MsgTypeEnum.MTE_PROGRAMMER_ERROR, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			functionReturnValue = false;
 			return functionReturnValue;

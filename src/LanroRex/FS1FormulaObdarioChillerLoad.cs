@@ -54,7 +54,7 @@ namespace LanroRex
 		decimal decValue = 0M;
 
 		FS1Value Result = null;
-		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.MC_Direct;
+		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.mcGood;
 		try {
 			var case2 = default(bool);
 			var case3 = default(bool);
@@ -164,9 +164,9 @@ namespace LanroRex
 			// irm may be null; the error is then only recorded in Err and the result is still
 			// marked as failed.
 			if (irm != null)
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.TYError_Msg, "FS-178: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-178: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 			Result.Value = VB6Helpers.Null;
-			Result.MonitorCode = C7mDP.MonitorCodeEnum.MC_FomulaOrMapError;
+			Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
 			return Result;
 		}
@@ -176,7 +176,7 @@ namespace LanroRex
 	public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 	{
 		if (irm != null)
-			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Debug, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
 		return false;
 	}

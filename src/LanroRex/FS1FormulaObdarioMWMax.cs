@@ -59,7 +59,7 @@ namespace LanroRex
 		decimal decOut = 0M;
 
 		FS1Value Result = null;
-		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.MC_Direct;
+		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.mcGood;
 		try {
 			var case2 = default(bool);
 			var case3 = default(bool);
@@ -163,11 +163,11 @@ namespace LanroRex
 		{
 			VB6Helpers.SetError(ex);
 			if (irm != null)
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.TYError_Msg, "FS-179: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-179: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 			// On any exception the value is set to Null and the code to formula or map error, so
 			// callers never see a partial result.
 			Result.Value = VB6Helpers.Null;
-			Result.MonitorCode = C7mDP.MonitorCodeEnum.MC_FomulaOrMapError;
+			Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
 			return Result;
 		}
@@ -177,7 +177,7 @@ namespace LanroRex
 	public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 	{
 		if (irm != null)
-			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Debug, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
 		return false;
 	}

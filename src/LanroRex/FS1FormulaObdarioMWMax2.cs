@@ -166,15 +166,14 @@ namespace LanroRex {
                 // reasonability error instead of throwing to the caller.
                 VB6Helpers.SetError(exc);
                 if ((irm != null)) {
-                    irm.RaiseMsg(MsgTypeEnum.Error, ("FS-179: " 
+                    irm.RaiseMsg(MsgTypeEnum.mteError, ("FS-179: " 
                                     + (VB6Helpers.CStr(VB6Helpers.Err.Number) + ("" 
                                     + (", " 
                                     + (VB6Helpers.Err.Description + ("" 
                                     + ("   PID=" + PIDFunctions.PIDToStr(lngSourcePID)))))))));
                 }
                 ret.Value = VB6Helpers.Null;
-                ret.MonitorCode = ((MonitorCodeEnum.mcMaterialComputationError | MonitorCodeEnum.mcMaterialMonitoringSystem)
-                            | MonitorCodeEnum.mcMaterialReasonability);
+                ret.MonitorCode = MonitorCodeEnum.mcError;
                 return ret;
             }
         }
@@ -185,7 +184,7 @@ namespace LanroRex {
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
             if ((irm != null)) {
-                irm.RaiseMsg(MsgTypeEnum.Warning, ("Formula '" 
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, ("Formula '" 
                                 + (Name + "\' does not support a variable input quantity. Attempt to set input quantity will be ignored")));
             }
             return false;

@@ -129,22 +129,21 @@ namespace LanroRex {
                 // Null value with material error flags, not an exception.
                 VB6Helpers.SetError(exc);
                 if ((irm != null)) {
-                    irm.RaiseMsg(MsgTypeEnum.Error, ("FS-180: " 
+                    irm.RaiseMsg(MsgTypeEnum.mteError, ("FS-180: " 
                                     + (VB6Helpers.CStr(VB6Helpers.Err.Number) + ("" 
                                     + (", " 
                                     + (VB6Helpers.Err.Description + ("" 
                                     + ("   PID=" + PIDFunctions.PIDToStr(lngSourcePID)))))))));
                 }
                 ret.Value = VB6Helpers.Null;
-                ret.MonitorCode = ((MonitorCodeEnum.mcMaterialComputationError | MonitorCodeEnum.mcMaterialMonitoringSystem)
-                            | MonitorCodeEnum.mcMaterialReasonability);
+                ret.MonitorCode = MonitorCodeEnum.mcError;
                 return ret;
             }
         }
         
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
             if ((irm != null)) {
-                irm.RaiseMsg(MsgTypeEnum.Warning, ("Formula '" 
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, ("Formula '" 
                                 + (Name + "\' does not support a variable input quantity. Attempt to set input quantity will be ignored")));
             }
             return false;

@@ -320,7 +320,7 @@ namespace LanroRex
 					}
 					else
 					{
-						functionReturnValue.MonitorCode = MonitorCodeEnum.MC_MissingData;
+						functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
 					}
 				}
 				return functionReturnValue;
@@ -332,10 +332,10 @@ namespace LanroRex
 				if ((irm != null))
 				{
 					// Protect from calls that don't have a msghandler
-					irm.RaiseMsg(MsgTypeEnum.MTFailMsg, "FS-079: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-079: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				functionReturnValue.Value = VB6Helpers.Null;
-				functionReturnValue.MonitorCode = MonitorCodeEnum.MC_MissingData;
+				functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;
 				return functionReturnValue;
 			}
 		}
@@ -348,7 +348,7 @@ namespace LanroRex
 		{
 			if ((irm != null))
 			{
-				irm.RaiseMsg(MsgTypeEnum.MTInfoMsg, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

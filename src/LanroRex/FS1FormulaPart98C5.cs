@@ -110,13 +110,13 @@ namespace LanroRex
 				VB6Helpers.SetError(exc);
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.csMsgError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID) + "");
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID) + "");
 				}
 
 				// On any exception the value is Null and flagged with substitute-data code
-				// csMODC32.
+				// mcError.
 				resultRet.Value = VB6Helpers.Null;
-				resultRet.MonitorCode = MonitorCodeEnum.csMODC32;
+				resultRet.MonitorCode = MonitorCodeEnum.mcError;
 				return resultRet;
 			}
 
@@ -128,7 +128,7 @@ namespace LanroRex
 
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.csMsgWarning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 
 			return false;

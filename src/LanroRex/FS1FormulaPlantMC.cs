@@ -76,7 +76,7 @@ namespace LanroRex
             catch (Exception e)
             {
                 VB6Helpers.SetError(e);
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.msgtyError, "FS-050: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-050: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 // Result is assigned right after construction, so it is non-null here unless the
                 // FS1Value constructor itself threw.
                 Result.Value = VB6Helpers.Null;
@@ -88,7 +88,7 @@ namespace LanroRex
 
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.msgtyInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

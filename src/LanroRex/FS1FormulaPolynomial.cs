@@ -110,11 +110,11 @@ namespace LanroRex
 			catch (Exception e)
 			{
 				VB6Helpers.SetError(e);
-				IRM?.RaiseMsg(C7mMsgs.MsgTypeEnum.mtDEBUGERROR, "FS-194: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+				IRM?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-194: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				// On any conversion or arithmetic error the caller gets a null value flagged as a
 				// bad input combination rather than an exception.
 				rResult.Value = Null;
-				rResult.MonitorCode = C7mDP.MonitorCodeEnum.MCBadInputCombo;
+				rResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return rResult;
 			}
 		}
@@ -123,7 +123,7 @@ namespace LanroRex
 		{
 			if (IRM != null)
 			{
-				IRM.RaiseMsg(C7mMsgs.MsgTypeEnum.mtMessage, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				IRM.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			// The input count is fixed, so this always refuses and reports why when a sink is
 			// given.

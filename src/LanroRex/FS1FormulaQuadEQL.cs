@@ -83,13 +83,13 @@ namespace LanroRex
 			} catch ( Exception ex ) {
 				SetError(ex);
 				if (irm is object) {
-					irm?.RaiseMsg(MsgTypeEnum.pmeFailCalc, "FS-081: " + CStr(Err.Number) + ", " + Err.Description
+					irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-081: " + CStr(Err.Number) + ", " + Err.Description
 								+ "   PID=" + PIDToStr(lngSourcePID));
 				} // if (irm is object)
 				// On any failure the value is set to Null and the result is marked unreliable, so
 				// callers never see a partial value.
 				Result.Value = Null;
-				Result.MonitorCode = MonitorCodeEnum.mceUnreliable;
+				Result.MonitorCode = MonitorCodeEnum.mcError;
 				return Result;
 			} // try
 
@@ -97,7 +97,7 @@ namespace LanroRex
 
 		public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
 			if (irm is object) {
-				irm.RaiseMsg(MsgTypeEnum.pmeInformation, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			} // if
 			return false;
 			} // SetVariableInputQuantity

@@ -124,12 +124,12 @@ namespace LanroRex
             {
                 VB6Helpers.SetError(exc);
                 if (irm != null)
-                    irm.RaiseMsg(MsgTypeEnum.mtError, "FS-557: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-557: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
                 // A failed calculation returns a null value flagged as an argument problem rather
                 // than throwing, so callers must check MonitorCode.
                 val.Value = VB6Helpers.Null;
-                val.MonitorCode = MonitorCodeEnum.mcArgsProblem;
+                val.MonitorCode = MonitorCodeEnum.mcError;
                 return val;
             }
         }
@@ -137,7 +137,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
             if (irm != null)
-                irm.RaiseMsg(MsgTypeEnum.mtInfo, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, $"Formula '{Name}' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             return false;
         }

@@ -158,11 +158,11 @@ namespace LanroRex
       catch (Exception exc)
       {
         SetError(exc);
-        irm?.RaiseMsg(MsgTypeEnum.mtDevError4356, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
+        irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
         // On any exception the value is cleared and marked as failing the range check, so callers
         // still get a value object rather than an exception.
         objValue.Value = Null;
-        objValue.MonitorCode = MonitorCodeEnum.FailedInputsRangeCheck;
+        objValue.MonitorCode = MonitorCodeEnum.mcError;
         return objValue;
       }
 
@@ -176,7 +176,7 @@ namespace LanroRex
       // The input count is fixed, so the request is refused and false is returned whether or not
       // irm is given.
       if (irm != null)
-        irm.RaiseMsg(MsgTypeEnum.Warning, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+        irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
       return false;
     }
 

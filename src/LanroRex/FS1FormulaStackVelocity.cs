@@ -122,12 +122,12 @@ namespace LanroRex
                 {
                     // The message carries the error number, its text and the source PID so the
                     // failing calculation can be traced.
-                    irm.RaiseMsg(MsgTypeEnum.MsgTypeError, "FS-578: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(MsgTypeEnum.mteError, "FS-578: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // On any exception the value is set to Null and the code forced to calculation
                 // error, replacing whatever the merged codes held.
                 result.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
-                result.MonitorCode = MonitorCodeEnum.C7CalculationError;
+                result.MonitorCode = MonitorCodeEnum.mcError;
                 return result;
             }
         }
@@ -136,7 +136,7 @@ namespace LanroRex
         {
             if (!(irm is null))
             {
-                irm.RaiseMsg(MsgTypeEnum.MsgTypeInfo, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             // The input count stays fixed at the six set up at initialization.

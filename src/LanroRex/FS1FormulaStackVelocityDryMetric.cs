@@ -144,14 +144,14 @@ namespace LanroRex
 
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MSG_FATALERROR, "FS-0638: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-0638: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
 
                 // Any exception yields a Null value with a fatal monitor code instead of
                 // propagating.
                 objRet.Value = VB6Helpers.Null;
-                objRet.MonitorCode = C7mDP.MonitorCodeEnum.MC_FATALERROR;
+                objRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return objRet;
             }
         }
@@ -164,7 +164,7 @@ namespace LanroRex
         {
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MSG_ERROR, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
             return false;

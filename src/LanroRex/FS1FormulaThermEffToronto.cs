@@ -107,13 +107,13 @@ namespace LanroRex
 			} catch( Exception ex ) {
 				VB6Helpers.SetError(ex);
 				if(irm != null)
-					irm.RaiseMsg(MsgTypeEnum.Error,
+					irm.RaiseMsg(MsgTypeEnum.mteError,
 					             "FS-610: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID="
 					             + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				// Any exception, including division by zero when gas or LHV is 0, yields a Null
 				// value flagged Bug.
 				result.Value = VB6Helpers.Null;
-				result.MonitorCode = MonitorCodeEnum.Bug;
+				result.MonitorCode = MonitorCodeEnum.mcError;
 				return result;
 			}
 		}
@@ -122,7 +122,7 @@ namespace LanroRex
 				IRaiseMsg irm, int lngCount)
 		{
 			if(irm != null)
-				irm.RaiseMsg(MsgTypeEnum.Information,
+				irm.RaiseMsg(MsgTypeEnum.mteStatus,
 				             "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			return false;
 		}

@@ -97,14 +97,14 @@ namespace LanroRex
 					fscrHere.Value = VB6Helpers.Null;
 					// When the input failed with a bad monitor code, that code is passed on so the
 					// cause of the failure is kept; a good code that failed only on range becomes
-					// MissingInput.
+					// mcError.
 					if (!ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeGood((ZaltaDex.MCEnum)mc))
 					{
 						fscrHere.MonitorCode = mc;
 					}
 					else
 					{
-						fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.MissingInput;
+						fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 					}
 				}
 				return fscrHere;
@@ -117,11 +117,11 @@ namespace LanroRex
 				{
 					// Any exception is reported with its error number, description and the source
 					// PID, and the result is still returned as missing instead of throwing.
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Custom3, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				fscrHere.Value = VB6Helpers.Null;
 
-				fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.MissingInput;
+				fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return fscrHere;
 			}
 		}
@@ -134,7 +134,7 @@ namespace LanroRex
 			//Input quantity is fixed with this formula
 			if (irm != null)
 			{
-				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.Detail, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 			return false;
 		}

@@ -91,7 +91,7 @@ namespace LanroRex
 				// dropped silently and is not rethrown.
 				CodeArchitects.VB6Library.VB6Helpers.SetError(ex);
 				if (irm != null) {
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.MsgTypeError, "FS-030: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngFormulaPID));
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-030: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngFormulaPID));
 				}
 			}
 		}

@@ -169,7 +169,7 @@ namespace LanroRex {
       FS1Value result = null;
       try {
         bool bOK;
-        C7mDP.MonitorCodeEnum MonitorCodeInput = MonitorCodeEnum.mcNull;
+        C7mDP.MonitorCodeEnum MonitorCodeInput = MonitorCodeEnum.mcGood;
 
         result = new FS1Value();
         bOK = true;
@@ -198,15 +198,15 @@ namespace LanroRex {
       } catch (Exception exc) {
         // Every exception in this method ends up here, not only division by zero. It is reported
         // with the FS-051 prefix, the error number and the source PID. The result then gets a Null
-        // value and the mcDivisionByZero code.
+        // value and the mcError code.
         VB6Helpers.SetError(exc);
         // irm may be null. In that case the error is still recorded in the result, but no message
         // is raised.
         if (irm != null) {
-          irm.RaiseMsg(MsgTypeEnum.mtFormulaError, "FS-051: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+          irm.RaiseMsg(MsgTypeEnum.mteError, "FS-051: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
         }
         result.Value = VB6Helpers.Null;
-        result.MonitorCode = MonitorCodeEnum.mcDivisionByZero;
+        result.MonitorCode = MonitorCodeEnum.mcError;
       }
       return result;
     }
@@ -216,7 +216,7 @@ namespace LanroRex {
     /// </summary>
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
       if (irm != null) {
-        irm.RaiseMsg((MsgTypeEnum)MsgTypeFlagEnum.mfInformational, ("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+        irm.RaiseMsg(MsgTypeEnum.mteStatus, ("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
       }
       return false;
     }

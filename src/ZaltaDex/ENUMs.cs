@@ -103,13 +103,7 @@ namespace ZaltaDex
         MC_ValueOORCalHr = 96,
         MC_ValueOORMaint = 97,
         MC_Excluded = 98,
-        MC_90DayOlderData = 99,
-        /// <summary>Starting codes that any code combined onto them replaces.</summary>
-        Unknown = MC_Normal,
-        SODA = MC_Normal,
-        /// <summary>A formula that could not compute its value.</summary>
-        CouldNotCalcOrCheck = MC_DarsMalf,
-        ErrorWhileCalcOrCheck = MC_DarsMalf
+        MC_90DayOlderData = 99
 }
 
 }

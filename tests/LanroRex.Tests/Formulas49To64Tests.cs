@@ -79,7 +79,7 @@ namespace LanroRex.Tests
             // 100 * 0.3413 / 3.413 = 34.13 / 3.413 = 10
             AssertValue(10m, Run("51", irm, 100m, 0.3413m));
             var message = Assert.Single(irm.Messages);
-            Assert.Equal(MsgTypeEnum.Company, message.Type);
+            Assert.Equal(MsgTypeEnum.mteWarning, message.Type);
             Assert.StartsWith("FS-099: DUCTBURNERMW FORMULA IS OBSOLETE", message.Text);
         }
 
@@ -91,7 +91,7 @@ namespace LanroRex.Tests
             // 0.293 * 0.5 * ((1 - 0.25) * 200 + 40) = 0.1465 * 190 = 27.835
             AssertValue(27.835m, Run("52", irm, 200m, 0.25m, 40m, 0.5m));
             var message = Assert.Single(irm.Messages);
-            Assert.Equal(MsgTypeEnum.Company, message.Type);
+            Assert.Equal(MsgTypeEnum.mteWarning, message.Type);
             Assert.StartsWith("FS-615: DUCTBURNERMW2 FORMULA IS OBSOLETE", message.Text);
         }
 
