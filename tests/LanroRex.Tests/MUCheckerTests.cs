@@ -5,7 +5,7 @@ namespace LanroRex.Tests
 {
     /// <summary>
     /// Measurement-unit checks as a caller runs them: GetMUCheckers, units written in, CheckMUs.
-    /// Expected texts are built from FormulaSvrConstants (Formula_0010.cs): cstrMUInputError,
+    /// Expected texts are built from FormulaSvrConstants (FS1Formula0010.cs): cstrMUInputError,
     /// cstrMUInconsistencyError, cstrMUInconsistencyError2 and the F-19 / F-19V constants, each
     /// prefixed "(PID=...) " by RaiseMUProblem.
     /// </summary>
