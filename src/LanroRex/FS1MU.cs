@@ -67,7 +67,7 @@ namespace LanroRex
 		public string GetNumerator()
 		{
 			int lngPosSlash = 0;
-			string vbq = null;
+			string strNumerator = null;
 			
 			//No slashes, so return the whole thing as the numerator
 			lngPosSlash = VB6.VB6Helpers.Instr(MeasUnits, "/", VB.CompareMethod.Binary);
@@ -78,22 +78,22 @@ namespace LanroRex
 				return MeasUnits;
 			}
 			//Since there is a slash, so returning the part before the slash
-			vbq = VB6.VB6Helpers.Trim(VB6.VB6Helpers.Left(MeasUnits, lngPosSlash - 1)); //Ex -> "mg/min", so lngPosSlash=3, going to return Left(2) which is "mg"
+			strNumerator = VB6.VB6Helpers.Trim(VB6.VB6Helpers.Left(MeasUnits, lngPosSlash - 1)); //Ex -> "mg/min", so lngPosSlash=3, going to return Left(2) which is "mg"
 			//If there are multiple slashes, then return nothing
 			lngPosSlash = VB6.VB6Helpers.Instr(lngPosSlash + 1, MeasUnits, "/", VB.CompareMethod.Binary);
 			// Any second slash makes the unit ambiguous, so "mg/kg/min" yields "" rather than
 			// "mg".
 			if (lngPosSlash != 0)
 			{
-				vbq = "";
+				strNumerator = "";
 			}
-			return vbq;
+			return strNumerator;
 		}
 		
 		public string GetDenominator()
 		{
 			int lngPosSlash = 0;
-			string vbq = null;
+			string strDenominator = null;
 			
 			//No slashes, so there is no denominator
 			lngPosSlash = VB6.VB6Helpers.Instr(MeasUnits, "/", VB.CompareMethod.Binary);
@@ -105,15 +105,15 @@ namespace LanroRex
 			}
 			
 			//Since there is a slash, so returning the part after the slash
-			vbq = VB6.VB6Helpers.Trim(VB6.VB6Helpers.Mid(MeasUnits, lngPosSlash + 1)); //Ex -> "mg/min", so lngPosSlash=3, going to return Mid(3+1) which is "min"
+			strDenominator = VB6.VB6Helpers.Trim(VB6.VB6Helpers.Mid(MeasUnits, lngPosSlash + 1)); //Ex -> "mg/min", so lngPosSlash=3, going to return Mid(3+1) which is "min"
 			//If there are multiple slashes, then return nothing
 			lngPosSlash = VB6.VB6Helpers.Instr(lngPosSlash + 1, MeasUnits, "/", VB.CompareMethod.Binary);
 			// Same rule as GetNumerator: "mg/kg/min" yields "" rather than "kg/min".
 			if (lngPosSlash != 0)
 			{
-				vbq = "";
+				strDenominator = "";
 			}
-			return vbq;
+			return strDenominator;
 		}
 		
 		public int IndexOfOtherInputToMatch
@@ -142,18 +142,18 @@ namespace LanroRex
 			bool functionReturnValue = false;
 			//Compare a measures
 			//per ; / /= and ; for "per"
-			dynamic vbq = null;
+			dynamic varExpectedMUs = null;
 			int i = 0;
 			bool blnMatch = false;
 			
 			// Entries are not trimmed, so "mg | min" holds " min" and only matches "min" on the
 			// second pass.
-			vbq = VB6.VB6Helpers.Split(strExpectedMeasUnits, MUListDelimiter, -1, VB.CompareMethod.Binary);
+			varExpectedMUs = VB6.VB6Helpers.Split(strExpectedMeasUnits, MUListDelimiter, -1, VB.CompareMethod.Binary);
 			blnMatch = false;
-			for (i = VB6.VB6Helpers.LBound(vbq); i <= VB6.VB6Helpers.UBound(vbq); i++)
+			for (i = VB6.VB6Helpers.LBound(varExpectedMUs); i <= VB6.VB6Helpers.UBound(varExpectedMUs); i++)
 			{
 				// Text compare ignores case, so "MG/MIN" matches "mg/min".
-				if (VB6.VB6Helpers.StrComp(strMeasUnits, VB6.VB6Helpers.CStr(vbq[i]), VB.CompareMethod.Text) == 0)
+				if (VB6.VB6Helpers.StrComp(strMeasUnits, VB6.VB6Helpers.CStr(varExpectedMUs[i]), VB.CompareMethod.Text) == 0)
 				{
 					blnMatch = true;
 					break;
@@ -167,9 +167,9 @@ namespace LanroRex
 				string tmpMatchSTR = VB6.VB6Helpers.Replace(strMeasUnits, " ", "", 1, -1, VB.CompareMethod.Binary);
 				string matchSTR = VB6.VB6Helpers.Replace(tmpMatchSTR, ".", "", 1, -1, VB.CompareMethod.Binary);
 				// Both sides are stripped the same way, so "mg / min." matches "mg/min".
-				for (i = VB6.VB6Helpers.LBound(vbq); i <= VB6.VB6Helpers.UBound(vbq); i++)
+				for (i = VB6.VB6Helpers.LBound(varExpectedMUs); i <= VB6.VB6Helpers.UBound(varExpectedMUs); i++)
 				{
-					string tmpCompareSTR = VB6.VB6Helpers.Replace(VB6.VB6Helpers.CStr(vbq[i]), " ", "");
+					string tmpCompareSTR = VB6.VB6Helpers.Replace(VB6.VB6Helpers.CStr(varExpectedMUs[i]), " ", "");
 					string compareSTR = VB6.VB6Helpers.Replace(tmpCompareSTR, ".", "", 1, -1, VB.CompareMethod.Binary);
 					if (VB6.VB6Helpers.StrComp(matchSTR, compareSTR, VB.CompareMethod.Text) == 0)
 					{

@@ -57,16 +57,16 @@ namespace LanroRex
 		/// </summary>
 		public void CheckMUs(C7mMsgs.IRaiseMsg irm, int lngFormulaPID)
 		{
-			bool flag = false;
+			bool blnCancel = false;
 			FS1MU objMU = null;
 			try
 			{
 				if (this.mobjPrecheckCallback != null) {
-					flag = false;
+					blnCancel = false;
 					// A precheck that sets the flag to true skips all standard checks and the
 					// postcheck. The postcheck's flag is reset but never read.
-					this.mobjPrecheckCallback.Callback(irm, this, lngFormulaPID, ref flag);
-					if (flag) {
+					this.mobjPrecheckCallback.Callback(irm, this, lngFormulaPID, ref blnCancel);
+					if (blnCancel) {
 						return;
 					}
 				}
@@ -80,8 +80,8 @@ namespace LanroRex
 				this.CheckOneMU(irm, lngFormulaPID, this.mMUResult, true);
 
 				if (this.mobjPostcheckCallback != null) {
-					flag = false;
-					this.mobjPostcheckCallback.Callback(irm, this, lngFormulaPID, ref flag);
+					blnCancel = false;
+					this.mobjPostcheckCallback.Callback(irm, this, lngFormulaPID, ref blnCancel);
 				}
 			}
 			catch (Exception ex)
@@ -156,20 +156,20 @@ namespace LanroRex
 		/// </summary>
 		private void CheckNumeratorAgainstDenominator(C7mMsgs.IRaiseMsg irm, int lngFormulaPID, FS1MU objMUWithNumerator, FS1MU objMUWithDenominator, bool blnNumeratorIsForResult, bool blnDenominatorIsForResult)
 		{
-			string x = objMUWithNumerator.GetNumerator();
-			string x2 = objMUWithDenominator.GetDenominator();
+			string strNumerator = objMUWithNumerator.GetNumerator();
+			string strDenominator = objMUWithDenominator.GetDenominator();
 			bool flag = false;
 			string str = "";
 
-			if (CodeArchitects.VB6Library.VB6Helpers.Len(x) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.Len(strNumerator) == 0)
 			{
 				return;
 			}
-			if (CodeArchitects.VB6Library.VB6Helpers.Len(x2) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.Len(strDenominator) == 0)
 			{
 				return;
 			}
-			if (CodeArchitects.VB6Library.VB6Helpers.StrComp(x, x2, CompareMethod.Text) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.StrComp(strNumerator, strDenominator, CompareMethod.Text) == 0)
 			{
 				flag = true;
 			}
@@ -303,24 +303,24 @@ namespace LanroRex
 		/// </summary>
 		private void CheckDenominatorAgainstDenominator(C7mMsgs.IRaiseMsg irm, int lngFormulaPID, FS1MU objMU, FS1MU objMUOther, bool blnIsResult)
 		{
-			string x = objMU.GetDenominator();
-			string x2 = objMUOther.GetDenominator();
+			string strDenominator = objMU.GetDenominator();
+			string strOtherDenominator = objMUOther.GetDenominator();
 			bool flag = false;
 			string str = "";
 
-			if (CodeArchitects.VB6Library.VB6Helpers.Len(x) == 0 && CodeArchitects.VB6Library.VB6Helpers.Len(x2) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.Len(strDenominator) == 0 && CodeArchitects.VB6Library.VB6Helpers.Len(strOtherDenominator) == 0)
 			{
 				return;
 			}
-			if (CodeArchitects.VB6Library.VB6Helpers.Len(x) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.Len(strDenominator) == 0)
 			{
-				x = objMU.MeasUnits;
+				strDenominator = objMU.MeasUnits;
 			}
-			if (CodeArchitects.VB6Library.VB6Helpers.Len(x2) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.Len(strOtherDenominator) == 0)
 			{
-				x2 = objMUOther.MeasUnits;
+				strOtherDenominator = objMUOther.MeasUnits;
 			}
-			if (CodeArchitects.VB6Library.VB6Helpers.StrComp(x, x2, CompareMethod.Text) == 0)
+			if (CodeArchitects.VB6Library.VB6Helpers.StrComp(strDenominator, strOtherDenominator, CompareMethod.Text) == 0)
 			{
 				flag = true;
 			}
@@ -388,7 +388,7 @@ namespace LanroRex
 		/// </summary>
 		internal void Setup(int lngInputCount)
 		{
-			FS1MU fs1MU2 = null;
+			FS1MU objMU = null;
 			while (this.mcolValues.Count >= 1)
 			{
 				this.mcolValues.Remove(1);
@@ -396,8 +396,8 @@ namespace LanroRex
 
 			while (this.mcolValues.Count < lngInputCount)
 			{
-				fs1MU2 = new FS1MU();
-				this.mcolValues.Add(fs1MU2, null, null, null);
+				objMU = new FS1MU();
+				this.mcolValues.Add(objMU, null, null, null);
 			}
 		}
 
