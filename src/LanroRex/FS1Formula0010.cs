@@ -100,8 +100,8 @@ namespace LanroRex {
     public const string cstrExpectedMUs_ugPerdscmOrugPerscm = "µg/dscm|ug/scm";
 
     /// <summary>
-    /// This value is passed to CheckNumericRange for input 3's middle range arguments, alongside
-    /// the 0 lower bound and the 20.0 upper bound.
+    /// Marks a limit as not given in the CheckNumericRange arguments, so that limit is not
+    /// tested.
     /// </summary>
     public static readonly decimal cBogusValue = -9999.0M;
   }
@@ -168,17 +168,15 @@ namespace LanroRex {
     public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
       FS1Value result = null;
       try {
-        bool bOK;
         C7mDP.MonitorCodeEnum MonitorCodeInput = MonitorCodeEnum.mcGood;
 
         result = new FS1Value();
-        bOK = true;
 
         // The single & is deliberate: all three range checks always run, so each can write its
         // quality code into MonitorCodeInput even after an earlier one fails. With && a failing
         // first check would skip the rest. Input 1 must be at least 0. Input 3, the reference O2,
         // is capped at 20.0, which keeps (20.9 - O2c) at 0.9 or more.
-        if (bOK & this.mcolInputs[1].CheckNumericRange(ref MonitorCodeInput, 0M)
+        if (this.mcolInputs[1].CheckNumericRange(ref MonitorCodeInput, 0M)
         & this.mcolInputs[2].CheckNumericDiluentRange(lngDilOp, ref MonitorCodeInput)
         & this.mcolInputs[3].CheckNumericRange(ref MonitorCodeInput, 0M, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 20.0M)
         ) {
@@ -216,7 +214,7 @@ namespace LanroRex {
     /// </summary>
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
       if (irm != null) {
-        irm.RaiseMsg(MsgTypeEnum.mteStatus, ("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+        irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
       }
       return false;
     }

@@ -20,9 +20,7 @@ namespace LanroRex
         {
             get
             {
-                object value = default;
-                value = mvarValue;
-                return value;
+                return mvarValue;
             }
             set
             {
@@ -89,32 +87,22 @@ namespace LanroRex
         /// </summary>
         internal bool CheckNumericRange(ref MonitorCodeEnum lngBadMC)
         {
-            var argsngMinValue = (decimal)(-9999);
-            var argsngMaxValue = (decimal)(-9999);
-            var argsngAlmostMinValue = (decimal)(-9999);
-            var argsngAlmostMaxValue = (decimal)(-9999);
-            return CheckNumericRange(ref lngBadMC, argsngMinValue, argsngMaxValue, argsngAlmostMinValue, argsngAlmostMaxValue);
+            return CheckNumericRange(ref lngBadMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue);
         }
 
         internal bool CheckNumericRange(ref MonitorCodeEnum lngBadMC, decimal sngMinValue)
         {
-            var argsngMaxValue = (decimal)(-9999);
-            var argsngAlmostMinValue = (decimal)(-9999);
-            var argsngAlmostMaxValue = (decimal)(-9999);
-            return CheckNumericRange(ref lngBadMC, sngMinValue, argsngMaxValue, argsngAlmostMinValue, argsngAlmostMaxValue);
+            return CheckNumericRange(ref lngBadMC, sngMinValue, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue);
         }
 
         internal bool CheckNumericRange(ref MonitorCodeEnum lngBadMC, decimal sngMinValue, decimal sngMaxValue)
         {
-            var argsngAlmostMinValue = (decimal)(-9999);
-            var argsngAlmostMaxValue = (decimal)(-9999);
-            return CheckNumericRange(ref lngBadMC, sngMinValue, sngMaxValue, argsngAlmostMinValue, argsngAlmostMaxValue);
+            return CheckNumericRange(ref lngBadMC, sngMinValue, sngMaxValue, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue);
         }
 
         internal bool CheckNumericRange(ref MonitorCodeEnum lngBadMC, decimal sngMinValue, decimal sngMaxValue, decimal sngAlmostMinValue)
         {
-            var argsngAlmostMaxValue = (decimal)(-9999);
-            return CheckNumericRange(ref lngBadMC, sngMinValue, sngMaxValue, sngAlmostMinValue, argsngAlmostMaxValue);
+            return CheckNumericRange(ref lngBadMC, sngMinValue, sngMaxValue, sngAlmostMinValue, FormulaSvrConstants.cBogusValue);
         }
 
         /// <summary>
@@ -145,12 +133,12 @@ namespace LanroRex
 
             // -9999 is the "not given" marker for every limit. A real limit of exactly -9999 is
             // therefore indistinguishable from no limit.
-            if (sngMinValue != (decimal)(-9999))
+            if (sngMinValue != FormulaSvrConstants.cBogusValue)
             {
                 if (VB6Helpers.CDec(mvarValue) < sngMinValue)
                     functionReturnValue = false;
             }
-            else if (sngAlmostMinValue != (decimal)(-9999))
+            else if (sngAlmostMinValue != FormulaSvrConstants.cBogusValue)
             {
                 if (VB6Helpers.CDec(mvarValue) <= sngAlmostMinValue)
                     functionReturnValue = false;
@@ -160,12 +148,12 @@ namespace LanroRex
             // code combined in the block below.
             if (functionReturnValue)
             {
-                if (sngMaxValue != (decimal)(-9999))
+                if (sngMaxValue != FormulaSvrConstants.cBogusValue)
                 {
                     if (VB6Helpers.CDec(mvarValue) > sngMaxValue)
                         functionReturnValue = false;
                 }
-                else if (sngAlmostMaxValue != (decimal)(-9999))
+                else if (sngAlmostMaxValue != FormulaSvrConstants.cBogusValue)
                 {
                     if (VB6Helpers.CDec(mvarValue) >= sngAlmostMaxValue)
                         functionReturnValue = false;
@@ -191,15 +179,12 @@ namespace LanroRex
 
         internal bool CheckNumericDiluentRange(FSDiluentOptions lngDilOption, ref MonitorCodeEnum lngBadMC)
         {
-            var blnCO2 = false;
-            var blnAllowNegativeDiluentValue = false;
-            return CheckNumericDiluentRange(lngDilOption, ref lngBadMC, blnCO2, blnAllowNegativeDiluentValue);
+            return CheckNumericDiluentRange(lngDilOption, ref lngBadMC, false, false);
         }
 
         internal bool CheckNumericDiluentRange(FSDiluentOptions lngDilOption, ref MonitorCodeEnum lngBadMC, bool blnCO2)
         {
-            var blnAllowNegativeDiluentValue = false;
-            return CheckNumericDiluentRange(lngDilOption, ref lngBadMC, blnCO2, blnAllowNegativeDiluentValue);
+            return CheckNumericDiluentRange(lngDilOption, ref lngBadMC, blnCO2, false);
         }
 
         /// <summary>
@@ -224,7 +209,7 @@ namespace LanroRex
                     {
                         if (!blnCO2)
                         {
-                            dilLevel = (decimal)20;
+                            dilLevel = 20m;
                         }
                         else
                         {
@@ -237,77 +222,77 @@ namespace LanroRex
                 case FSDiluentOptions.FSDilOptions_O2Cap19             // 19% cap, % o2 1 to 19
                     :
                     {
-                        dilLevel = (decimal)19;
+                        dilLevel = 19m;
                         dilCap = true;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max20             // 20% max, % o2 1 to 20
                     :
                     {
-                        dilLevel = (decimal)20;
+                        dilLevel = 20m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max208            // 20.8% max, % o2 1 to 20.8
                     :
                     {
-                        dilLevel = (decimal)20.8;
+                        dilLevel = 20.8m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max205            // 20.5% max, %o2 1 to 20.5
                     :
                     {
-                        dilLevel = (decimal)20.5;
+                        dilLevel = 20.5m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max195            // 19.5% max, % o2 1 to 19.5
                     :
                     {
-                        dilLevel = (decimal)19.5;
+                        dilLevel = 19.5m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max19             // 19% max, % o2 1 to 19
                     :
                     {
-                        dilLevel = (decimal)19;
+                        dilLevel = 19m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max185            // 18.5% max, %o2 1 to 18.5
                     :
                     {
-                        dilLevel = (decimal)18.5;
+                        dilLevel = 18.5m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Max18             // 18% max, % o2 1 to 18
                     :
                     {
-                        dilLevel = (decimal)18;
+                        dilLevel = 18m;
                         dilCap = false;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Cap208            // 20.8% cap, % o2 1 to 20.8
                     :
                     {
-                        dilLevel = (decimal)20.8;
+                        dilLevel = 20.8m;
                         dilCap = true;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2Cap14             // 14% cap, % o2 1 to 14
                     :
                     {
-                        dilLevel = (decimal)14;
+                        dilLevel = 14m;
                         dilCap = true;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_O2NoCap             // no cap, % o2 -100 to 20.9
                     :
                     {
-                        dilLevel = (decimal)20.9;
+                        dilLevel = 20.9m;
                         dilCap = false;
                         break;
                     }
@@ -321,14 +306,14 @@ namespace LanroRex
                 case FSDiluentOptions.FSDilOptions_CO2Cap5             // 5% cap, % co2 1 to 5
                     :
                     {
-                        dilLevel = (decimal)5;
+                        dilLevel = 5m;
                         dilCap = true;
                         break;
                     }
                 case FSDiluentOptions.FSDilOptions_CO2NoCap            // no cap, % co2 0 to 100
                     :
                     {
-                        dilLevel = (decimal)0;
+                        dilLevel = 0m;
                         dilCap = false;
                         break;
                     }
