@@ -7,7 +7,6 @@ using CodeArchitects.VB6Library;
 
 namespace LanroRex
 {
-	// Converted from FormulaInputs.cls
 	[VB6ObjectAttribute("LanroRex.FS1Inputs")]
 	public class FS1Inputs : IEnumerable
 	{
@@ -42,7 +41,7 @@ namespace LanroRex
 
 		internal void Setup(int lngInputCount)
 		{
-			FS1Value fsvHere = null;
+			FS1Value objValue = null;
 			// Clearing first makes Setup idempotent, so calling it again never leaves stale values
 			// behind.
 			while (mcolValues.Count >= 1)
@@ -51,8 +50,8 @@ namespace LanroRex
 			}
 			while (mcolValues.Count < lngInputCount)
 			{
-				fsvHere = new FS1Value();
-				mcolValues.Add(fsvHere);
+				objValue = new FS1Value();
+				mcolValues.Add(objValue);
 			}
 		}
 
