@@ -62,7 +62,7 @@ namespace ZaltaDex
         public static short SetOrClearBitInByte(byte byteValue, int lngBitNumber, bool blnBitValue)
         {
 
-            byte lngValue = 0;
+            byte bytBitValue = 0;
 
             // Bit numbers outside 0-7 raise error 5 (invalid procedure call).
             if (lngBitNumber < 0 || lngBitNumber > 7)
@@ -70,17 +70,17 @@ namespace ZaltaDex
                 VB6Helpers.Err.Raise(5, "SetOrClearBitInByte");
             }
 
-            lngValue = (byte)(1 << lngBitNumber);
+            bytBitValue = (byte)(1 << lngBitNumber);
 
             if (blnBitValue)
             {
-                byteValue |= lngValue;
+                byteValue |= bytBitValue;
             }
             else
             {
                 // Or then xor clears the bit: 0b1010 with bit 1 gives 0b1010 | 0b0010 = 0b1010,
                 // xor 0b0010 = 0b1000.
-                byteValue = (byte)((byteValue | lngValue) ^ lngValue); // Or first, xor after. get bit off w.o. changing others
+                byteValue = (byte)((byteValue | bytBitValue) ^ bytBitValue); // Or first, xor after. get bit off w.o. changing others
             }
 
             return byteValue;

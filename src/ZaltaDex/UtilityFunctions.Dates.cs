@@ -1,6 +1,6 @@
 using System;
 using static CodeArchitects.VB6Library.VB6Helpers;
-using Strings = CodeArchitects.VB6Library.VB6Helpers;
+using VB6 = CodeArchitects.VB6Library.VB6Helpers;
 
 namespace ZaltaDex
 {
@@ -48,7 +48,7 @@ namespace ZaltaDex
 			}
 			
 			
-			DateAdd_result = Strings.DateAdd(Interval, (double) Number, theDate);
+			DateAdd_result = VB6.DateAdd(Interval, (double) Number, theDate);
 			switch(LCase(Interval))
 			{
 				case "s" : 
@@ -57,19 +57,19 @@ namespace ZaltaDex
 					// midnight. Any fraction of a second is dropped.
 					lngSecondsToAdd = Hour(DateAdd_result) * 3600 + Minute(DateAdd_result) * 60 + Second(DateAdd_result);
 					
-		DateAdd_result = Strings.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
+		DateAdd_result = VB6.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
 		break;
 				case "n" : 
 					
 					lngSecondsToAdd = Hour(DateAdd_result) * 3600 + Minute(DateAdd_result) * 60 + Second(DateAdd_result);
 					
-		DateAdd_result = Strings.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
+		DateAdd_result = VB6.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
 		break;
 				case "h" : 
 					
 					lngSecondsToAdd = Hour(DateAdd_result) * 3600 + Minute(DateAdd_result) * 60 + Second(DateAdd_result);
 					
-		DateAdd_result = Strings.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
+		DateAdd_result = VB6.DateAdd("s", lngSecondsToAdd, DateSerial(Year(DateAdd_result), Month(DateAdd_result), Day(DateAdd_result)));
 		break;
 				default:
 					break;
@@ -100,7 +100,7 @@ namespace ZaltaDex
 			lngSeconds = (Hour(dtmNow) * 3600 + Minute(dtmNow) * 60 + Second(dtmNow)) /  lngIntervalLength + 1;
 			
 			
-			return Strings.DateAdd("s", lngSeconds * lngIntervalLength, DateSerial(Year(dtmNow), Month(dtmNow), Day(dtmNow)));
+			return VB6.DateAdd("s", lngSeconds * lngIntervalLength, DateSerial(Year(dtmNow), Month(dtmNow), Day(dtmNow)));
 			
 			
 			
@@ -140,7 +140,7 @@ namespace ZaltaDex
 			}
 			
 			
-			return Strings.DateAdd("s", lngSeconds * lngIntervalLength, DateSerial(Year(dtmNow), Month(dtmNow), Day(dtmNow)));
+			return VB6.DateAdd("s", lngSeconds * lngIntervalLength, DateSerial(Year(dtmNow), Month(dtmNow), Day(dtmNow)));
 			
 			
 			
@@ -395,10 +395,10 @@ namespace ZaltaDex
 		{
 			
 			
-			DateTime LastDateTimeInQuarter = LastDateInQuarter(anyDate);
+			DateTime dtmResult = LastDateInQuarter(anyDate);
 			// The result is 23:59:00 on the last day, with seconds left at zero.
-			LastDateTimeInQuarter = LastDateTimeInQuarter.AddHours(23d);
-			return LastDateTimeInQuarter.AddMinutes(59d);
+			dtmResult = dtmResult.AddHours(23d);
+			return dtmResult.AddMinutes(59d);
 		}
 	}
 }

@@ -229,20 +229,20 @@ namespace ZaltaDex
 
 		public static string ExtractEnclosedString(string strText, string strStartChar)
 		{
-			int lngStartPos = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, "", 1, ref lngStartPos, ref lngStartCharPos, Microsoft.VisualBasic.CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, "", 1, ref lngNextPos, ref lngStartCharPos, Microsoft.VisualBasic.CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar)
 		{
-			int lngStartPos = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, strEndChar, 1, ref lngStartPos, ref lngStartCharPos, CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, strEndChar, 1, ref lngNextPos, ref lngStartCharPos, CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar, int lngStartPos)
 		{
-			int lngStartPos2 = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, strEndChar, lngStartPos, ref lngStartPos2, ref lngStartCharPos, CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, strEndChar, lngStartPos, ref lngNextPos, ref lngStartCharPos, CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar, int lngStartPos, ref int lngNextPos)

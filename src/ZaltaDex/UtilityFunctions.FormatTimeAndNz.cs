@@ -13,11 +13,11 @@ namespace ZaltaDex
         /// </summary>
         public static string FormatTime(DateTime dtmDate, TimeFormatEnum lngTimeFormat)
         {
-            var strFormat = "";
+            var strLongTime = "";
             var strFormatted = "";
             string strMyFormat = "";
             var blnAMPM = false;
-            var blnFourDigitNumber = false;
+            var blnTwoDigitHour = false;
             var blnUseShortTime = false;
             switch (lngTimeFormat)
             {
@@ -54,18 +54,18 @@ namespace ZaltaDex
                         // Probing the formatted long time tells whether the regional clock shows
                         // AM/PM and pads hours; upper-casing lets one case-sensitive search catch
                         // "am" and "pm".
-                        strFormat = UCase(Format(dtmDate, "long time"));
-                        if (Instr(strFormat, "A", CompareMethod.Binary) != 0 || Instr(strFormat, "P", CompareMethod.Binary) != 0)
+                        strLongTime = UCase(Format(dtmDate, "long time"));
+                        if (Instr(strLongTime, "A", CompareMethod.Binary) != 0 || Instr(strLongTime, "P", CompareMethod.Binary) != 0)
                         {
                             blnAMPM = true;
                         }
 
                         // A two-digit start in the system's long time text (e.g. "09:05:00") means
                         // it pads hours, so the hour layout keeps two digits.
-                        blnFourDigitNumber = CBool(IsNumeric(Left(strFormat, 2)));
+                        blnTwoDigitHour = IsNumeric(Left(strLongTime, 2));
                         if (lngTimeFormat == TimeFormatEnum.TimeFormat_Hour || lngTimeFormat == TimeFormatEnum.TimeFormat_ShortDateHour)
                         {
-                            if (blnFourDigitNumber)
+                            if (blnTwoDigitHour)
                             {
                                 if (blnAMPM)
                                 {
@@ -110,7 +110,7 @@ namespace ZaltaDex
 
             // Hour-only and default layouts drop a leading zero when the system long time format
             // does not start with two digits, e.g. "09 PM" becomes "9 PM".
-            if (blnUseShortTime && !blnFourDigitNumber && Len(strFormatted) > 1 && IsNumeric(Left(strFormatted, 2)) && Left(strFormatted, 1) == "0")
+            if (blnUseShortTime && !blnTwoDigitHour && Len(strFormatted) > 1 && IsNumeric(Left(strFormatted, 2)) && Left(strFormatted, 1) == "0")
             {
                 strFormatted = Mid(strFormatted, 2);
             }

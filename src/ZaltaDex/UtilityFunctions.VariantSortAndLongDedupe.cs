@@ -19,7 +19,7 @@ namespace ZaltaDex
 			int intUbound = VB6Helpers.UBound(avarValues);
 			bool blnConvertDates = true;
 			bool blnConvertInt = true;
-			bool blnConvertStrings = true;
+			bool blnConvertDecimals = true;
 			int intIndex = 0;
 			dynamic intTemp;
 			for (intIndex = 0; intIndex <= intUbound; intIndex++)
@@ -33,9 +33,9 @@ namespace ZaltaDex
 				{
 					blnConvertInt = false;
 				}
-				if (blnConvertStrings && !VB6Helpers.IsNumeric(intTemp))
+				if (blnConvertDecimals && !VB6Helpers.IsNumeric(intTemp))
 				{
-					blnConvertStrings = false;
+					blnConvertDecimals = false;
 				}
 				// Once all three checks have failed, text is the only outcome, so the scan stops
 				// early.
@@ -43,7 +43,7 @@ namespace ZaltaDex
 				{
 						if (!blnConvertDates)
 					{
-						if (!blnConvertStrings)
+						if (!blnConvertDecimals)
 						{
 							break;
 						}
@@ -96,7 +96,7 @@ namespace ZaltaDex
 				}
 				else
 				{
-					if (blnConvertStrings)
+					if (blnConvertDecimals)
 					{
 						decimal[] aCurValues = new decimal[intUbound + 1];
 						for (intIndex = 0; intIndex <= intUbound; intIndex++)
