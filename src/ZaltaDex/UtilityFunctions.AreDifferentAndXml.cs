@@ -14,8 +14,6 @@ namespace ZaltaDex
         /// </param>
         public static bool AreDifferent(dynamic var1, dynamic var2, bool blnTreatDBNullAsVB6Empty)
         {
-            bool returnValue = default;
-
             // can get null if var had not been assigned
             bool boolIsNull1;
             bool boolIsNull2;
@@ -61,8 +59,7 @@ namespace ZaltaDex
                 boolAreDifferent = true;
             }
 
-            returnValue = boolAreDifferent;
-            return returnValue;
+            return boolAreDifferent;
         }
 
         private static object AreDifferent_Helper(object input1, object input2, bool blnTreatDBNullAsVB6Empty)

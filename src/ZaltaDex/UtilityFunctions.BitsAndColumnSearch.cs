@@ -8,13 +8,9 @@ namespace ZaltaDex
     {
         public static int BinarySearch2DColByRow(dynamic var2DArray, dynamic varValueToSearchFor)
         {
-            int BinarySearch2DColByRowRet = default;
-            int lngRC = 0;
-
             // Searches row 0 of the first dimension.
-            BinarySearch2DColByRowRet = BinarySearch2DColByRow(var2DArray, varValueToSearchFor, lngRC);
             // regular version uses col 0
-            return BinarySearch2DColByRowRet;
+            return BinarySearch2DColByRow(var2DArray, varValueToSearchFor, 0);
         }
 
         /// <summary>
@@ -157,7 +153,7 @@ namespace ZaltaDex
             {
                 // Bit 15 is the sign bit of a short; a negative value means it is set, avoiding
                 // the shift that would overflow a short.
-                return VB6Helpers.CBool(intValue < 0);
+                return intValue < 0;
             }
         }
 
@@ -178,7 +174,7 @@ namespace ZaltaDex
             else
             {
                 // Bit 31 is the sign bit of an int, so a negative value means it is set.
-                return VB6Helpers.CBool(lngValue < 0);
+                return lngValue < 0;
             }
         }
         public static bool IsNumeric_US(string strValue)

@@ -256,7 +256,7 @@ namespace ZaltaDex
             }
 
             // Expired once at least lngDurationMS has passed. Equality counts as expired.
-            return VB6Helpers.CBool( lngEndMS - lngDurationMS >= lngStartMS );
+            return lngEndMS - lngDurationMS >= lngStartMS;
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace ZaltaDex
         public static bool AreDifferent(dynamic var1, dynamic var2)
         {
             // Delegates to the three-argument overload with true as the last argument.
-            return VB6Helpers.CBool( AreDifferent( var1, var2, true));
+            return AreDifferent( var1, var2, true);
         }
     }
 }

@@ -26,11 +26,11 @@ namespace ZaltaDex
             {
                 if (VB6Helpers.IsNumeric(varValue))
                 {
-                    if ((dynamic)VB6Helpers.CDec(varValue) > VB6Helpers.CDec(cdecDecimal197MaxValue))
+                    if (VB6Helpers.CDec(varValue) > cdecDecimal197MaxValue)
                     {
                         return false;
                     }
-                    if ((dynamic)VB6Helpers.CDec(varValue) < VB6Helpers.CDec(cdecDecimal197MinValue))
+                    if (VB6Helpers.CDec(varValue) < cdecDecimal197MinValue)
                     {
                         return false;
                     }

@@ -51,7 +51,7 @@ namespace ZaltaDex
 			bool blnSuccess = true;
 			int lngValue = 0, lngDigits, lngDigit;
 			string strValue = "", strInputDigit;
-			StringBuilder6 strOutputValue = (StringBuilder6)"";
+			StringBuilder6 strOutputValue = "";
 
 			// Normalize the input string
 			if (!VB6Helpers.IsNumeric(strInputValue) && VB6Helpers.IsNumeric("&H" + strInputValue))

@@ -185,7 +185,7 @@ namespace ZaltaDex
             if ((lngFirstNonZero > VB6Helpers.UBound(alngValues)))
             {
                 alngValues = new int[1];
-                alngValues[0] = (int)0;
+                alngValues[0] = 0;
                 return;
             }
 
@@ -352,12 +352,8 @@ namespace ZaltaDex
         public static int BinarySearch2D(dynamic var2DArray, dynamic varValueToSearchFor)
         {
 
-            int res = default;
-
             // Searches the first column (index 0) of the second dimension.
-            res = BinarySearch2D(var2DArray, varValueToSearchFor, 0);
-
-            return res;
+            return BinarySearch2D(var2DArray, varValueToSearchFor, 0);
         }
 
         public static int BinarySearch2D(dynamic var2DArray, dynamic varValueToSearchFor, int lng2DIndex)

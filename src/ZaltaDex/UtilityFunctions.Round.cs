@@ -8,15 +8,15 @@ namespace ZaltaDex
     {
         public static object Round( dynamic varValue, int lngPrecision )
         {
-            bool blnNegative = ((bool)(false));
-            bool blnString = ((bool)(false));
+            bool blnNegative = false;
+            bool blnString = false;
             VariantType varType = VariantType.Empty;
             dynamic varReturn = null;
             dynamic varInteger = null;
 
             // Round an item to a specified number of digits of precision
 
-            if ((int)(lngPrecision) < -9 || (int)(lngPrecision) > 9)
+            if (lngPrecision < -9 || lngPrecision > 9)
             {
                 // Precision is clamped to the range -9 to 9, so 15 becomes 9 and -12 becomes -9.
                 lngPrecision = CodeArchitects.VB6Library.VB6Helpers.CInt(System.Math.Sign((float)(lngPrecision))) * 9;
@@ -27,14 +27,14 @@ namespace ZaltaDex
             {
                 if (VB6Helpers.VarType( varValue ) == VariantType.String)
                 {
-                    blnString = ((bool)(true));
+                    blnString = true;
                     // Numeric text is converted to Decimal, so it is rounded as a Decimal and
                     // turned back into text at the end.
                     varValue = VB6Helpers.CDec( varValue );
                 }
                 if (System.Math.Sign( VB6Helpers.CDec( varValue ) ) == -1)
                 {
-                    blnNegative = ((bool)(true));
+                    blnNegative = true;
                     // Taking the absolute value through CDec turns any negative input into a
                     // Decimal, so negatives always take the Decimal branch and get their sign back
                     // afterwards.
@@ -48,7 +48,7 @@ namespace ZaltaDex
                     case VariantType.Double:
                     case VariantType.Currency:
                     case VariantType.Decimal:
-                        if ((int)(lngPrecision) >= 0)
+                        if (lngPrecision >= 0)
                         {
                             // Positive precision uses the framework's rounding with halves away
                             // from zero.
@@ -65,13 +65,13 @@ namespace ZaltaDex
                             varReturn = VB6Helpers.CDec( varInteger ) / lngPrecision;
                             // A fractional part of at least one half rounds up. Because the value
                             // is already non-negative here, this gives away-from-zero rounding.
-                            if (VB6Helpers.CDec( varReturn ) - VB6Helpers.Int( varReturn ) >= new decimal( 0.5 ))
+                            if (VB6Helpers.CDec( varReturn ) - VB6Helpers.Int( varReturn ) >= 0.5m)
                             {
                                 varReturn = VB6Helpers.CDec( varReturn ) + 1;
                             }
                             varReturn = VB6Helpers.Int( varReturn ) * lngPrecision;
                         }
-                        if ((bool)(blnNegative))
+                        if (blnNegative)
                         {
                             varReturn = VB6Helpers.CDec( varReturn ) * -1;
                         }
@@ -80,7 +80,7 @@ namespace ZaltaDex
                     case VariantType.Integer:
                     case VariantType.Boolean:
                     case VariantType.Byte:
-                        if ((int)(lngPrecision) < 0)
+                        if (lngPrecision < 0)
                         {
                             // The power is one less than the precision, which leaves the deciding
                             // digit as the last one. For 1234 at -2 this divides by 10 to get 123,
@@ -97,7 +97,7 @@ namespace ZaltaDex
                         {
                             varReturn = varValue;
                         }
-                        if ((bool)(blnNegative))
+                        if (blnNegative)
                         {
                             varReturn = VB6Helpers.CDec( varReturn ) * -1;
                         }
@@ -105,7 +105,7 @@ namespace ZaltaDex
                     default:
                         break;
                 }
-                if ((bool)(blnString))
+                if (blnString)
                 {
                     varReturn = VB6Helpers.CStr( varReturn );
                 }

@@ -19,9 +19,9 @@ namespace ZaltaDex
             {
                 // Every failure, including overflow or an unconvertible type, returns null instead
                 // of throwing.
-                if (value == null) return (int?)null;
+                if (value == null) return null;
 
-                if (value is System.DBNull) return (int?)null;
+                if (value is System.DBNull) return null;
 
                 if (value is string)
                 {
@@ -38,14 +38,14 @@ namespace ZaltaDex
                     if (double.TryParse(value, out tmpDbl))
                         return Convert.ToInt32(tmpDbl);
 
-                    return (int?)null;
+                    return null;
                 }
 
                 return (int?)Convert.ToInt32(value);
             }
             catch
             {
-                return (int?)null;
+                return null;
             }
         }
 
@@ -56,28 +56,28 @@ namespace ZaltaDex
 
             try
             {
-                if (value == null) return (decimal?)null;
+                if (value == null) return null;
 
-                if (value is System.DBNull) return (decimal?)null;
+                if (value is System.DBNull) return null;
 
                 if (value is string)
                 {
                     // The decimal parse runs first to keep exact digits; double is only the
                     // fallback for exponent forms.
                     if (decimal.TryParse(value, out tmpDecimal))
-                        return Convert.ToDecimal(tmpDecimal);
+                        return tmpDecimal;
 
                     if (double.TryParse(value, out tmpDbl))
                         return Convert.ToDecimal(tmpDbl);
 
-                    return (decimal?)null;
+                    return null;
                 }
 
                 return (decimal?)Convert.ToDecimal(value);
             }
             catch
             {
-                return (decimal?)null;
+                return null;
             }
         }
 
@@ -88,17 +88,17 @@ namespace ZaltaDex
 
             try
             {
-                if (value == null) return (DateTime?)null;
+                if (value == null) return null;
 
-                if (value is System.DBNull) return (DateTime?)null;
+                if (value is System.DBNull) return null;
 
                 // A boxed DateTime? with a value boxes as a plain DateTime, so this branch catches
-                // every DateTime and the branch at 98 is never reached; the zero-date check here
+                // every DateTime and the next branch is never reached; the zero-date check here
                 // must stay.
                 if (value is DateTime? )
                 {
                     DateTime? dtmZ = (DateTime?)value;
-                    if ((dtmZ == null) || (IsZeroDate((DateTime)dtmZ))) return (DateTime?)null;
+                    if ((dtmZ == null) || (IsZeroDate((DateTime)dtmZ))) return null;
                     return dtmZ;
                 }
 
@@ -112,7 +112,7 @@ namespace ZaltaDex
                     {
                         // Unparseable text is treated as missing, the same as blanks and database
                         // nulls.
-                        if (!DateTime.TryParse(value, out dtm)) return (DateTime?)null;
+                        if (!DateTime.TryParse(value, out dtm)) return null;
                     }
                     else
                     {
@@ -121,13 +121,13 @@ namespace ZaltaDex
                 }
 
                 // Zero dates count as missing whatever the source type.
-                if (IsZeroDate(dtm)) return (DateTime?)null;
+                if (IsZeroDate(dtm)) return null;
 
                 return dtm;
             }
             catch
             {
-                return (DateTime?)null;
+                return null;
             }
         }
 
