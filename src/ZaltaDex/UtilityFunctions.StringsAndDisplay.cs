@@ -143,18 +143,18 @@ namespace ZaltaDex
         /// </summary>
         public static string AddMissingPrefixAndSuffix(string strText, string strPrefix, string strSuffix)
         {
-            var lngPrefixLen = VB6.Len(strPrefix);
-            if (lngPrefixLen > 0)
+            var lngLen = VB6.Len(strPrefix);
+            if (lngLen > 0)
             {
-                if (VB6.StrComp(VB6.Left(strText, lngPrefixLen), strPrefix, VB.CompareMethod.Binary) != 0)
+                if (VB6.StrComp(VB6.Left(strText, lngLen), strPrefix, VB.CompareMethod.Binary) != 0)
                     strText = strPrefix + strText;
             }
 
-            // The prefix-length variable is reused here to hold the suffix length.
-            lngPrefixLen = VB6.Len(strSuffix);
-            if (lngPrefixLen > 0)
+            // The same length variable is reused here to hold the suffix length.
+            lngLen = VB6.Len(strSuffix);
+            if (lngLen > 0)
             {
-                if (VB6.StrComp(VB6.Right(strText, lngPrefixLen), strSuffix, VB.CompareMethod.Binary) != 0)
+                if (VB6.StrComp(VB6.Right(strText, lngLen), strSuffix, VB.CompareMethod.Binary) != 0)
                     strText += strSuffix;
             }
 

@@ -21,19 +21,19 @@ namespace ZaltaDex
 			bool blnConvertInt = true;
 			bool blnConvertDecimals = true;
 			int intIndex = 0;
-			dynamic intTemp;
+			dynamic varValue;
 			for (intIndex = 0; intIndex <= intUbound; intIndex++)
 			{
-				intTemp = avarValues[intIndex];
-				if (blnConvertDates && !(intTemp is DateTime))
+				varValue = avarValues[intIndex];
+				if (blnConvertDates && !(varValue is DateTime))
 				{
 					blnConvertDates = false;
 				}
-				if (blnConvertInt && !(intTemp is int))
+				if (blnConvertInt && !(varValue is int))
 				{
 					blnConvertInt = false;
 				}
-				if (blnConvertDecimals && !VB6Helpers.IsNumeric(intTemp))
+				if (blnConvertDecimals && !VB6Helpers.IsNumeric(varValue))
 				{
 					blnConvertDecimals = false;
 				}
@@ -80,8 +80,8 @@ namespace ZaltaDex
 					int[] alngValues = new int[intUbound + 1];
 					for (intIndex = 0; intIndex <= intUbound; intIndex++)
 					{
-						intTemp = avarValues[intIndex];
-						if (intTemp is null)
+						varValue = avarValues[intIndex];
+						if (varValue is null)
 						{
 							alngValues[intIndex] = 0;
 						}
@@ -101,8 +101,8 @@ namespace ZaltaDex
 						decimal[] aCurValues = new decimal[intUbound + 1];
 						for (intIndex = 0; intIndex <= intUbound; intIndex++)
 						{
-							intTemp = avarValues[intIndex];
-							if (intTemp is null)
+							varValue = avarValues[intIndex];
+							if (varValue is null)
 							{
 								aCurValues[intIndex] = 0m;
 							}
@@ -120,8 +120,8 @@ namespace ZaltaDex
 						string[] astrValues = new string[intUbound + 1];
 						for (intIndex = 0; intIndex <= intUbound; intIndex++)
 						{
-							intTemp = avarValues[intIndex];
-							if (intTemp is null)
+							varValue = avarValues[intIndex];
+							if (varValue is null)
 							{
 								astrValues[intIndex] = "";
 							}
