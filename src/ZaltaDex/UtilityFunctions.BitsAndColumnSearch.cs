@@ -8,13 +8,9 @@ namespace ZaltaDex
     {
         public static int BinarySearch2DColByRow(dynamic var2DArray, dynamic varValueToSearchFor)
         {
-            int BinarySearch2DColByRowRet = default;
-            int lngRC = 0;
-
             // Searches row 0 of the first dimension.
-            BinarySearch2DColByRowRet = BinarySearch2DColByRow(var2DArray, varValueToSearchFor, lngRC);
             // regular version uses col 0
-            return BinarySearch2DColByRowRet;
+            return BinarySearch2DColByRow(var2DArray, varValueToSearchFor, 0);
         }
 
         /// <summary>
@@ -62,7 +58,7 @@ namespace ZaltaDex
         public static short SetOrClearBitInByte(byte byteValue, int lngBitNumber, bool blnBitValue)
         {
 
-            byte lngValue = 0;
+            byte bytBitValue = 0;
 
             // Bit numbers outside 0-7 raise error 5 (invalid procedure call).
             if (lngBitNumber < 0 || lngBitNumber > 7)
@@ -70,17 +66,17 @@ namespace ZaltaDex
                 VB6Helpers.Err.Raise(5, "SetOrClearBitInByte");
             }
 
-            lngValue = (byte)(1 << lngBitNumber);
+            bytBitValue = (byte)(1 << lngBitNumber);
 
             if (blnBitValue)
             {
-                byteValue |= lngValue;
+                byteValue |= bytBitValue;
             }
             else
             {
                 // Or then xor clears the bit: 0b1010 with bit 1 gives 0b1010 | 0b0010 = 0b1010,
                 // xor 0b0010 = 0b1000.
-                byteValue = (byte)((byteValue | lngValue) ^ lngValue); // Or first, xor after. get bit off w.o. changing others
+                byteValue = (byte)((byteValue | bytBitValue) ^ bytBitValue); // Or first, xor after. get bit off w.o. changing others
             }
 
             return byteValue;
@@ -157,7 +153,7 @@ namespace ZaltaDex
             {
                 // Bit 15 is the sign bit of a short; a negative value means it is set, avoiding
                 // the shift that would overflow a short.
-                return VB6Helpers.CBool(intValue < 0);
+                return intValue < 0;
             }
         }
 
@@ -178,7 +174,7 @@ namespace ZaltaDex
             else
             {
                 // Bit 31 is the sign bit of an int, so a negative value means it is set.
-                return VB6Helpers.CBool(lngValue < 0);
+                return lngValue < 0;
             }
         }
         public static bool IsNumeric_US(string strValue)

@@ -51,7 +51,7 @@ namespace ZaltaDex
 			bool blnSuccess = true;
 			int lngValue = 0, lngDigits, lngDigit;
 			string strValue = "", strInputDigit;
-			StringBuilder6 strOutputValue = (StringBuilder6)"";
+			StringBuilder6 strOutputValue = "";
 
 			// Normalize the input string
 			if (!VB6Helpers.IsNumeric(strInputValue) && VB6Helpers.IsNumeric("&H" + strInputValue))
@@ -229,20 +229,20 @@ namespace ZaltaDex
 
 		public static string ExtractEnclosedString(string strText, string strStartChar)
 		{
-			int lngStartPos = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, "", 1, ref lngStartPos, ref lngStartCharPos, Microsoft.VisualBasic.CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, "", 1, ref lngNextPos, ref lngStartCharPos, Microsoft.VisualBasic.CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar)
 		{
-			int lngStartPos = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, strEndChar, 1, ref lngStartPos, ref lngStartCharPos, CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, strEndChar, 1, ref lngNextPos, ref lngStartCharPos, CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar, int lngStartPos)
 		{
-			int lngStartPos2 = 0, lngStartCharPos = 0;
-			return ExtractEnclosedString(strText, strStartChar, strEndChar, lngStartPos, ref lngStartPos2, ref lngStartCharPos, CompareMethod.Binary);
+			int lngNextPos = 0, lngStartCharPos = 0;
+			return ExtractEnclosedString(strText, strStartChar, strEndChar, lngStartPos, ref lngNextPos, ref lngStartCharPos, CompareMethod.Binary);
 		}
 
 		public static string ExtractEnclosedString(string strText, string strStartChar, string strEndChar, int lngStartPos, ref int lngNextPos)

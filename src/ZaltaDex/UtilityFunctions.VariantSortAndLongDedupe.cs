@@ -19,23 +19,23 @@ namespace ZaltaDex
 			int intUbound = VB6Helpers.UBound(avarValues);
 			bool blnConvertDates = true;
 			bool blnConvertInt = true;
-			bool blnConvertStrings = true;
+			bool blnConvertDecimals = true;
 			int intIndex = 0;
-			dynamic intTemp;
+			dynamic varValue;
 			for (intIndex = 0; intIndex <= intUbound; intIndex++)
 			{
-				intTemp = avarValues[intIndex];
-				if (blnConvertDates && !(intTemp is DateTime))
+				varValue = avarValues[intIndex];
+				if (blnConvertDates && !(varValue is DateTime))
 				{
 					blnConvertDates = false;
 				}
-				if (blnConvertInt && !(intTemp is int))
+				if (blnConvertInt && !(varValue is int))
 				{
 					blnConvertInt = false;
 				}
-				if (blnConvertStrings && !VB6Helpers.IsNumeric(intTemp))
+				if (blnConvertDecimals && !VB6Helpers.IsNumeric(varValue))
 				{
-					blnConvertStrings = false;
+					blnConvertDecimals = false;
 				}
 				// Once all three checks have failed, text is the only outcome, so the scan stops
 				// early.
@@ -43,7 +43,7 @@ namespace ZaltaDex
 				{
 						if (!blnConvertDates)
 					{
-						if (!blnConvertStrings)
+						if (!blnConvertDecimals)
 						{
 							break;
 						}
@@ -80,8 +80,8 @@ namespace ZaltaDex
 					int[] alngValues = new int[intUbound + 1];
 					for (intIndex = 0; intIndex <= intUbound; intIndex++)
 					{
-						intTemp = avarValues[intIndex];
-						if (intTemp is null)
+						varValue = avarValues[intIndex];
+						if (varValue is null)
 						{
 							alngValues[intIndex] = 0;
 						}
@@ -96,13 +96,13 @@ namespace ZaltaDex
 				}
 				else
 				{
-					if (blnConvertStrings)
+					if (blnConvertDecimals)
 					{
 						decimal[] aCurValues = new decimal[intUbound + 1];
 						for (intIndex = 0; intIndex <= intUbound; intIndex++)
 						{
-							intTemp = avarValues[intIndex];
-							if (intTemp is null)
+							varValue = avarValues[intIndex];
+							if (varValue is null)
 							{
 								aCurValues[intIndex] = 0m;
 							}
@@ -120,8 +120,8 @@ namespace ZaltaDex
 						string[] astrValues = new string[intUbound + 1];
 						for (intIndex = 0; intIndex <= intUbound; intIndex++)
 						{
-							intTemp = avarValues[intIndex];
-							if (intTemp is null)
+							varValue = avarValues[intIndex];
+							if (varValue is null)
 							{
 								astrValues[intIndex] = "";
 							}
