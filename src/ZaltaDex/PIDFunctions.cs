@@ -169,34 +169,30 @@ namespace ZaltaDex
 
 
                 // parse the string for the PID elements
-                lngUnit = ExtractPIDPartFromStr(ref strSrc, 2);
-                // Fields are peeled from the right end of the string, so despite the variable
-                // names the first call takes the last two digits, then the next two, then one,
-                // then three, then the rest; the total only depends on the digit positions, so the
-                // assembled PID is still the digit run read in order.
-                lngParamGroup = ExtractPIDPartFromStr(ref strSrc, 2);
+                lngGroupItem = ExtractPIDPartFromStr(ref strSrc, 2);
+                // Fields are peeled from the right end of the string: the group item comes
+                // first, then regs, time type, parameter group and unit.
+                lngRegs = ExtractPIDPartFromStr(ref strSrc, 2);
                 lngTimeType = ExtractPIDPartFromStr(ref strSrc, 1);
-                // Three digits here means the time-type digit and the two-digit regulatory value
-                // are taken as one group when the string has no separators, e.g. "0100000001"
-                // splits as "01" "000" "0" "00" "01".
-                lngRegs = ExtractPIDPartFromStr(ref strSrc, 3);
+                // A string without separators, e.g. "0100000001", splits as "01" "000" "0" "00" "01".
+                lngParamGroup = ExtractPIDPartFromStr(ref strSrc, 3);
                 // When the string runs out before the last field, the missing part is taken as
                 // zero rather than reported as not found.
                 if (VB6Helpers.Len(strSrc) == 0)
                 {
                     // for limits, this item is not always specified
-                    lngGroupItem = 0;
+                    lngUnit = 0;
                 }
                 else
                 {
-                    lngGroupItem = ExtractPIDPartFromStr(ref strSrc, 2);
+                    lngUnit = ExtractPIDPartFromStr(ref strSrc, 2);
                 }
 
 
                 // assemble the pid from his pieces
-                if (lngGroupItem != -1 && lngRegs != -1 && lngTimeType != -1 && lngParamGroup != -1 && lngUnit != -1)
+                if (lngUnit != -1 && lngParamGroup != -1 && lngTimeType != -1 && lngRegs != -1 && lngGroupItem != -1)
                 {
-                    lngPID = AssemblePID(lngGroupItem, lngRegs, lngTimeType, lngParamGroup, lngUnit);
+                    lngPID = AssemblePID(lngUnit, lngParamGroup, lngTimeType, lngRegs, lngGroupItem);
                 }
 
                 functionReturnValue = lngPID;
@@ -402,8 +398,7 @@ namespace ZaltaDex
                 lngPIDOrUnit = GetPIDPart(lngPIDOrUnit, PIDPartEnum.clngPIDPart_Unit);
             }
 
-            // The arguments are passed as unit 1, group 0, time type 0, regs 0, item equal to the
-            // unit number, so the unit number ends up in the group-item field.
+            // The unit PID is the unit number with parameter group 1 and every other part 0.
             return AssemblePID(lngPIDOrUnit, 1, 0, 0, 0);
         }
 
@@ -563,9 +558,7 @@ namespace ZaltaDex
                     case VariantType.Integer:
                         {
                             lngPIDToCheck = VB6Helpers.CInt(varPID);
-                            // The range matches clngSmallestPID and clngLargestPID; time types 6
-                            // and 9 are rejected as well.
-                            if (lngPIDToCheck < 100000 || lngPIDToCheck > 1999999999)
+                            if (lngPIDToCheck < clngSmallestPID || lngPIDToCheck > clngLargestPID)
                             {
                                 blnRetVal = false;
                             }
