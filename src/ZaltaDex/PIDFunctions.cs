@@ -128,7 +128,6 @@ namespace ZaltaDex
         /// 
         public static int StrToPID(string strSrc, bool blnLookForBrackets)
         {
-            int functionReturnValue = default;
             int nOffset = 0;
             int lngUnit = 0;
             int lngParamGroup = 0;
@@ -195,8 +194,7 @@ namespace ZaltaDex
                     lngPID = AssemblePID(lngUnit, lngParamGroup, lngTimeType, lngRegs, lngGroupItem);
                 }
 
-                functionReturnValue = lngPID;
-                return functionReturnValue;
+                return lngPID;
             }
             catch (Exception ex)
             {
@@ -217,7 +215,6 @@ namespace ZaltaDex
         /// 
         private static int ExtractPIDPartFromStr(ref string strPID, int lngMaxDigits)
         {
-            int functionReturnValue = default;
             bool blnFinished = false;
             bool blnGetAtLeastOneDigit = false;
             int lngDigitsReturned = 0;
@@ -308,8 +305,7 @@ namespace ZaltaDex
                     // this indicates to the caller that a digit could not be found
                 }
 
-                functionReturnValue = lngPIDPart;
-                return functionReturnValue;
+                return lngPIDPart;
             }
             catch (Exception ex)
             {
@@ -418,7 +414,6 @@ namespace ZaltaDex
         /// 
         public static int AssemblePID(int lngUnit, int lngParamGroup, int lngTimeType, int lngRegs, int lngGroupItem)
         {
-            int functionReturnValue = default;
             int lngPID;
             bool blnSuccess;
             blnSuccess = true;
@@ -459,8 +454,7 @@ namespace ZaltaDex
                 }
             }
 
-            functionReturnValue = lngPID;
-            return functionReturnValue;
+            return lngPID;
         }
 
         ///
@@ -475,7 +469,6 @@ namespace ZaltaDex
         /// 
         public static int GetPIDPart(int lngPID, PIDPartEnum lngPart)
         {
-            int functionReturnValue = default;
             int lngRetVal;
             lngRetVal = 0;
 
@@ -527,8 +520,7 @@ namespace ZaltaDex
                     }
             }
 
-            functionReturnValue = lngRetVal;
-            return functionReturnValue;
+            return lngRetVal;
         }
 
         ///
@@ -542,7 +534,6 @@ namespace ZaltaDex
         /// 
         public static bool IsPID(dynamic varPID)
         {
-            bool functionReturnValue = default;
             bool blnRetVal;
             int lngPIDToCheck;
             int lngTimeType;
@@ -604,8 +595,7 @@ namespace ZaltaDex
                         }
                 }
 
-                functionReturnValue = blnRetVal;
-                return functionReturnValue;
+                return blnRetVal;
             }
             catch (Exception ex)
             {
@@ -627,23 +617,19 @@ namespace ZaltaDex
         /// 
         public static int ChangePIDUnitUsingSrcAndDestUnitNumbers(int lngPID, int lngOldUnitNumber, int lngNewUnitNumber)
         {
-            int functionReturnValue = 0;
-            functionReturnValue = lngPID;
-
             // nothing to do for 0 PID
             if (lngPID == 0)
             {
-                return functionReturnValue;
+                return lngPID;
             }
 
             // only modify the unit number if it's the same one we were asked to modify
             if (PIDFunctions.GetPIDPart(lngPID, PIDPartEnum.clngPIDPart_Unit) != lngOldUnitNumber)
             {
-                return functionReturnValue;
+                return lngPID;
             }
 
-            functionReturnValue = PIDFunctions.ChangePIDUnit(lngPID, lngNewUnitNumber);
-            return functionReturnValue;
+            return PIDFunctions.ChangePIDUnit(lngPID, lngNewUnitNumber);
         }
 
         ///
@@ -658,19 +644,15 @@ namespace ZaltaDex
         /// 
         public static int ChangePIDUnit(int lngPID, int lngUnitNumber)
         {
-            int functionReturnValue = default;
-
             // do some range error checking
             if (lngUnitNumber < 0 || lngUnitNumber > clngMaxUnitNumber)
             {
-                functionReturnValue = lngPID;
-                return functionReturnValue;
+                return lngPID;
             }
 
             // Keeps the lower eight digits and replaces only the unit field; the result is not
             // checked with IsPID.
-            functionReturnValue = lngPID % clngPIDOffset_Unit + lngUnitNumber * clngPIDOffset_Unit;
-            return functionReturnValue;
+            return lngPID % clngPIDOffset_Unit + lngUnitNumber * clngPIDOffset_Unit;
         }
 
         ///
@@ -695,7 +677,6 @@ namespace ZaltaDex
         /// 
         public static string ChangePIDUnitsInString(string strText, dynamic alngDestUnits, bool blnUseShortPIDFormat)
         {
-            string functionReturnValue = default;
             string strBuf;
             int lngPID;
             int lngSearchStart = 1;
@@ -761,8 +742,7 @@ namespace ZaltaDex
                 strBuf = UtilityFunctions.ExtractEnclosedString(strText, "[", "]", lngSearchStart, ref lngStrStart, ref lngStrEnd);
             }
 
-            functionReturnValue = strText;
-            return functionReturnValue;
+            return strText;
         }
 
         /// <summary>
