@@ -39,16 +39,16 @@ namespace ZaltaDex
 		/// </summary>
 		private static void Initialize()
 		{
-			int num = 0;
+			int lngCode = 0;
 			MonitorProcessCodeFunctions.malngMCPriority = new int[MonitorProcessCodeFunctions.MaxMonitorCode() + 1];
-			num = 0;
-			while (num <= MonitorProcessCodeFunctions.MaxMonitorCode())
+			lngCode = 0;
+			while (lngCode <= MonitorProcessCodeFunctions.MaxMonitorCode())
 			{
 				// 2999 lies between the listed priorities 2990 and 3020, so an unlisted code
 				// inside the range still sorts in the middle when combined instead of always
 				// winning or losing.
-				MonitorProcessCodeFunctions.malngMCPriority[num] = PriorityForNonexistentMC;
-				num = checked(num + 1);
+				MonitorProcessCodeFunctions.malngMCPriority[lngCode] = PriorityForNonexistentMC;
+				lngCode = checked(lngCode + 1);
 			}
 			MonitorProcessCodeFunctions.malngMCPriority[60] = 1000;
 			MonitorProcessCodeFunctions.malngMCPriority[68] = 1002;
@@ -126,13 +126,13 @@ namespace ZaltaDex
 			// to every other code, including unlisted ones (2999).
 			MonitorProcessCodeFunctions.malngMCPriority[0] = 3999;
 			MonitorProcessCodeFunctions.malngPCPriority = new int[MonitorProcessCodeFunctions.MaxProcessCode() + 1];
-			num = 0;
-			while (num <= MonitorProcessCodeFunctions.MaxProcessCode())
+			lngCode = 0;
+			while (lngCode <= MonitorProcessCodeFunctions.MaxProcessCode())
 			{
 				// Unlisted process codes get 299, which is above every listed process priority
 				// (101..213), so they lose to any real process code.
-				MonitorProcessCodeFunctions.malngPCPriority[num] = PriorityForNonexistentPC;
-				num = checked(num + 1);
+				MonitorProcessCodeFunctions.malngPCPriority[lngCode] = PriorityForNonexistentPC;
+				lngCode = checked(lngCode + 1);
 			}
 			MonitorProcessCodeFunctions.malngPCPriority[1] = 101;
 			MonitorProcessCodeFunctions.malngPCPriority[2] = 102;
@@ -173,7 +173,7 @@ namespace ZaltaDex
 			{
 				// Inside the range, a code is real only if Initialize gave it its own priority. An
 				// in-range code still at the sentinel reports false.
-				result = VB6Helpers.CBool(MonitorProcessCodeFunctions.malngMCPriority[(int)lngCode] != PriorityForNonexistentMC);
+				result = MonitorProcessCodeFunctions.malngMCPriority[(int)lngCode] != PriorityForNonexistentMC;
 			}
 			else
 			{
@@ -699,7 +699,7 @@ namespace ZaltaDex
 			{
 				// Same sentinel test as for monitor codes. Index 0 is below MinProcessCode, so it
 				// is rejected by the range check before the table is read.
-				result = VB6Helpers.CBool(MonitorProcessCodeFunctions.malngPCPriority[(int)lngCode] != PriorityForNonexistentPC);
+				result = MonitorProcessCodeFunctions.malngPCPriority[(int)lngCode] != PriorityForNonexistentPC;
 			}
 			else
 			{
