@@ -150,8 +150,8 @@ namespace ZaltaDex
     internal enum PIDPartEnum
     {
         /// <summary>
-        /// Members are listed out of numeric order. The numbers are the position of each part
-        /// within a PID.
+        /// Members are listed in the order of the parts within a PID; their numbers do not follow
+        /// that order.
         /// </summary>
         clngPIDPart_Unit = 1,
         clngPIDPart_ParamGroup = 2,
