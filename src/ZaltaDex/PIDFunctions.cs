@@ -128,7 +128,6 @@ namespace ZaltaDex
         /// 
         public static int StrToPID(string strSrc, bool blnLookForBrackets)
         {
-            int functionReturnValue = default;
             int nOffset = 0;
             int lngUnit = 0;
             int lngParamGroup = 0;
@@ -169,38 +168,33 @@ namespace ZaltaDex
 
 
                 // parse the string for the PID elements
-                lngUnit = ExtractPIDPartFromStr(ref strSrc, 2);
-                // Fields are peeled from the right end of the string, so despite the variable
-                // names the first call takes the last two digits, then the next two, then one,
-                // then three, then the rest; the total only depends on the digit positions, so the
-                // assembled PID is still the digit run read in order.
-                lngParamGroup = ExtractPIDPartFromStr(ref strSrc, 2);
+                lngGroupItem = ExtractPIDPartFromStr(ref strSrc, 2);
+                // Fields are peeled from the right end of the string: the group item comes
+                // first, then regs, time type, parameter group and unit.
+                lngRegs = ExtractPIDPartFromStr(ref strSrc, 2);
                 lngTimeType = ExtractPIDPartFromStr(ref strSrc, 1);
-                // Three digits here means the time-type digit and the two-digit regulatory value
-                // are taken as one group when the string has no separators, e.g. "0100000001"
-                // splits as "01" "000" "0" "00" "01".
-                lngRegs = ExtractPIDPartFromStr(ref strSrc, 3);
+                // A string without separators, e.g. "0100000001", splits as "01" "000" "0" "00" "01".
+                lngParamGroup = ExtractPIDPartFromStr(ref strSrc, 3);
                 // When the string runs out before the last field, the missing part is taken as
                 // zero rather than reported as not found.
                 if (VB6Helpers.Len(strSrc) == 0)
                 {
                     // for limits, this item is not always specified
-                    lngGroupItem = 0;
+                    lngUnit = 0;
                 }
                 else
                 {
-                    lngGroupItem = ExtractPIDPartFromStr(ref strSrc, 2);
+                    lngUnit = ExtractPIDPartFromStr(ref strSrc, 2);
                 }
 
 
                 // assemble the pid from his pieces
-                if (lngGroupItem != -1 && lngRegs != -1 && lngTimeType != -1 && lngParamGroup != -1 && lngUnit != -1)
+                if (lngUnit != -1 && lngParamGroup != -1 && lngTimeType != -1 && lngRegs != -1 && lngGroupItem != -1)
                 {
-                    lngPID = AssemblePID(lngGroupItem, lngRegs, lngTimeType, lngParamGroup, lngUnit);
+                    lngPID = AssemblePID(lngUnit, lngParamGroup, lngTimeType, lngRegs, lngGroupItem);
                 }
 
-                functionReturnValue = lngPID;
-                return functionReturnValue;
+                return lngPID;
             }
             catch (Exception ex)
             {
@@ -221,7 +215,6 @@ namespace ZaltaDex
         /// 
         private static int ExtractPIDPartFromStr(ref string strPID, int lngMaxDigits)
         {
-            int functionReturnValue = default;
             bool blnFinished = false;
             bool blnGetAtLeastOneDigit = false;
             int lngDigitsReturned = 0;
@@ -312,8 +305,7 @@ namespace ZaltaDex
                     // this indicates to the caller that a digit could not be found
                 }
 
-                functionReturnValue = lngPIDPart;
-                return functionReturnValue;
+                return lngPIDPart;
             }
             catch (Exception ex)
             {
@@ -402,8 +394,7 @@ namespace ZaltaDex
                 lngPIDOrUnit = GetPIDPart(lngPIDOrUnit, PIDPartEnum.clngPIDPart_Unit);
             }
 
-            // The arguments are passed as unit 1, group 0, time type 0, regs 0, item equal to the
-            // unit number, so the unit number ends up in the group-item field.
+            // The unit PID is the unit number with parameter group 1 and every other part 0.
             return AssemblePID(lngPIDOrUnit, 1, 0, 0, 0);
         }
 
@@ -423,7 +414,6 @@ namespace ZaltaDex
         /// 
         public static int AssemblePID(int lngUnit, int lngParamGroup, int lngTimeType, int lngRegs, int lngGroupItem)
         {
-            int functionReturnValue = default;
             int lngPID;
             bool blnSuccess;
             blnSuccess = true;
@@ -464,8 +454,7 @@ namespace ZaltaDex
                 }
             }
 
-            functionReturnValue = lngPID;
-            return functionReturnValue;
+            return lngPID;
         }
 
         ///
@@ -480,7 +469,6 @@ namespace ZaltaDex
         /// 
         public static int GetPIDPart(int lngPID, PIDPartEnum lngPart)
         {
-            int functionReturnValue = default;
             int lngRetVal;
             lngRetVal = 0;
 
@@ -532,8 +520,7 @@ namespace ZaltaDex
                     }
             }
 
-            functionReturnValue = lngRetVal;
-            return functionReturnValue;
+            return lngRetVal;
         }
 
         ///
@@ -547,7 +534,6 @@ namespace ZaltaDex
         /// 
         public static bool IsPID(dynamic varPID)
         {
-            bool functionReturnValue = default;
             bool blnRetVal;
             int lngPIDToCheck;
             int lngTimeType;
@@ -563,9 +549,7 @@ namespace ZaltaDex
                     case VariantType.Integer:
                         {
                             lngPIDToCheck = VB6Helpers.CInt(varPID);
-                            // The range matches clngSmallestPID and clngLargestPID; time types 6
-                            // and 9 are rejected as well.
-                            if (lngPIDToCheck < 100000 || lngPIDToCheck > 1999999999)
+                            if (lngPIDToCheck < clngSmallestPID || lngPIDToCheck > clngLargestPID)
                             {
                                 blnRetVal = false;
                             }
@@ -611,8 +595,7 @@ namespace ZaltaDex
                         }
                 }
 
-                functionReturnValue = blnRetVal;
-                return functionReturnValue;
+                return blnRetVal;
             }
             catch (Exception ex)
             {
@@ -634,23 +617,19 @@ namespace ZaltaDex
         /// 
         public static int ChangePIDUnitUsingSrcAndDestUnitNumbers(int lngPID, int lngOldUnitNumber, int lngNewUnitNumber)
         {
-            int functionReturnValue = 0;
-            functionReturnValue = lngPID;
-
             // nothing to do for 0 PID
             if (lngPID == 0)
             {
-                return functionReturnValue;
+                return lngPID;
             }
 
             // only modify the unit number if it's the same one we were asked to modify
             if (PIDFunctions.GetPIDPart(lngPID, PIDPartEnum.clngPIDPart_Unit) != lngOldUnitNumber)
             {
-                return functionReturnValue;
+                return lngPID;
             }
 
-            functionReturnValue = PIDFunctions.ChangePIDUnit(lngPID, lngNewUnitNumber);
-            return functionReturnValue;
+            return PIDFunctions.ChangePIDUnit(lngPID, lngNewUnitNumber);
         }
 
         ///
@@ -665,19 +644,15 @@ namespace ZaltaDex
         /// 
         public static int ChangePIDUnit(int lngPID, int lngUnitNumber)
         {
-            int functionReturnValue = default;
-
             // do some range error checking
             if (lngUnitNumber < 0 || lngUnitNumber > clngMaxUnitNumber)
             {
-                functionReturnValue = lngPID;
-                return functionReturnValue;
+                return lngPID;
             }
 
             // Keeps the lower eight digits and replaces only the unit field; the result is not
             // checked with IsPID.
-            functionReturnValue = lngPID % clngPIDOffset_Unit + lngUnitNumber * clngPIDOffset_Unit;
-            return functionReturnValue;
+            return lngPID % clngPIDOffset_Unit + lngUnitNumber * clngPIDOffset_Unit;
         }
 
         ///
@@ -702,7 +677,6 @@ namespace ZaltaDex
         /// 
         public static string ChangePIDUnitsInString(string strText, dynamic alngDestUnits, bool blnUseShortPIDFormat)
         {
-            string functionReturnValue = default;
             string strBuf;
             int lngPID;
             int lngSearchStart = 1;
@@ -768,8 +742,7 @@ namespace ZaltaDex
                 strBuf = UtilityFunctions.ExtractEnclosedString(strText, "[", "]", lngSearchStart, ref lngStrStart, ref lngStrEnd);
             }
 
-            functionReturnValue = strText;
-            return functionReturnValue;
+            return strText;
         }
 
         /// <summary>
