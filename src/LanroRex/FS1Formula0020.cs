@@ -107,7 +107,7 @@ namespace LanroRex
 			double dblTemp;
 			double dblPres;
 			double dblSatVP;
-			double dblMolFracH2O;
+			double dblVapPres;
 			double dblH2O;
 			double dblResult;
 
@@ -138,10 +138,10 @@ namespace LanroRex
 					dblSatVP = (1.0007 + 0.00000346 * dblPres) * 6.1121 * Math.Exp(17.502 * dblTemp / (240.9 + dblTemp));
 					// Relative humidity in percent times saturation pressure gives the water
 					// vapour partial pressure in hPa.
-					dblMolFracH2O = Conversions.ToDouble(UtilityFunctions.CDbl_(mcolInputs[3].Value)) * dblSatVP / 100;
+					dblVapPres = Conversions.ToDouble(UtilityFunctions.CDbl_(mcolInputs[3].Value)) * dblSatVP / 100;
 					// Humidity ratio in kg water per kg dry air; 0.622 is the water to air molar
 					// mass ratio.
-					dblH2O = 0.622 * dblMolFracH2O / (dblPres - dblMolFracH2O);
+					dblH2O = 0.622 * dblVapPres / (dblPres - dblVapPres);
 					// Pressure term uses inches Hg * 25.4 = mmHg against 760.2; the temperature
 					// term is referenced to 288 K, using the +273 offset given in the formula
 					// text.

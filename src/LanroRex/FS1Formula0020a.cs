@@ -44,9 +44,9 @@ namespace LanroRex
 			muc.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
 			muc.MUInputs[2].ExpectedMeasUnits = "%|%H2O";
 			muc.MUInputs[3].ExpectedMeasUnits = "millibars|millibar|mBar";
-			Collection6 by = new Collection6();
-			by.Add(muc, null, null, null);
-			return by;
+			Collection6 colMU = new Collection6();
+			colMU.Add(muc, null, null, null);
+			return colMU;
 		}
 		public FS1Inputs Inputs
 		{

@@ -28,18 +28,18 @@ namespace LanroRex
         }
         public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
-            FS1MUCheckerStandard g_MUC_STD = new FS1MUCheckerStandard();
-            g_MUC_STD.Setup((Name), (mcolInputs.Count));
-            FS1IMUChecker g_MUC = g_MUC_STD;
-            g_MUC.MUResult.ExpectedMeasUnits = ("lb/mmbtu");
-            g_MUC.MUInputs[(1)].ExpectedMeasUnits = ("ppm");
+            FS1MUCheckerStandard mucStandard = new FS1MUCheckerStandard();
+            mucStandard.Setup(Name, mcolInputs.Count);
+            FS1IMUChecker muc = mucStandard;
+            muc.MUResult.ExpectedMeasUnits = "lb/mmbtu";
+            muc.MUInputs[1].ExpectedMeasUnits = "ppm";
             // Molecular weight takes an empty unit string.
-            g_MUC.MUInputs[(2)].ExpectedMeasUnits = ("");
+            muc.MUInputs[2].ExpectedMeasUnits = "";
             // A "|" separates the accepted unit alternatives.
-            g_MUC.MUInputs[(3)].ExpectedMeasUnits = ("dscf/mmbtu|scf/mmbtu");
-            g_MUC.MUInputs[(4)].ExpectedMeasUnits = ("%|%O2");
+            muc.MUInputs[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
+            muc.MUInputs[4].ExpectedMeasUnits = "%|%O2";
             var retval = new Collection6();
-            retval.Add((g_MUC));
+            retval.Add(muc);
             return retval;
         }
         public FS1Inputs Inputs
@@ -59,23 +59,22 @@ namespace LanroRex
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value retval = null;
-            C7mDP.MonitorCodeEnum g_MC = C7mDP.MonitorCodeEnum.mcGood;
+            C7mDP.MonitorCodeEnum mc = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
-                bool g_blnOperational = true;
                 retval = new FS1Value();
                 // Non-short-circuit & makes every range check run, so each one can add its status
-                // to g_MC even after an earlier one fails.
-                if ((g_blnOperational & mcolInputs[(1)].CheckNumericRange(ref g_MC, (0)) & mcolInputs[(2)].CheckNumericRange(ref g_MC, (-9999), (-9999), (0)) & mcolInputs[(3)].CheckNumericRange(ref g_MC, (-9999), (-9999), (0)) & mcolInputs[(4)].CheckNumericDiluentRange(lngDilOp, ref g_MC)))
+                // to mc even after an earlier one fails.
+                if (mcolInputs[1].CheckNumericRange(ref mc, 0) & mcolInputs[2].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) & mcolInputs[3].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref mc))
                 {
                     // Decimal math, for example 100 ppm, MW 64, F 9780 and O2 3% gives 100 *
                     // 2.59E-9 * 64 * 9780 * (20.9 / 17.9), about 0.1893 lb/mmbtu. An O2 value of
                     // exactly 20.9 divides by zero and lands in the catch.
                     retval.Value = (VB6Helpers.CDec(mcolInputs[(1)].Value) * 0.00000000259m * VB6Helpers.CDec(mcolInputs[(2)].Value) * VB6Helpers.CDec(mcolInputs[(3)].Value) * (20.9m / (20.9m - VB6Helpers.CDec(mcolInputs[(4)].Value))));
                 }
-                // Status codes are merged only from g_MC and inputs 1, 3 and 4, in that order.
+                // Status codes are merged only from mc and inputs 1, 3 and 4, in that order.
                 // Input 2's code is not merged here.
-                retval.MonitorCode = ((C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(((ZaltaDex.MCEnum)(g_MC)), ((ZaltaDex.MCEnum)(mcolInputs[(1)].MonitorCode))));
+                retval.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mc, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
                 retval.MonitorCode = ((C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(((ZaltaDex.MCEnum)(retval.MonitorCode)), ((ZaltaDex.MCEnum)(mcolInputs[(3)].MonitorCode))));
                 retval.MonitorCode = ((C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(((ZaltaDex.MCEnum)(retval.MonitorCode)), ((ZaltaDex.MCEnum)(mcolInputs[(4)].MonitorCode))));
                 return retval;

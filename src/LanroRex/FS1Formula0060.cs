@@ -89,8 +89,8 @@ namespace LanroRex
 			double dblGMW = default;
 			double dblTSA = default;
 			double dblBSW = default;
-			double dblFF = default;
-			double dblFA = default;
+			double dblFlow = default;
+			double dblPres = default;
 			FS1Value objFSV = default;
 			bool blnNoVarErr = default;
 			C7mDP.MonitorCodeEnum eMc = default;
@@ -132,7 +132,7 @@ namespace LanroRex
 				}
 
 
-				//-Convert dblTemp to absolute units
+				//-Convert the temperature to absolute units
 				if (blnNoVarErr)
 				{
 					// Converts degrees F to an approximate Rankine value, e.g. 300 °F gives TSA =
@@ -145,7 +145,7 @@ namespace LanroRex
 				{
 					// Absolute stack pressure is barometric plus static, e.g. 29.5 + (-0.4) = 29.1
 					// in Hg.
-					dblFA = ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[4].Value) + ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[5].Value);
+					dblPres = ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[4].Value) + ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[5].Value);
 				}
 
 				//-Gas Density (Wet)
@@ -160,11 +160,11 @@ namespace LanroRex
                     // Flow = 3600 s/hr * (1 - BSW) * 85.49 * Cp * sqrt(dP) * sqrt(TSA / (PS *
                     // GMW)) * area * (528 / TSA) * (PS / 29.92); the last factor corrects to 528 R
                     // and 29.92 in Hg.
-                    dblFF = 3600 * (1 - dblBSW) * 85.49 * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[7].Value) 
+                    dblFlow = 3600 * (1 - dblBSW) * 85.49 * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[7].Value) 
 						* System.Math.Sqrt(ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[2].Value)) 
-						* System.Math.Sqrt(dblTSA / (dblFA * dblGMW)) * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[6].Value) 
-						* (528 / dblTSA * (dblFA / 29.92));
-					objFSV.Value = VB6Helpers.CDec(dblFF);
+						* System.Math.Sqrt(dblTSA / (dblPres * dblGMW)) * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[6].Value) 
+						* (528 / dblTSA * (dblPres / 29.92));
+					objFSV.Value = VB6Helpers.CDec(dblFlow);
 				}
 
 				// Monitor codes are combined for all eight inputs even when a range check failed

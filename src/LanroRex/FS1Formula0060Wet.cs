@@ -53,10 +53,10 @@ namespace LanroRex
             lobjMUChecker.MUInputs[6].ExpectedMeasUnits = "";  //not standardized
             lobjMUChecker.MUInputs[7].ExpectedMeasUnits = "lb/lb-mole|g/g-mole";
 
-			var colmumcIMUCheckers = new Collection6();
-			colmumcIMUCheckers.Add(lobjMUChecker);
+			var colMUCheckers = new Collection6();
+			colMUCheckers.Add(lobjMUChecker);
 
-			return colmumcIMUCheckers;
+			return colMUCheckers;
 		}
 
 		public FS1Inputs Inputs => mcolInputs;

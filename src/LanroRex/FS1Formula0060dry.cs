@@ -82,8 +82,8 @@ namespace LanroRex
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value result = null;
-            double sngM=0;
-            double sngA=0;
+            double sngPS=0;
+            double sngTSA=0;
             double sngMoisture=0;
             double sngGasDensWet=0;
             double sngFlow=0;
@@ -123,8 +123,8 @@ namespace LanroRex
                     // Moisture arrives as a percent (checked to 0..100), so 12 becomes 0.12.
                     sngMoisture = UtilityFunctions.CDbl_(mcolInputs[3].Value) / 100f;
                     // Converts °F to absolute Rankine, e.g. 300 becomes 760.
-                    sngA = UtilityFunctions.CDbl_(mcolInputs[1].Value) + 460;
-                    sngM = UtilityFunctions.CDbl_(mcolInputs[4].Value) + UtilityFunctions.CDbl_(mcolInputs[5].Value);
+                    sngTSA = UtilityFunctions.CDbl_(mcolInputs[1].Value) + 460;
+                    sngPS = UtilityFunctions.CDbl_(mcolInputs[4].Value) + UtilityFunctions.CDbl_(mcolInputs[5].Value);
 
                     // Wet gas molecular weight: for example 30 lb/lb-mole at 10% moisture gives
                     // 30*0.9 + 18*0.1 = 28.8.
@@ -134,7 +134,7 @@ namespace LanroRex
                     // feet per second; [ARG7] is the probe coefficient and [ARG6] the area. The
                     // leading (1 - moisture) removes water vapour, and (528/TSA)*(PS/29.92)
                     // corrects to 68°F and 29.92 inHg.
-                    sngFlow = 3600 * (1 - sngMoisture) * 85.49 * UtilityFunctions.CDbl_(mcolInputs[7].Value) * Math.Sqrt(UtilityFunctions.CDbl_(mcolInputs[2].Value)) * Math.Sqrt(sngA / (sngM * sngGasDensWet)) * VB6Helpers.CDbl(mcolInputs[6].Value) * (528 / sngA * (sngM / 29.92));
+                    sngFlow = 3600 * (1 - sngMoisture) * 85.49 * UtilityFunctions.CDbl_(mcolInputs[7].Value) * Math.Sqrt(UtilityFunctions.CDbl_(mcolInputs[2].Value)) * Math.Sqrt(sngTSA / (sngPS * sngGasDensWet)) * VB6Helpers.CDbl(mcolInputs[6].Value) * (528 / sngTSA * (sngPS / 29.92));
                     result.Value = VB6Helpers.CDec(sngFlow);
 
                 }

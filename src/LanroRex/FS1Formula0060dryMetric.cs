@@ -28,11 +28,8 @@ namespace LanroRex
 
         public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
-            FS1Inputs colInputs = this.mcolInputs;
-            string Name = this.Name;
-            int MaxInputs = colInputs.Count;
             FS1MUCheckerStandard newChecker = new FS1MUCheckerStandard();
-            newChecker.Setup(Name, MaxInputs);
+            newChecker.Setup(this.Name, this.mcolInputs.Count);
             FS1IMUChecker c = newChecker;
             // Index 0 of these unit lists is not used; MUInputs[n] lines up with mcolInputs[n] and
             // with [ARGn] in the formula text.

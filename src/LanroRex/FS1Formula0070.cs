@@ -76,8 +76,8 @@ namespace LanroRex
 
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
-            decimal lngTemp1 = default;
-            decimal lngTemp2 = default;
+            decimal decO2Term = default;
+            decimal decInputProduct = default;
 
             FS1Value result = null;
             MonitorCodeEnum eMiscMonitorCode = default;
@@ -93,13 +93,13 @@ namespace LanroRex
                 if (passOK & mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref eMiscMonitorCode) & mcolInputs[2].CheckNumericRange(ref eMiscMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref eMiscMonitorCode) & mcolInputs[4].CheckNumericRange(ref eMiscMonitorCode))
                 {
                     //(1E-6) * (1/((20.9-O2)/20.9)) * FuelFlowRate (lb|lbs/hr) * FuelGCV(btu/lb) * FFactor (dscf/mmbtu)
-                    lngTemp1 = 0.000001m * (1 / ((20.9m - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9m));
+                    decO2Term = 0.000001m * (1 / ((20.9m - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9m));
                     // Worked example: O2 = 10.45 gives 1 / ((20.9 - 10.45) / 20.9) = 2, so
-                    // lngTemp1 = 0.000002. Flow 1000, GCV 20000, FFactor 9000 gives lngTemp2 =
+                    // decO2Term = 0.000002. Flow 1000, GCV 20000, FFactor 9000 gives decInputProduct =
                     // 1.8E11, and the result is 360000. O2 = 20.9 divides by zero and ends in the
                     // catch.
-                    lngTemp2 = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * VB6Helpers.CDec(mcolInputs[4].Value);
-                    result.Value = lngTemp1 * lngTemp2;
+                    decInputProduct = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * VB6Helpers.CDec(mcolInputs[4].Value);
+                    result.Value = decO2Term * decInputProduct;
                 }
 
                 // The status is built even when a range check failed and Value was left unset. The

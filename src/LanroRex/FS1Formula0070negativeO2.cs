@@ -81,8 +81,8 @@ namespace LanroRex
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm,int lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
         {
-            decimal dblAir;
-            decimal dblFFactor;
+            decimal decO2Term;
+            decimal decInputProduct;
             FS1Value Result = null;
             C7mDP.MonitorCodeEnum lngMonitorCode=0;
 
@@ -106,12 +106,12 @@ namespace LanroRex
                     // The O2 term is 20.9 / (20.9 - O2): at 5% O2 it is 20.9 / 15.9, about 1.314.
                     // An O2 reading of exactly 20.9 divides by zero; the exception is caught below
                     // and the result becomes Null with a Bad code.
-                    dblAir = 0.000001M * (1M / ((20.9M - CDec(mcolInputs[1].Value)) / 20.9M));
+                    decO2Term = 0.000001M * (1M / ((20.9M - CDec(mcolInputs[1].Value)) / 20.9M));
                     // Product of inputs 2, 3 and 4, e.g. 1000 scf/hr * 1000 btu/scf * 8710
                     // dscf/mmbtu gives 8.71e9. Multiplied by the 1.0E-6 factor and the O2 term
                     // that becomes about 11,450 at 5% O2.
-                    dblFFactor = CDec(mcolInputs[2].Value) * CDec(mcolInputs[3].Value) * CDec(mcolInputs[4].Value);
-                    Result.Value = dblAir * dblFFactor;
+                    decInputProduct = CDec(mcolInputs[2].Value) * CDec(mcolInputs[3].Value) * CDec(mcolInputs[4].Value);
+                    Result.Value = decO2Term * decInputProduct;
                 } // if blnCheckInput
 
                 // combine all monitor codes

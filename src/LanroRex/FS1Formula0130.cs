@@ -1,4 +1,3 @@
-using CA = CodeArchitects.VB6Library;
 using System;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Linq;
@@ -55,9 +54,9 @@ namespace LanroRex
             IMUC.MUInputs[1].IndexOfOtherInputToMatch = 2;
             IMUC.MUInputs[2].ExpectedMeasUnits = "%|%O2";
 
-            Collection6 GetMUCheckers = new Collection6();
-            GetMUCheckers.Add(IMUC, null, null, null);
-            return GetMUCheckers;
+            Collection6 colMU = new Collection6();
+            colMU.Add(IMUC, null, null, null);
+            return colMU;
         }
 
         public FS1Inputs Inputs
