@@ -76,16 +76,14 @@ namespace LanroRex
 			MonitorCodeEnum lngAllMt = 0;
 			try
 			{
-				bool blnCalc = true;
-
 				res = new FS1Value();
 
                 // Non-short-circuit & runs all three range checks even after one fails, so each
                 // can add its status to lngAllMt. Input 3 is the reference O2, checked with an
                 // upper limit of 20.
-                if (blnCalc & mcolInputs[1].CheckNumericRange(ref lngAllMt, 0) &
+                if (mcolInputs[1].CheckNumericRange(ref lngAllMt, 0) &
                               mcolInputs[2].CheckNumericDiluentRange(lngDilOp, ref lngAllMt, false, true) &
-                              mcolInputs[3].CheckNumericRange(ref lngAllMt, 0, -9999, -9999, 20))
+                              mcolInputs[3].CheckNumericRange(ref lngAllMt, 0, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 20))
                 {
                     // 209.0M / 10 gives 20.9 as an exact decimal. Example: 100 ppm at 15 % O2
                     // corrected to 11 % gives 100 * (9.9 / 5.9) ≈ 167.8. If the range checks fail,
@@ -104,7 +102,7 @@ namespace LanroRex
 			{
 				VB6Helpers.SetError(exc);
 				
-				if ((object)irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-617: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDToStr(lngSourcePID));
+				if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-617: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDToStr(lngSourcePID));
 				
 				// On any exception the result is Null with an invalidating monitor code, so a
 				// failed calculation is never passed on as a number.

@@ -116,16 +116,13 @@ namespace LanroRex
 			{
 
 
-				bool add = true;
-
-
 				_return_value = new FS1Value();
 
 
 				// Non-short-circuit & runs every range check so each one can fold its status into
 				// lngMC2; on any failure Value stays unset while the monitor codes are still
 				// combined below.
-				if (add & mcolInputs[1].CheckNumericRange(ref lngMC2, 0.0M) & mcolInputs[2].CheckNumericRange(ref lngMC2, -9999.0M, -9999.0M, 0.0M) & mcolInputs[3].CheckNumericRange(ref lngMC2, 0.0M, 100.0M) & mcolInputs[4].CheckNumericRange(ref lngMC2))
+				if (mcolInputs[1].CheckNumericRange(ref lngMC2, 0.0M) & mcolInputs[2].CheckNumericRange(ref lngMC2, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0.0M) & mcolInputs[3].CheckNumericRange(ref lngMC2, 0.0M, 100.0M) & mcolInputs[4].CheckNumericRange(ref lngMC2))
 				{
 
 					// Converts °F to °C; e.g. 68 °F gives (5/9)*(68-32) = 20 °C.

@@ -69,22 +69,19 @@ namespace LanroRex
 
             try
             {
-                bool blnOk = true;
                 Result = new FS1Value();
                 // Non-short-circuit & makes every range check run, so each one can fold its status
                 // into MonitorCode even after an earlier one fails; Value is set only when all
                 // four pass.
-                if (blnOk
-                    & mcolInputs[1].CheckNumericRange(ref MonitorCode, decimal.Zero)
-                    & mcolInputs[2].CheckNumericRange(ref MonitorCode, new decimal(-9999), new decimal(-9999), decimal.Zero)
-                    & mcolInputs[3].CheckNumericRange(ref MonitorCode, new decimal(-9999), new decimal(-9999), decimal.Zero)
+                if (mcolInputs[1].CheckNumericRange(ref MonitorCode, decimal.Zero)
+                    & mcolInputs[2].CheckNumericRange(ref MonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero)
+                    & mcolInputs[3].CheckNumericRange(ref MonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero)
                     & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref MonitorCode))
                 {
-                    var withBlock = Result;
                     // Oxygen correction to a 20.9% reference: with input 4 at 5, the factor is
                     // 20.9 / 15.9, about 1.314. An input 4 of 20.9 divides by zero and lands in
                     // the catch block.
-                    withBlock.Value = VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * (20.9m / (20.9m - VB6Helpers.CDec(mcolInputs[4].Value)));
+                    Result.Value = VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * (20.9m / (20.9m - VB6Helpers.CDec(mcolInputs[4].Value)));
                 }
 
                 // Input 2 is left out of the combined status, so only inputs 1, 3 and 4 affect the

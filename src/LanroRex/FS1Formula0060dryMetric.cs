@@ -51,8 +51,7 @@ namespace LanroRex
         {
             get
             {
-                var vbret = this.mcolInputs;
-                return vbret;
+                return this.mcolInputs;
             }
         }
 
@@ -149,13 +148,12 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
-            bool vbret = false;
             if (irm != null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + (dynamic)this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             }
 
-            return vbret;
+            return false;
         }
 
         public bool SupportsVariableInputQuantity { get { return false; } }

@@ -85,12 +85,10 @@ namespace LanroRex
 
             try
             {
-                bool passOK = true;
-
                 // The non-short-circuit & runs every range check even after one fails, so each
                 // check can still fold its status into eMiscMonitorCode. Input 2 is checked with a
                 // bound of 0m, while the others use their defaults.
-                if (passOK & mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref eMiscMonitorCode) & mcolInputs[2].CheckNumericRange(ref eMiscMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref eMiscMonitorCode) & mcolInputs[4].CheckNumericRange(ref eMiscMonitorCode))
+                if (mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref eMiscMonitorCode) & mcolInputs[2].CheckNumericRange(ref eMiscMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref eMiscMonitorCode) & mcolInputs[4].CheckNumericRange(ref eMiscMonitorCode))
                 {
                     //(1E-6) * (1/((20.9-O2)/20.9)) * FuelFlowRate (lb|lbs/hr) * FuelGCV(btu/lb) * FFactor (dscf/mmbtu)
                     decO2Term = 0.000001m * (1 / ((20.9m - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9m));
@@ -116,7 +114,7 @@ namespace LanroRex
                 {
                     if (!ReferenceEquals(irm, null))
                     {
-                        irm.RaiseMsg(MsgTypeEnum.mteError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr((int)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                        irm.RaiseMsg(MsgTypeEnum.mteError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                     }
                     // On any error the value is Null and the code is the function-error status.
                     // The message is raised only when irm is given.

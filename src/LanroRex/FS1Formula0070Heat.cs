@@ -84,19 +84,17 @@ namespace LanroRex
 
             try
             {
-                bool ok = true;
                 rslt = new FS1Value();
 
                 // Validate all inputs
-                if (ok & mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref MC) & mcolInputs[2].CheckNumericRange(ref MC, 0M) & mcolInputs[3].CheckNumericRange(ref MC, -9999, -9999, 0M))
+                if (mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref MC) & mcolInputs[2].CheckNumericRange(ref MC, 0M) & mcolInputs[3].CheckNumericRange(ref MC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
                 {
                     // (1 / ((20.9 - O2)/20.9)) * (FFactor * HeatInputRate)
 
-                    FS1Value r = rslt;   // Make code below read more clearly
                     // Worked example: O2 = 5 gives 1 / (15.9 / 20.9) = 1.3145; with HeatInputRate
                     // 100 and FFactor 9780, flow is about 1,285,600. O2 of exactly 20.9 divides by
                     // zero and lands in the catch block.
-                    r.Value = (1 / ((20.9M - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9M)) * VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value);
+                    rslt.Value = (1 / ((20.9M - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9M)) * VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value);
                 }
 
                 // The input codes are merged after the range checks, so a failed check still

@@ -61,16 +61,14 @@ namespace LanroRex
       MonitorCodeEnum MonCdFinal = default;
 
       FS1Value Rslt = null;
-      bool blnGoodValue = default;
       
       try
       {
-        blnGoodValue = true;
         Rslt = new FS1Value();
 
         // Non-short-circuit '&' runs both range checks even after one fails, so each can record
         // its code in MonCdFinal.
-        if (blnGoodValue & this.mcolInputs[1].CheckNumericRange(ref MonCdFinal, 0M) & 
+        if (this.mcolInputs[1].CheckNumericRange(ref MonCdFinal, 0M) & 
           this.mcolInputs[2].CheckNumericRange(ref MonCdFinal, 0M))
         {
             // Worked example: 100 klb/hr with a factor of 385.3 gives 100 * (385.3 / 29) = 1328.62

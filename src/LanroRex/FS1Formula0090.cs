@@ -67,18 +67,16 @@ namespace LanroRex
       MonitorCodeEnum MonCdFinal = default;
 
       FS1Value Rslt = null;
-      bool blnGoodValue = default;
       
       try
       {
-        blnGoodValue = true;
         Rslt = new FS1Value();
 
         // Non-short-circuit '&' evaluates every range check, so each can fold its code into
         // MonCdFinal. Input 3 uses a different set of range bounds from the first two inputs.
-        if (blnGoodValue & this.mcolInputs[1].CheckNumericRange(ref MonCdFinal, 0M) & 
+        if (this.mcolInputs[1].CheckNumericRange(ref MonCdFinal, 0M) & 
           this.mcolInputs[2].CheckNumericRange(ref MonCdFinal, 0M) & 
-          this.mcolInputs[3].CheckNumericRange(ref MonCdFinal, -9999M, -9999M, 0M))
+          this.mcolInputs[3].CheckNumericRange(ref MonCdFinal, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
         {
           // The factor 1000 turns kscf into scf, and 1e-6 turns ppm into a fraction. Worked
           // example: 50 ppm at 1000 kscfh with a molecular weight of 64 gives 50 * 64 / 385.3 =

@@ -70,10 +70,9 @@ namespace LanroRex
 			MonitorCodeEnum lngMCThisStep = default(MonitorCodeEnum);
 			try
 			{
-				bool blnComputeResult = true;
 				Result = new FS1Value();
 
-				if ((blnComputeResult & mcolInputs[1].CheckNumericRange(ref lngMCThisStep, 0m) & mcolInputs[2].CheckNumericRange(ref lngMCThisStep, 0m) & mcolInputs[3].CheckNumericRange(ref lngMCThisStep, -9999m, -9999m, 0m)))
+				if (mcolInputs[1].CheckNumericRange(ref lngMCThisStep, 0m) & mcolInputs[2].CheckNumericRange(ref lngMCThisStep, 0m) & mcolInputs[3].CheckNumericRange(ref lngMCThisStep, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m))
 				{
 					Result.Value = (0.000001m * VB6Helpers.CDec(mcolInputs[1].Value) * (VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) / 1000m) / 0.02406m);
 				}

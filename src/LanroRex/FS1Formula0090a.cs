@@ -31,8 +31,7 @@ public class FS1Formula0090a : FS1IFormula
         {
             // Example: 100 ppm, 50 kscf/hr, weight 64, factor 385.3 gives
             // 0.000001*100*(50*1000*64)/385.3 ≈ 0.8305 lb/hr.
-            var argFormulaText = "MassFromEmissions = 1.0E^-6 * MeasuredConcentrationofEmissions * (StackFlowRate * 1000 * MolecularWeight) / ConversionFactor";
-            return argFormulaText;
+            return "MassFromEmissions = 1.0E^-6 * MeasuredConcentrationofEmissions * (StackFlowRate * 1000 * MolecularWeight) / ConversionFactor";
         }
     }
 
@@ -40,8 +39,7 @@ public class FS1Formula0090a : FS1IFormula
     {
         get
         {
-            var argFormulaTextWithPlaceholders = "[RESULT] = 0.000001 * [ARG1] * ([ARG2] * 1000 * [ARG3]) / [ARG4]";
-            return argFormulaTextWithPlaceholders;
+            return "[RESULT] = 0.000001 * [ARG1] * ([ARG2] * 1000 * [ARG3]) / [ARG4]";
         }
     }
 
@@ -71,11 +69,10 @@ public class FS1Formula0090a : FS1IFormula
         var lngMonitorCode = default(MonitorCodeEnum);
         try
         {
-            var blnOK = true;
             argResult = new FS1Value();
             // Each check is joined with non-short-circuit &, so all four inputs are checked and
             // each can add to lngMonitorCode. The value stays unset unless all four pass.
-            if (blnOK & mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, -9999m, -9999m, 0m) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, 0m))
+            if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, 0m))
                 argResult.Value = 0.000001m * VB6Helpers.CDec(mcolInputs[1].Value) * (VB6Helpers.CDec(mcolInputs[2].Value) * 1000m * VB6Helpers.CDec(mcolInputs[3].Value)) / VB6Helpers.CDec(mcolInputs[4].Value);
             // Only the quality codes of the concentration and the flow rate are merged here. Those
             // of molecular weight and the conversion factor do not reach the result code.
@@ -102,12 +99,11 @@ public class FS1Formula0090a : FS1IFormula
     /// </summary>
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
     {
-        var argSetVariableInputQuantity = false;
         if (irm != null)
         {
             irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. " + "Attempt to set input quantity will be ignored");
         }
-        return argSetVariableInputQuantity;
+        return false;
     }
 
     public bool SupportsVariableInputQuantity => false;

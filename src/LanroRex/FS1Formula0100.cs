@@ -30,8 +30,7 @@ namespace LanroRex
 
         public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
-            FS1IMUChecker tempLocalVar = new FS1MUCheckerStandard();
-            FS1MUCheckerStandard MUChecker = (FS1MUCheckerStandard)tempLocalVar;
+            FS1MUCheckerStandard MUChecker = new FS1MUCheckerStandard();
             FS1IMUChecker objMUChecker = MUChecker;
             MUChecker.Setup(Name, mcolInputs.Count);
 
@@ -47,7 +46,7 @@ namespace LanroRex
             objMUChecker.MUInputs[3].ExpectedMeasUnits = "btu/scf|btu/hscf|btu/100scf|btu/kscf|btu/lb|btu/gal|btu/klb";
 
             Collection6 ret = new Collection6();
-            ret.Add(objMUChecker, (string)null, (object)null, (object)null);
+            ret.Add(objMUChecker, null, null, null);
             return ret;
         }
 
@@ -55,8 +54,7 @@ namespace LanroRex
         {
             get
             {
-                FS1Inputs Inputs = mcolInputs;
-                return Inputs;
+                return mcolInputs;
             }
         }
 
@@ -72,21 +70,20 @@ namespace LanroRex
         {
             decimal decEmissionRate = Decimal.Zero;
             decimal decHeatInput = Decimal.Zero;
-            FS1Value objValue = (FS1Value)null;
+            FS1Value objValue = null;
             C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
-                bool blnInputsValid = true;
                 objValue = new FS1Value();
                 // Non-short-circuit & runs all three range checks, so each one can write its
                 // status into Result_MCCode even after an earlier one fails.
-                if (blnInputsValid & mcolInputs[1].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[3].CheckNumericRange(ref Result_MCCode, new decimal(-9999), new decimal(-9999), Decimal.Zero))
+                if (mcolInputs[1].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[3].CheckNumericRange(ref Result_MCCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, Decimal.Zero))
                 {
                     // With a rate of 0.5 lb/mmbtu, 0.000001 * 0.5 = 0.0000005; multiplied by 1000
                     // scf/hr * 1000 btu/scf this gives 0.5 lb/hr.
                     decEmissionRate = (decimal)(0.000001m * VB6Helpers.CDec(mcolInputs[1].Value));
                     decHeatInput = (decimal)(VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value));
-                    objValue.Value = (object)(decEmissionRate * decHeatInput);
+                    objValue.Value = decEmissionRate * decHeatInput;
                 }
                 // When a check fails, Value is left unset, but the code is still combined, so the
                 // failure status is carried through.
@@ -100,7 +97,7 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-058: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-058: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Any exception yields a Null value with mcError, and the caller always gets
                 // an FS1Value back.

@@ -28,8 +28,7 @@ namespace LanroRex
 
         public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
         {
-            FS1IMUChecker tempLocalVar = new FS1MUCheckerStandard();
-            FS1MUCheckerStandard MUChecker = (FS1MUCheckerStandard)tempLocalVar;
+            FS1MUCheckerStandard MUChecker = new FS1MUCheckerStandard();
             FS1IMUChecker objMUChecker = MUChecker;
             MUChecker.Setup(Name, mcolInputs.Count);
 
@@ -42,7 +41,7 @@ namespace LanroRex
             objMUChecker.MUInputs[2].ExpectedMeasUnits = "";
 
             Collection6 ret = new Collection6();
-            ret.Add(objMUChecker, (string)null, (object)null, (object)null);
+            ret.Add(objMUChecker, null, null, null);
             return ret;
         }
 
@@ -50,8 +49,7 @@ namespace LanroRex
         {
             get
             {
-                FS1Inputs Inputs = mcolInputs;
-                return Inputs;
+                return mcolInputs;
             }
         }
 
@@ -65,15 +63,14 @@ namespace LanroRex
 
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
-            FS1Value objValue = (FS1Value)null;
+            FS1Value objValue = null;
             C7mDP.MonitorCodeEnum Result_MCCode = C7mDP.MonitorCodeEnum.mcGood;
             try
             {
-                bool blnInputsValid = true;
                 objValue = new FS1Value();
                 // Both checks always run because & does not short-circuit, so either failure is
                 // recorded in Result_MCCode.
-                if (blnInputsValid & mcolInputs[1].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref Result_MCCode, new decimal(-9999), new decimal(-9999), Decimal.Zero))
+                if (mcolInputs[1].CheckNumericRange(ref Result_MCCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref Result_MCCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, Decimal.Zero))
                 {
                     // For example, 2 kscfh gives 2 * 1000 * 29 = 58000; divided by a constant of
                     // 385 this is about 150.65. A constant of zero makes the division throw, which
@@ -91,7 +88,7 @@ namespace LanroRex
                 VB6Helpers.SetError(ex);
                 if (irm != null)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-059: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-059: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
                 // Null here separates a failed calculation from a zero result.
                 objValue.Value = VB6Helpers.Null;
