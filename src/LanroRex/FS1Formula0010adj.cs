@@ -83,8 +83,8 @@ namespace LanroRex
                     // NEW COMBINED CHECKING
                     & mcolInputs[1].CheckNumericRange(ref oMC, (decimal)0)
                     & mcolInputs[2].CheckNumericDiluentRange(lngDilOp, ref oMC)
-                    & mcolInputs[3].CheckNumericRange(ref oMC, 0, -9999, -9999, (decimal)20)
-                    & mcolInputs[4].CheckNumericRange(ref oMC, -9999, -9999, (decimal)0, (decimal)22)
+                    & mcolInputs[3].CheckNumericRange(ref oMC, 0, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 20m)
+                    & mcolInputs[4].CheckNumericRange(ref oMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m, 22m)
                     )
                 {
                     // Example: 100 ppm measured at 10% O2, corrected to 7% with factor 21 gives

@@ -112,7 +112,7 @@ namespace LanroRex
 				blnNoVarErr = blnNoVarErr && mcolInputs[6].CheckNumericRange(ref eMc, 0);
 				// The probe coefficient takes a different argument pattern from the other inputs;
 				// its input has no unit string to check.
-				blnNoVarErr = blnNoVarErr && mcolInputs[7].CheckNumericRange(ref eMc, -9999 , -9999, 0);
+				blnNoVarErr = blnNoVarErr && mcolInputs[7].CheckNumericRange(ref eMc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 				blnNoVarErr = blnNoVarErr && mcolInputs[8].CheckNumericRange(ref eMc, 0);
 
 				if (blnNoVarErr)
@@ -120,7 +120,7 @@ namespace LanroRex
 					// Static pressure may be negative but must not go below minus the barometric
 					// pressure, so absolute pressure PS stays at or above zero; this runs only
 					// after input 4 passed its own check.
-					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[4].Value));
+					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[4].Value));
 				}
 
 

@@ -85,7 +85,7 @@ namespace LanroRex
 				pblnInputCheck = pblnInputCheck & mcolInputs[5].CheckNumericRange(ref plngMonitorCodePart);//AREA
 				// The C factor uses its own limits, unlike the default check used for the other
 				// inputs.
-				pblnInputCheck = pblnInputCheck & mcolInputs[6].CheckNumericRange(ref plngMonitorCodePart, -9999m, -9999m, 0);//C FACTOR 
+				pblnInputCheck = pblnInputCheck & mcolInputs[6].CheckNumericRange(ref plngMonitorCodePart, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);//C FACTOR 
 				pblnInputCheck = pblnInputCheck & mcolInputs[7].CheckNumericRange(ref plngMonitorCodePart);//MOLECULAR WEIGHT
 
 				// When any check fails, no flow is computed and Value keeps its default.
@@ -93,7 +93,7 @@ namespace LanroRex
 				{
                     // Input 4 is checked only after the others pass, because its limit is taken
                     // from input 3's value, which must already be valid.
-                    pblnInputCheck &= mcolInputs[4].CheckNumericRange(ref plngMonitorCodePart, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[3].Value));
+                    pblnInputCheck &= mcolInputs[4].CheckNumericRange(ref plngMonitorCodePart, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[3].Value));
 				}
 
 				if (pblnInputCheck)

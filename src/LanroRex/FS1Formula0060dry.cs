@@ -105,7 +105,7 @@ namespace LanroRex
                 blnAllGood &= mcolInputs[6].CheckNumericRange(ref lngMCTemp, 0);
                 // Input 7 carries no expected unit (dimensionless) and only needs a lower bound of
                 // 0.
-                blnAllGood &= mcolInputs[7].CheckNumericRange(ref lngMCTemp, -9999, -9999, 0);
+                blnAllGood &= mcolInputs[7].CheckNumericRange(ref lngMCTemp, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
                 blnAllGood &= mcolInputs[8].CheckNumericRange(ref lngMCTemp, 0);
 
                 // When any check fails, result.Value is left unset, but the monitor code is still
@@ -115,7 +115,7 @@ namespace LanroRex
                     // Static pressure is checked only after barometric pressure passed, because
                     // its lower bound is minus the barometric value, so absolute stack pressure PS
                     // never goes below zero.
-                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, -9999, -9999, -VB6Helpers.CDec(mcolInputs[4].Value));
+                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[4].Value));
                 }
 
                 if (blnAllGood)

@@ -81,9 +81,8 @@ namespace LanroRex
                 blnCalcIsValid &= this.mcolInputs[3].CheckNumericRange(ref lngInputMC, 0M, 100M);
                 blnCalcIsValid &= this.mcolInputs[4].CheckNumericRange(ref lngInputMC, 500M, 900M);
                 blnCalcIsValid &= this.mcolInputs[6].CheckNumericRange(ref lngInputMC, 0M);
-                // The -9999 bounds are passed for input 7, and the final 0 is passed as a separate
-                // argument.
-                blnCalcIsValid &= this.mcolInputs[7].CheckNumericRange(ref lngInputMC, -9999M, -9999M, 0M);
+                // Input 7 has no hard limits; it only has to be above 0.
+                blnCalcIsValid &= this.mcolInputs[7].CheckNumericRange(ref lngInputMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M);
                 blnCalcIsValid &= this.mcolInputs[8].CheckNumericRange(ref lngInputMC, 0M);
                 if (blnCalcIsValid)
                 {
@@ -91,7 +90,7 @@ namespace LanroRex
                     // the negated value of input 4. This keeps the absolute stack pressure PS at
                     // zero or above. If input 5 were checked first, it could read an input 4 that
                     // had not yet been validated.
-                    blnCalcIsValid &= this.mcolInputs[5].CheckNumericRange(ref lngInputMC, -9999M, -9999M, -VB6Helpers.CDec(this.mcolInputs[4].Value));
+                    blnCalcIsValid &= this.mcolInputs[5].CheckNumericRange(ref lngInputMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(this.mcolInputs[4].Value));
                 }
 
                 if (blnCalcIsValid)

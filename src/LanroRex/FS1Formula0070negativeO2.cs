@@ -99,8 +99,8 @@ namespace LanroRex
                 if (blnCheckInput
                      & mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref lngMonitorCode, false, true)
                      & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0)
-                     & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, -9999, -9999, 0)
-                     & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, -9999, -9999, 0)
+                     & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0)
+                     & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0)
                      )
                 {
                     // The O2 term is 20.9 / (20.9 - O2): at 5% O2 it is 20.9 / 15.9, about 1.314.

@@ -89,8 +89,8 @@ namespace LanroRex
 
                 // Both inputs are range-checked before the cross-check, which reads input 1's
                 // value.
-                ReadyForCalc &= mcolInputs[1].CheckNumericRange(ref mce, -9999, -9999, 0);
-                ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, -9999, -9999, 0);
+                ReadyForCalc &= mcolInputs[1].CheckNumericRange(ref mce, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
+                ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 
                 if (ReadyForCalc)
                 {

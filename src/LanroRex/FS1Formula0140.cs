@@ -63,9 +63,8 @@ namespace LanroRex
                 // Non-short-circuit & runs every range check even after one fails, so each check
                 // can record its own effect on MonitorCode before the codes are combined.
                 boolProceed = boolProceed & mcolInputs[1].CheckNumericRange(ref MonitorCode, 0);
-                // The argument meaning of CheckNumericRange is not visible here; only that the
-                // denominator input gets a different check from the numerator.
-                boolProceed = boolProceed & mcolInputs[2].CheckNumericRange(ref MonitorCode, -9999, -9999, 0);
+                // The injected amount has no hard limits; it only has to be above 0.
+                boolProceed = boolProceed & mcolInputs[2].CheckNumericRange(ref MonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
                 if (boolProceed)
                 {
                     // Runs only after both basic checks pass, and uses the numerator's decimal
