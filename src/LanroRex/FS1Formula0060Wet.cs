@@ -135,7 +135,7 @@ namespace LanroRex
 				}
 
 				lobjfsVal.Value = VB6Helpers.Null;
-				// After an error the result is Null, marked as blank inputs, and is never a
+				// After an error the result is Null, marked mcError, and is never a
 				// partial value.
 				lobjfsVal.MonitorCode = MonitorCodeEnum.mcError;
 				
@@ -153,7 +153,7 @@ namespace LanroRex
 
 
             // The input count is fixed at seven, so any request to change it is refused with a
-            // warning.
+            // status message.
             return false;
         }
 

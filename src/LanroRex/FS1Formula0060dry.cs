@@ -13,8 +13,6 @@ namespace LanroRex
     public class FS1Formula0060dry : FS1IFormula
     {
         #region Class Support Code
-        //IMPORTANT: This code is required for proper VB6->C# conversion. Failure to include it will result in broken code.
-        //This is a direct copy of the VB6 constructor code.
         protected internal FS1Formula0060dry() {
             Class_Initialize_VB6();
             }
@@ -160,7 +158,7 @@ namespace LanroRex
                     irm.RaiseMsg(MsgTypeEnum.mteError,
                         "FS-053: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // Any exception gives a null value with SYSTEM_DOWN, so callers always get a
+                // Any exception gives a null value with mcError, so callers always get a
                 // result object, never an exception.
                 result.Value = VB6Helpers.Null;
                 result.MonitorCode = MonitorCodeEnum.mcError;
@@ -168,7 +166,7 @@ namespace LanroRex
             }
         }
         /// <summary>
-        /// Input count is fixed at eight, so a resize request is refused with a warning and false.
+        /// Input count is fixed at eight, so a resize request is refused with a status message and false.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {

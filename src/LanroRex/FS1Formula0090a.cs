@@ -85,7 +85,7 @@ public class FS1Formula0090a : FS1IFormula
             VB6Helpers.SetError(exc);
             if (irm != null)
                 irm.RaiseMsg(MsgTypeEnum.mteError, "FS-626: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + PIDFunctions.PIDToStr(lngSourcePID));
-            // On any error the value becomes Null and the code Unknown, so callers always get an
+            // On any error the value becomes Null and the code mcError, so callers always get an
             // FS1Value back and never an exception.
             argResult.Value = VB6Helpers.Null;
             argResult.MonitorCode = MonitorCodeEnum.mcError;

@@ -126,7 +126,7 @@ namespace LanroRex
 
         private FS1Inputs mcolInputs = new FS1Inputs();
 
-        #region "New C# code"
+        #region Constructor
         /// <summary>
         /// Inputs are sized at construction, before GetMUCheckers reads mcolInputs.Count and Result
         /// indexes inputs 1 to 3.
@@ -138,7 +138,7 @@ namespace LanroRex
         }
         #endregion
 
-        #region "Old Class Initialize"
+        #region Initialize
         private void Class_Initialize_VB6()
         {
             mcolInputs.Setup(3);

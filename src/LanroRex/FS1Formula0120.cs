@@ -116,7 +116,7 @@ namespace LanroRex
 
         private FS1Inputs mcolInputs = new FS1Inputs();
 
-        #region "New C# code"
+        #region Constructor
         protected internal FS1Formula0120() : base()
         {
             Class_Initialize_VB6();
@@ -124,7 +124,7 @@ namespace LanroRex
         }
         #endregion
 
-        #region "Old Class Initialize"
+        #region Initialize
         private void Class_Initialize_VB6()
         {
             mcolInputs.Setup(2);
