@@ -81,7 +81,7 @@ namespace LanroRex
                 // gets its chance to update oMC; with && a later input's code would be lost.
                 if (true
                     // NEW COMBINED CHECKING
-                    & mcolInputs[1].CheckNumericRange(ref oMC, (decimal)0)
+                    & mcolInputs[1].CheckNumericRange(ref oMC, 0m)
                     & mcolInputs[2].CheckNumericDiluentRange(lngDilOp, ref oMC)
                     & mcolInputs[3].CheckNumericRange(ref oMC, 0, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 20m)
                     & mcolInputs[4].CheckNumericRange(ref oMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m, 22m)

@@ -31,10 +31,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "CorrectedEmissionValue = very long formula";
-
-
-				return _return_value;
+				return "CorrectedEmissionValue = very long formula";
 			}
 		}
 
@@ -42,9 +39,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "[RESULT] = [ARG1] * Sqrt(760.2 / ([ARG2] * 25.4)) * Exp(19 * (Ho - 0.00633)) * (288 / (DegC + 273)) ^ 1.53" + Constants.vbCrLf + "  DegC = (5 / 9) * ([ARG4] - 32)" + Constants.vbCrLf + "  P = 33.86 * [ARG2]" + Constants.vbCrLf + "  EWS = (1.0007 + 0.00000346 * P) * 6.1121 * Exp((17.502 * DegC) / (240.9 + DegC))" + Constants.vbCrLf + "  E = (([ARG3] * EWS) / 100" + Constants.vbCrLf + "  Ho = 0.622 * E / (P - E)" + Constants.vbCrLf + "  Exp() = e raised to power";
-
-				return _return_value;
+				return "[RESULT] = [ARG1] * Sqrt(760.2 / ([ARG2] * 25.4)) * Exp(19 * (Ho - 0.00633)) * (288 / (DegC + 273)) ^ 1.53" + Constants.vbCrLf + "  DegC = (5 / 9) * ([ARG4] - 32)" + Constants.vbCrLf + "  P = 33.86 * [ARG2]" + Constants.vbCrLf + "  EWS = (1.0007 + 0.00000346 * P) * 6.1121 * Exp((17.502 * DegC) / (240.9 + DegC))" + Constants.vbCrLf + "  E = (([ARG3] * EWS) / 100" + Constants.vbCrLf + "  Ho = 0.622 * E / (P - E)" + Constants.vbCrLf + "  Exp() = e raised to power";
 			}
 		}
 
@@ -89,10 +84,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "Formula 0020";
-
-
-				return _return_value;
+				return "Formula 0020";
 			}
 		}
 

@@ -68,10 +68,9 @@ namespace LanroRex
 		}
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			FS1Value Result = default;
 			FS1Value r = null;
 			C7mDP.MonitorCodeEnum mcResult = default;
-			decimal sngHumidity_vpct = default;
+			decimal sngHP = default;
 			try
 			{
 				r = new FS1Value();
@@ -79,10 +78,10 @@ namespace LanroRex
 				// into mcResult; && would stop at the first failure. Input 2 must lie in 0..100.
 				if (mcolInputs[1].CheckNumericRange(ref mcResult) & mcolInputs[2].CheckNumericRange(ref mcResult, 0m, 100m) & mcolInputs[3].CheckNumericRange(ref mcResult))
 				{
-					sngHumidity_vpct = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value);
+					sngHP = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value);
 					// When 100*AbsPressure equals RelHumidity*WaterPressure the denominator is
 					// zero, so the result is set to 0 instead of dividing.
-					if (100 * VB6Helpers.CDec(mcolInputs[1].Value) == sngHumidity_vpct)
+					if (100 * VB6Helpers.CDec(mcolInputs[1].Value) == sngHP)
 					{
 						r.Value = 0;
 					}
@@ -90,15 +89,14 @@ namespace LanroRex
 					{
 						// Example: AbsPressure 1000, RelHumidity 50, WaterPressure 20 gives HP
 						// 1000 and 18*1000/(29*(100000-1000)) = 18000/2871000, about 0.00627.
-						r.Value = ((18m) * sngHumidity_vpct) / (29 * (100 * VB6Helpers.CDec(mcolInputs[1].Value) - sngHumidity_vpct));
+						r.Value = ((18m) * sngHP) / (29 * (100 * VB6Helpers.CDec(mcolInputs[1].Value) - sngHP));
 					}
 				}
 				// The status codes of all three inputs are merged into the result.
 				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mcResult, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
 				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
 				r.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)r.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
-				Result = r;
-				return Result;
+				return r;
 			}
 			catch (Exception ex)
 			{

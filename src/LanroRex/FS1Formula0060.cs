@@ -84,8 +84,6 @@ namespace LanroRex
 
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			 FS1Value ResultRet = default;
-
 			double dblGMW = default;
 			double dblTSA = default;
 			double dblBSW = default;
@@ -178,9 +176,7 @@ namespace LanroRex
 				objFSV.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum) objFSV.MonitorCode, (ZaltaDex.MCEnum) mcolInputs[7].MonitorCode);
 				objFSV.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum) objFSV.MonitorCode, (ZaltaDex.MCEnum) mcolInputs[8].MonitorCode);
 
-				ResultRet = objFSV;
-
-				return ResultRet;
+				return objFSV;
 
 			}
 			catch (System.Exception excep)
@@ -193,18 +189,15 @@ namespace LanroRex
 				objFSV.Value = VB6Helpers.Null;
 				objFSV.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
-				ResultRet = objFSV;
-				return ResultRet;
+				return objFSV;
 
 			}
 		}
 
 		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
-			 bool SetVariableInputQuantityRet = default;
 			irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
-			SetVariableInputQuantityRet = false;
-			return SetVariableInputQuantityRet;
+			return false;
 		}
 
 		public bool SupportsVariableInputQuantity

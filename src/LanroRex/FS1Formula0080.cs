@@ -76,20 +76,15 @@ namespace LanroRex
             try
             {
 
-                bool blnCheckInput;
-
                 Result = new FS1Value();
 
-                blnCheckInput = true;
                 // check inputs ---------------------------------------------------------------
-                if (blnCheckInput
-                     & mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0)
-                     )
+                if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0))
                 {
                     // Multiplies by 385.3 / 29, about 13.286, so 10 klb/hr becomes about 132.86
                     // kscf/hr. Decimal literals keep the factor exact to decimal precision.
                     Result.Value = CDec(mcolInputs[1].Value) * (385.3M / 29M);
-                } // if blnCheckInput
+                }
 
                 // combine all monitor codes
                 Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);

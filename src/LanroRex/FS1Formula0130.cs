@@ -97,7 +97,7 @@ namespace LanroRex
                     // The dry reading must be at least the wet reading minus 0.2, e.g. wet 12.0
                     // needs dry of at least 11.8; a dry reading a little below the wet one gives
                     // a negative moisture, which is reported as zero below.
-                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[1].Value) - 0.2m));
+                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(mcolInputs[1].Value) - 0.2m);
                 }
 
                 if (ReadyForCalc)
