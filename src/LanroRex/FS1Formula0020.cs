@@ -31,10 +31,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "CorrectedEmissionValue = very long formula";
-
-
-				return _return_value;
+				return "CorrectedEmissionValue = very long formula";
 			}
 		}
 
@@ -42,9 +39,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "[RESULT] = [ARG1] * Sqrt(760.2 / ([ARG2] * 25.4)) * Exp(19 * (Ho - 0.00633)) * (288 / (DegC + 273)) ^ 1.53" + Constants.vbCrLf + "  DegC = (5 / 9) * ([ARG4] - 32)" + Constants.vbCrLf + "  P = 33.86 * [ARG2]" + Constants.vbCrLf + "  EWS = (1.0007 + 0.00000346 * P) * 6.1121 * Exp((17.502 * DegC) / (240.9 + DegC))" + Constants.vbCrLf + "  E = (([ARG3] * EWS) / 100" + Constants.vbCrLf + "  Ho = 0.622 * E / (P - E)" + Constants.vbCrLf + "  Exp() = e raised to power";
-
-				return _return_value;
+				return "[RESULT] = [ARG1] * Sqrt(760.2 / ([ARG2] * 25.4)) * Exp(19 * (Ho - 0.00633)) * (288 / (DegC + 273)) ^ 1.53" + Constants.vbCrLf + "  DegC = (5 / 9) * ([ARG4] - 32)" + Constants.vbCrLf + "  P = 33.86 * [ARG2]" + Constants.vbCrLf + "  EWS = (1.0007 + 0.00000346 * P) * 6.1121 * Exp((17.502 * DegC) / (240.9 + DegC))" + Constants.vbCrLf + "  E = (([ARG3] * EWS) / 100" + Constants.vbCrLf + "  Ho = 0.622 * E / (P - E)" + Constants.vbCrLf + "  Exp() = e raised to power";
 			}
 		}
 
@@ -89,10 +84,7 @@ namespace LanroRex
 		{
 			get
 			{
-				string _return_value = "Formula 0020";
-
-
-				return _return_value;
+				return "Formula 0020";
 			}
 		}
 
@@ -107,7 +99,7 @@ namespace LanroRex
 			double dblTemp;
 			double dblPres;
 			double dblSatVP;
-			double dblMolFracH2O;
+			double dblVapPres;
 			double dblH2O;
 			double dblResult;
 
@@ -116,16 +108,13 @@ namespace LanroRex
 			{
 
 
-				bool add = true;
-
-
 				_return_value = new FS1Value();
 
 
 				// Non-short-circuit & runs every range check so each one can fold its status into
 				// lngMC2; on any failure Value stays unset while the monitor codes are still
 				// combined below.
-				if (add & mcolInputs[1].CheckNumericRange(ref lngMC2, 0.0M) & mcolInputs[2].CheckNumericRange(ref lngMC2, -9999.0M, -9999.0M, 0.0M) & mcolInputs[3].CheckNumericRange(ref lngMC2, 0.0M, 100.0M) & mcolInputs[4].CheckNumericRange(ref lngMC2))
+				if (mcolInputs[1].CheckNumericRange(ref lngMC2, 0.0M) & mcolInputs[2].CheckNumericRange(ref lngMC2, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0.0M) & mcolInputs[3].CheckNumericRange(ref lngMC2, 0.0M, 100.0M) & mcolInputs[4].CheckNumericRange(ref lngMC2))
 				{
 
 					// Converts °F to °C; e.g. 68 °F gives (5/9)*(68-32) = 20 °C.
@@ -138,10 +127,10 @@ namespace LanroRex
 					dblSatVP = (1.0007 + 0.00000346 * dblPres) * 6.1121 * Math.Exp(17.502 * dblTemp / (240.9 + dblTemp));
 					// Relative humidity in percent times saturation pressure gives the water
 					// vapour partial pressure in hPa.
-					dblMolFracH2O = Conversions.ToDouble(UtilityFunctions.CDbl_(mcolInputs[3].Value)) * dblSatVP / 100;
+					dblVapPres = Conversions.ToDouble(UtilityFunctions.CDbl_(mcolInputs[3].Value)) * dblSatVP / 100;
 					// Humidity ratio in kg water per kg dry air; 0.622 is the water to air molar
 					// mass ratio.
-					dblH2O = 0.622 * dblMolFracH2O / (dblPres - dblMolFracH2O);
+					dblH2O = 0.622 * dblVapPres / (dblPres - dblVapPres);
 					// Pressure term uses inches Hg * 25.4 = mmHg against 760.2; the temperature
 					// term is referenced to 288 K, using the +273 offset given in the formula
 					// text.

@@ -84,13 +84,11 @@ namespace LanroRex
 
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			 FS1Value ResultRet = default;
-
 			double dblGMW = default;
 			double dblTSA = default;
 			double dblBSW = default;
-			double dblFF = default;
-			double dblFA = default;
+			double dblFlow = default;
+			double dblPres = default;
 			FS1Value objFSV = default;
 			bool blnNoVarErr = default;
 			C7mDP.MonitorCodeEnum eMc = default;
@@ -112,7 +110,7 @@ namespace LanroRex
 				blnNoVarErr = blnNoVarErr && mcolInputs[6].CheckNumericRange(ref eMc, 0);
 				// The probe coefficient takes a different argument pattern from the other inputs;
 				// its input has no unit string to check.
-				blnNoVarErr = blnNoVarErr && mcolInputs[7].CheckNumericRange(ref eMc, -9999 , -9999, 0);
+				blnNoVarErr = blnNoVarErr && mcolInputs[7].CheckNumericRange(ref eMc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 				blnNoVarErr = blnNoVarErr && mcolInputs[8].CheckNumericRange(ref eMc, 0);
 
 				if (blnNoVarErr)
@@ -120,7 +118,7 @@ namespace LanroRex
 					// Static pressure may be negative but must not go below minus the barometric
 					// pressure, so absolute pressure PS stays at or above zero; this runs only
 					// after input 4 passed its own check.
-					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[4].Value));
+					blnNoVarErr = blnNoVarErr && mcolInputs[5].CheckNumericRange(ref eMc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[4].Value));
 				}
 
 
@@ -132,7 +130,7 @@ namespace LanroRex
 				}
 
 
-				//-Convert dblTemp to absolute units
+				//-Convert the temperature to absolute units
 				if (blnNoVarErr)
 				{
 					// Converts degrees F to an approximate Rankine value, e.g. 300 °F gives TSA =
@@ -145,7 +143,7 @@ namespace LanroRex
 				{
 					// Absolute stack pressure is barometric plus static, e.g. 29.5 + (-0.4) = 29.1
 					// in Hg.
-					dblFA = ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[4].Value) + ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[5].Value);
+					dblPres = ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[4].Value) + ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[5].Value);
 				}
 
 				//-Gas Density (Wet)
@@ -160,11 +158,11 @@ namespace LanroRex
                     // Flow = 3600 s/hr * (1 - BSW) * 85.49 * Cp * sqrt(dP) * sqrt(TSA / (PS *
                     // GMW)) * area * (528 / TSA) * (PS / 29.92); the last factor corrects to 528 R
                     // and 29.92 in Hg.
-                    dblFF = 3600 * (1 - dblBSW) * 85.49 * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[7].Value) 
+                    dblFlow = 3600 * (1 - dblBSW) * 85.49 * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[7].Value) 
 						* System.Math.Sqrt(ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[2].Value)) 
-						* System.Math.Sqrt(dblTSA / (dblFA * dblGMW)) * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[6].Value) 
-						* (528 / dblTSA * (dblFA / 29.92));
-					objFSV.Value = VB6Helpers.CDec(dblFF);
+						* System.Math.Sqrt(dblTSA / (dblPres * dblGMW)) * ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[6].Value) 
+						* (528 / dblTSA * (dblPres / 29.92));
+					objFSV.Value = VB6Helpers.CDec(dblFlow);
 				}
 
 				// Monitor codes are combined for all eight inputs even when a range check failed
@@ -178,9 +176,7 @@ namespace LanroRex
 				objFSV.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum) objFSV.MonitorCode, (ZaltaDex.MCEnum) mcolInputs[7].MonitorCode);
 				objFSV.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum) objFSV.MonitorCode, (ZaltaDex.MCEnum) mcolInputs[8].MonitorCode);
 
-				ResultRet = objFSV;
-
-				return ResultRet;
+				return objFSV;
 
 			}
 			catch (System.Exception excep)
@@ -193,18 +189,15 @@ namespace LanroRex
 				objFSV.Value = VB6Helpers.Null;
 				objFSV.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
-				ResultRet = objFSV;
-				return ResultRet;
+				return objFSV;
 
 			}
 		}
 
 		public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
 		{
-			 bool SetVariableInputQuantityRet = default;
 			irm?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
-			SetVariableInputQuantityRet = false;
-			return SetVariableInputQuantityRet;
+			return false;
 		}
 
 		public bool SupportsVariableInputQuantity

@@ -13,8 +13,6 @@ namespace LanroRex
     public class FS1Formula0060dry : FS1IFormula
     {
         #region Class Support Code
-        //IMPORTANT: This code is required for proper VB6->C# conversion. Failure to include it will result in broken code.
-        //This is a direct copy of the VB6 constructor code.
         protected internal FS1Formula0060dry() {
             Class_Initialize_VB6();
             }
@@ -82,8 +80,8 @@ namespace LanroRex
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value result = null;
-            double sngM=0;
-            double sngA=0;
+            double sngPS=0;
+            double sngTSA=0;
             double sngMoisture=0;
             double sngGasDensWet=0;
             double sngFlow=0;
@@ -105,7 +103,7 @@ namespace LanroRex
                 blnAllGood &= mcolInputs[6].CheckNumericRange(ref lngMCTemp, 0);
                 // Input 7 carries no expected unit (dimensionless) and only needs a lower bound of
                 // 0.
-                blnAllGood &= mcolInputs[7].CheckNumericRange(ref lngMCTemp, -9999, -9999, 0);
+                blnAllGood &= mcolInputs[7].CheckNumericRange(ref lngMCTemp, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
                 blnAllGood &= mcolInputs[8].CheckNumericRange(ref lngMCTemp, 0);
 
                 // When any check fails, result.Value is left unset, but the monitor code is still
@@ -115,7 +113,7 @@ namespace LanroRex
                     // Static pressure is checked only after barometric pressure passed, because
                     // its lower bound is minus the barometric value, so absolute stack pressure PS
                     // never goes below zero.
-                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, -9999, -9999, -VB6Helpers.CDec(mcolInputs[4].Value));
+                    blnAllGood &= mcolInputs[5].CheckNumericRange(ref lngMCTemp, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[4].Value));
                 }
 
                 if (blnAllGood)
@@ -123,8 +121,8 @@ namespace LanroRex
                     // Moisture arrives as a percent (checked to 0..100), so 12 becomes 0.12.
                     sngMoisture = UtilityFunctions.CDbl_(mcolInputs[3].Value) / 100f;
                     // Converts °F to absolute Rankine, e.g. 300 becomes 760.
-                    sngA = UtilityFunctions.CDbl_(mcolInputs[1].Value) + 460;
-                    sngM = UtilityFunctions.CDbl_(mcolInputs[4].Value) + UtilityFunctions.CDbl_(mcolInputs[5].Value);
+                    sngTSA = UtilityFunctions.CDbl_(mcolInputs[1].Value) + 460;
+                    sngPS = UtilityFunctions.CDbl_(mcolInputs[4].Value) + UtilityFunctions.CDbl_(mcolInputs[5].Value);
 
                     // Wet gas molecular weight: for example 30 lb/lb-mole at 10% moisture gives
                     // 30*0.9 + 18*0.1 = 28.8.
@@ -134,7 +132,7 @@ namespace LanroRex
                     // feet per second; [ARG7] is the probe coefficient and [ARG6] the area. The
                     // leading (1 - moisture) removes water vapour, and (528/TSA)*(PS/29.92)
                     // corrects to 68°F and 29.92 inHg.
-                    sngFlow = 3600 * (1 - sngMoisture) * 85.49 * UtilityFunctions.CDbl_(mcolInputs[7].Value) * Math.Sqrt(UtilityFunctions.CDbl_(mcolInputs[2].Value)) * Math.Sqrt(sngA / (sngM * sngGasDensWet)) * VB6Helpers.CDbl(mcolInputs[6].Value) * (528 / sngA * (sngM / 29.92));
+                    sngFlow = 3600 * (1 - sngMoisture) * 85.49 * UtilityFunctions.CDbl_(mcolInputs[7].Value) * Math.Sqrt(UtilityFunctions.CDbl_(mcolInputs[2].Value)) * Math.Sqrt(sngTSA / (sngPS * sngGasDensWet)) * VB6Helpers.CDbl(mcolInputs[6].Value) * (528 / sngTSA * (sngPS / 29.92));
                     result.Value = VB6Helpers.CDec(sngFlow);
 
                 }
@@ -160,7 +158,7 @@ namespace LanroRex
                     irm.RaiseMsg(MsgTypeEnum.mteError,
                         "FS-053: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
-                // Any exception gives a null value with SYSTEM_DOWN, so callers always get a
+                // Any exception gives a null value with mcError, so callers always get a
                 // result object, never an exception.
                 result.Value = VB6Helpers.Null;
                 result.MonitorCode = MonitorCodeEnum.mcError;
@@ -168,7 +166,7 @@ namespace LanroRex
             }
         }
         /// <summary>
-        /// Input count is fixed at eight, so a resize request is refused with a warning and false.
+        /// Input count is fixed at eight, so a resize request is refused with a status message and false.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {

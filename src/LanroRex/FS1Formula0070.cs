@@ -76,8 +76,8 @@ namespace LanroRex
 
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
-            decimal lngTemp1 = default;
-            decimal lngTemp2 = default;
+            decimal decO2Term = default;
+            decimal decInputProduct = default;
 
             FS1Value result = null;
             MonitorCodeEnum eMiscMonitorCode = default;
@@ -85,21 +85,19 @@ namespace LanroRex
 
             try
             {
-                bool passOK = true;
-
                 // The non-short-circuit & runs every range check even after one fails, so each
                 // check can still fold its status into eMiscMonitorCode. Input 2 is checked with a
                 // bound of 0m, while the others use their defaults.
-                if (passOK & mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref eMiscMonitorCode) & mcolInputs[2].CheckNumericRange(ref eMiscMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref eMiscMonitorCode) & mcolInputs[4].CheckNumericRange(ref eMiscMonitorCode))
+                if (mcolInputs[1].CheckNumericDiluentRange(lngDilOp, ref eMiscMonitorCode) & mcolInputs[2].CheckNumericRange(ref eMiscMonitorCode, 0m) & mcolInputs[3].CheckNumericRange(ref eMiscMonitorCode) & mcolInputs[4].CheckNumericRange(ref eMiscMonitorCode))
                 {
                     //(1E-6) * (1/((20.9-O2)/20.9)) * FuelFlowRate (lb|lbs/hr) * FuelGCV(btu/lb) * FFactor (dscf/mmbtu)
-                    lngTemp1 = 0.000001m * (1 / ((20.9m - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9m));
+                    decO2Term = 0.000001m * (1 / ((20.9m - VB6Helpers.CDec(mcolInputs[1].Value)) / 20.9m));
                     // Worked example: O2 = 10.45 gives 1 / ((20.9 - 10.45) / 20.9) = 2, so
-                    // lngTemp1 = 0.000002. Flow 1000, GCV 20000, FFactor 9000 gives lngTemp2 =
+                    // decO2Term = 0.000002. Flow 1000, GCV 20000, FFactor 9000 gives decInputProduct =
                     // 1.8E11, and the result is 360000. O2 = 20.9 divides by zero and ends in the
                     // catch.
-                    lngTemp2 = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * VB6Helpers.CDec(mcolInputs[4].Value);
-                    result.Value = lngTemp1 * lngTemp2;
+                    decInputProduct = VB6Helpers.CDec(mcolInputs[2].Value) * VB6Helpers.CDec(mcolInputs[3].Value) * VB6Helpers.CDec(mcolInputs[4].Value);
+                    result.Value = decO2Term * decInputProduct;
                 }
 
                 // The status is built even when a range check failed and Value was left unset. The
@@ -116,7 +114,7 @@ namespace LanroRex
                 {
                     if (!ReferenceEquals(irm, null))
                     {
-                        irm.RaiseMsg(MsgTypeEnum.mteError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr((int)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+                        irm.RaiseMsg(MsgTypeEnum.mteError, "FS-055: " + CodeArchitects.VB6Library.VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                     }
                     // On any error the value is Null and the code is the function-error status.
                     // The message is raised only when irm is given.

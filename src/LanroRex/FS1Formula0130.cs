@@ -1,4 +1,3 @@
-using CA = CodeArchitects.VB6Library;
 using System;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Linq;
@@ -55,9 +54,9 @@ namespace LanroRex
             IMUC.MUInputs[1].IndexOfOtherInputToMatch = 2;
             IMUC.MUInputs[2].ExpectedMeasUnits = "%|%O2";
 
-            Collection6 GetMUCheckers = new Collection6();
-            GetMUCheckers.Add(IMUC, null, null, null);
-            return GetMUCheckers;
+            Collection6 colMU = new Collection6();
+            colMU.Add(IMUC, null, null, null);
+            return colMU;
         }
 
         public FS1Inputs Inputs
@@ -90,15 +89,15 @@ namespace LanroRex
 
                 // Both inputs are range-checked before the cross-check, which reads input 1's
                 // value.
-                ReadyForCalc &= mcolInputs[1].CheckNumericRange(ref mce, -9999, -9999, 0);
-                ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, -9999, -9999, 0);
+                ReadyForCalc &= mcolInputs[1].CheckNumericRange(ref mce, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
+                ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 
                 if (ReadyForCalc)
                 {
                     // The dry reading must be at least the wet reading minus 0.2, e.g. wet 12.0
                     // needs dry of at least 11.8; a dry reading a little below the wet one gives
                     // a negative moisture, which is reported as zero below.
-                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[1].Value) - 0.2m));
+                    ReadyForCalc &= mcolInputs[2].CheckNumericRange(ref mce, VB6Helpers.CDec(mcolInputs[1].Value) - 0.2m);
                 }
 
                 if (ReadyForCalc)
