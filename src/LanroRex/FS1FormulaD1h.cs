@@ -41,9 +41,7 @@ namespace LanroRex
             get
             {
                 // Formula D-1H:  SO2emissionrate= (2/7000) * 10^6 * (SO2Content/GCV)
-                string Value = "";
-                Value = "SO2EmissionRate = (2/7000) * 10^6 * (SO2Content/GCV)";
-                return Value;
+                return "SO2EmissionRate = (2/7000) * 10^6 * (SO2Content/GCV)";
             }
         }
 
@@ -57,9 +55,7 @@ namespace LanroRex
             get
             {
                 // Formula D-1H:  SO2emissionrate= (2/7000) * 10^6 * (SO2Content/GCV)
-                string Value = "";
-                Value = "[RESULT] = (2 / 7000) * 1000000 * ([ARG1] / [ARG2])";
-                return Value;
+                return "[RESULT] = (2 / 7000) * 1000000 * ([ARG1] / [ARG2])";
             }
         }
 
@@ -113,9 +109,7 @@ namespace LanroRex
             get
             {
                 // Formula D-1H:  SO2emissionrate = (2/7000)*10^6*(SO2Content/GCV)
-                string Value = "";
-                Value = "Formula D-1h";
-                return Value;
+                return "Formula D-1h";
             }
         }
 
@@ -129,14 +123,13 @@ namespace LanroRex
 
             try
             {
-                bool allowDivide = true;
                 outvResult = new FS1Value();
 
                 // The single & is not short-circuiting, so both range checks always run and each
                 // can write its status into monitorCode. Changing it to && would skip the second
                 // check whenever the first fails. The Value is only assigned when both inputs
                 // pass.
-                if (allowDivide & mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
+                if (mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
                 {
                     // Result = (2/7000)*1000000*(SO2Content/GCV)
                     outvResult.Value = (2m / 7000m) * 1000000 * (VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value));
@@ -178,15 +171,13 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            bool setVariableInputQuantity = default(bool);
-
             // The call is refused, and only a warning is raised. It is raised only when a message
             // sink is supplied.
             if (irm != null && !SupportsVariableInputQuantity)
                 irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // This method always returns false here, because the input count is fixed at two.
-            return setVariableInputQuantity;
+            return false;
         }
 
         public bool SupportsVariableInputQuantity

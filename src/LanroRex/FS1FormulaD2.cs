@@ -41,9 +41,7 @@ namespace LanroRex
             get
             {
                 // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
-                string Value = "";
-                Value = "HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight / 100";
-                return Value;
+                return "HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight / 100";
             }
         }
 
@@ -57,9 +55,7 @@ namespace LanroRex
             get
             {
                 // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
-                string Value = "";
-                Value = "[RESULT] = 2 * [ARG1] * [ARG2] / 100";
-                return Value;
+                return "[RESULT] = 2 * [ARG1] * [ARG2] / 100";
             }
         }
 
@@ -109,9 +105,7 @@ namespace LanroRex
             get
             {
                 // HourlyMassSO2 = 2.0 * MassOfOilConsumed * PercentSulfurByWeight/100
-                string Value = "";
-                Value = "Formula D-2";
-                return Value;
+                return "Formula D-2";
             }
         }
 
@@ -125,12 +119,11 @@ namespace LanroRex
 
             try
             {
-                bool allowDivide = true;
                 outvResult = new FS1Value();
 
                 // The & is non-short-circuiting, so both range checks run and both can record a
                 // status in monitorCode. The Value is assigned only when both inputs pass.
-                if (allowDivide & mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
+                if (mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
                 {
                     // Inputs are converted to Decimal before multiplying. The percent is divided
                     // by 100 to turn it into a fraction, and 2 is the SO2-to-sulfur factor in the
@@ -176,15 +169,13 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            bool setVariableInputQuantity = default(bool);
-
             // The call is refused with only a warning, and the warning is raised only when a
             // message sink exists.
             if (irm != null && !SupportsVariableInputQuantity)
                 irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // This method always returns false, because the input count stays at two.
-            return setVariableInputQuantity;
+            return false;
         }
 
         public bool SupportsVariableInputQuantity

@@ -41,11 +41,7 @@ namespace LanroRex
             get
             {
                 // MassOfOil = VolumeOfOil * DensityOfOil
-                string TempRetVal = default(string);
-
-                TempRetVal = "MassOfOil = VolumeOfOil * DensityOfOil";
-
-                return TempRetVal;
+                return "MassOfOil = VolumeOfOil * DensityOfOil";
             }
         }
 
@@ -59,11 +55,7 @@ namespace LanroRex
             get
             {
                 // MassOfOil = VolumeOfOil * DensityOfOil
-                string TempRetVal = default(string);
-
-                TempRetVal = "[RESULT] = [ARG1] * [ARG2]";
-
-                return TempRetVal;
+                return "[RESULT] = [ARG1] * [ARG2]";
             }
         }
 
@@ -118,9 +110,7 @@ namespace LanroRex
         {
             get
             {
-                string Value = "";
-                Value = "Formula D-3";
-                return Value;
+                return "Formula D-3";
             }
         }
 
@@ -134,12 +124,11 @@ namespace LanroRex
 
             try
             {
-                bool allowDivide = true;
                 outvResult = new FS1Value();
 
                 // The & is non-short-circuiting, so both range checks always run and both can
                 // record a status in monitorCode. The Value is assigned only if both inputs pass.
-                if (allowDivide & mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
+                if (mcolInputs[1].CheckNumericRange(ref monitorCode, 0) & mcolInputs[2].CheckNumericRange(ref monitorCode, 0))
                 {
                     // MassOfOil = VolumeOfOil * DensityOfOil
                     outvResult.Value = VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value);
@@ -182,15 +171,13 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            bool setVariableInputQuantity = default(bool);
-
             // The call is refused with only a warning, and the warning is raised only when a
             // message sink exists.
             if (irm != null && !SupportsVariableInputQuantity)
                 irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 
             // This method always returns false, because the input count stays at two.
-            return setVariableInputQuantity;
+            return false;
         }
 
         public bool SupportsVariableInputQuantity

@@ -81,12 +81,10 @@ namespace LanroRex
 		
 			try
 			{
-				bool blnInputIsOK = true;
 				Result = new FS1Value();
 				// The non-short-circuit & runs both range checks even when the first fails, so
 				// lngInputMonitorCode collects codes from both inputs.
-				if ((blnInputIsOK) & 
-					(mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0)) & 
+				if ((mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0)) & 
 					(mcolInputs[2].CheckNumericRange(ref lngInputMonitorCode, 0)))
 				{
 					// Decimal math keeps the constant exact. Example: 2000 hscf/hr at 0.5 gr/hscf

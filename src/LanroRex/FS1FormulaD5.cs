@@ -78,11 +78,10 @@ namespace LanroRex
 		
 			try
 			{
-				bool blnInputIsOK = true;
 				Result = new FS1Value();
 				// If the range check fails, Value stays at its default and only the monitor code
 				// reflects the problem.
-				if ((blnInputIsOK) & (mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0)))
+				if (mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0))
 				{
 					// Example: 1500 mmbtu/hr times 0.0006 gives 0.9 lb/hr.
 					Result.Value = VB6Helpers.CDec(mcolInputs[1].Value) * 0.0006m;

@@ -78,12 +78,10 @@ namespace LanroRex
 		
 			try
 			{
-				bool blnInputIsOK = true;
 				Result = new FS1Value();
 				// Both checks always run because of the non-short-circuit &, so codes from either
 				// input are gathered in lngInputMonitorCode.
-				if ((blnInputIsOK) & 
-					(mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0)) & 
+				if ((mcolInputs[1].CheckNumericRange(ref lngInputMonitorCode, 0)) & 
 					(mcolInputs[2].CheckNumericRange(ref lngInputMonitorCode, 0)))
 				{
 					// Example: 1500 mmbtu/hr times 0.0008 lb/mmbtu gives 1.2 lb/hr; the mmbtu
