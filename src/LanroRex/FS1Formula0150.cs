@@ -56,11 +56,10 @@ namespace LanroRex
 
             try
             {
-                bool boolProceed = true;
                 ret = new FS1Value();
                 // The & operators are non-short-circuit, so both range checks always run and both
                 // can update MonitorCode even if the first fails.
-                if (boolProceed & mcolInputs[1].CheckNumericRange(ref MonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref MonitorCode, -9999, -9999, 0))
+                if (mcolInputs[1].CheckNumericRange(ref MonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref MonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0))
                 {
                     // Plain decimal ratio with no scaling, e.g. 1.2 water over 1.5 fuel gives 0.8;
                     // when a check fails Value stays unset.

@@ -100,14 +100,11 @@ namespace LanroRex
             MonitorCodeEnum lngMC = 0;
             try
             {
-                bool blnOKToProceed = true;
-
                 objValue = new FS1Value();
 
                 // Check inputs...
-                if (blnOKToProceed &
-                    mcolInputs[1].CheckNumericRange(ref lngMC, -9999, -9999, 0) &
-                    mcolInputs[2].CheckNumericRange(ref lngMC, -9999, -9999, 0))
+                if (mcolInputs[1].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) &
+                    mcolInputs[2].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0))
                 {
                     // Arg1 is pressure and Arg2 is temperature. The exponential term uses the
                     // coefficients 17.502 and 242.55, and the factor 1.0007 + 3.46E-6 * Arg1

@@ -95,7 +95,7 @@ namespace LanroRex
 					// because its lower limit depends on barometric pressure: -13.6 × input 2 is
 					// the point where the denominator reaches zero. For 29.92 inHg that limit is
 					// about -406.9 inH2O.
-					blnResult &= mcolInputs[3].CheckNumericRange(ref enmMonitorCode, -9999m, -9999m, CodeArchitects.VB6Library.VB6Helpers.CDec(-13.6m * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[2].Value)));
+					blnResult &= mcolInputs[3].CheckNumericRange(ref enmMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, CodeArchitects.VB6Library.VB6Helpers.CDec(-13.6m * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[2].Value)));
 				}
 
 				// When any range check fails, Value is left at its default and only the combined

@@ -38,9 +38,7 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 	{
 		get
 		{
-			object FormulaText = VB6Helpers.Null;
-			FormulaText = "see documentation";
-			return ((object)FormulaText == null) ? (string)null : FormulaText.ToString();
+			return "see documentation";
 		}
 	}
 
@@ -48,8 +46,7 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 	{
 		get
 		{
-			object FormulaTextWithPlaceholders = VB6Helpers.Null;
-			FormulaTextWithPlaceholders = "[RESULT] = SulfuricAcidDewPt" +
+			return "[RESULT] = SulfuricAcidDewPt" +
 				"\r\n  PSO2VWppm = [ARG1]" +
 				"\r\n  PSO2VW = PSO2VWppm / 10000" +
 				"\r\n  PO2VW = [ARG2]" +
@@ -69,7 +66,6 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 				"\r\n    pH2O = PH2OVW / 100 * 760" +
 				"\r\n    SulfuricAcidDewPt = 1 / (0.002276 - 0.00002943 * Ln(pH2O) - 0.0000858 * Ln(pSO3b) + 0.0000062 * Ln(pH2O) * Ln(pSO3b))" +
 				"\r\n  Ln() = natural logarithm";
-			return ((object)FormulaTextWithPlaceholders == null) ? (string)null : FormulaTextWithPlaceholders.ToString();
 		}
 	}
 
@@ -79,14 +75,14 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 		Collection6 colCheckers = new Collection6();
 		FS1MUCheckerStandard objChecker = new FS1MUCheckerStandard();
 		objChecker.Setup(this.Name, this.mcolInputs.Count);
-		FS1IMUChecker argobjMUChecker1 = (FS1IMUChecker)objChecker;
+		FS1IMUChecker objMUChecker = objChecker;
 		// Input 4 is listed with percent units even though it may be left empty.
 		// The dew point is in kelvin, and input 1 is SO2 in ppm.
-		argobjMUChecker1.MUResult.ExpectedMeasUnits = "K|degrees K|deg K";
-		argobjMUChecker1.MUInputs[1].ExpectedMeasUnits = "ppm";
-		argobjMUChecker1.MUInputs[2].ExpectedMeasUnits = "%";
-		argobjMUChecker1.MUInputs[3].ExpectedMeasUnits = "%";
-		argobjMUChecker1.MUInputs[4].ExpectedMeasUnits = "%";
+		objMUChecker.MUResult.ExpectedMeasUnits = "K|degrees K|deg K";
+		objMUChecker.MUInputs[1].ExpectedMeasUnits = "ppm";
+		objMUChecker.MUInputs[2].ExpectedMeasUnits = "%";
+		objMUChecker.MUInputs[3].ExpectedMeasUnits = "%";
+		objMUChecker.MUInputs[4].ExpectedMeasUnits = "%";
 		colCheckers.Add(objChecker, null);
 		GetMUCheckers = colCheckers;
 		colCheckers = (Collection6)null;
@@ -98,9 +94,7 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 	{
 		get
 		{
-			FS1Inputs Inputs = default(FS1Inputs);
-			Inputs = this.mcolInputs;
-			return Inputs;
+			return this.mcolInputs;
 		}
 	}
 
@@ -108,9 +102,7 @@ public class FS1FormulaAcidDewPtVerhof:FS1IFormula
 	{
 		get
 		{
-			object Name = VB6Helpers.Null;
-			Name = "Acid Dew Point-Verhoff";
-			return ((object)Name == null) ? (string)null : Name.ToString();
+			return "Acid Dew Point-Verhoff";
 		}
 	}
 

@@ -105,7 +105,7 @@ namespace LanroRex
 			
 			double sngBaseCoal = 0;
 			bool bFGR = false;
-			string sNOxFuelType = "";
+			string sLimitCase = "";
 			double sngRet = 0;
 
 			try
@@ -157,14 +157,14 @@ namespace LanroRex
 					// The test above only checks that input 2 is numeric; any nonzero value
 					// converts to true.
 					bFGR = VB6Helpers.CBool(mcolInputs[2].Value);
-					sNOxFuelType = VB6Helpers.UCase(VB6Helpers.CStr(mcolInputs[3].Value));
+					sLimitCase = VB6Helpers.UCase(VB6Helpers.CStr(mcolInputs[3].Value));
 				}
 
 				if (bGood)
 				{
 					// The case text was upper-cased above, so "nox lb/hr" matches here, but extra
 					// spaces or other wording fall to the default branch.
-					switch (sNOxFuelType)
+					switch (sLimitCase)
 					{
 						//"NOx" Pollutant, "LbsPerHr" Measurement Type and "Full Load Capacity" Operating Case
 						case "NOX LB/HR":

@@ -86,7 +86,7 @@ namespace LanroRex
                     // and each can add its code to lngMC, even after one of them fails.
                     blnCheck = blnCheck & mcolInputs[1].CheckNumericRange(ref lngMC, 0);
                     blnCheck = blnCheck & mcolInputs[2].CheckNumericRange(ref lngMC, 0);
-                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, -9999, -9999, 0);
+                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 
                     if (blnCheck)
                     {
@@ -110,12 +110,11 @@ namespace LanroRex
 
                     if (blnCheck)
                     {
-                        var withBlock4 = ret;
                         // This runs only when every range check and the pair check passed. If it
                         // did not run, Value stays at the FS1Value default while the monitor codes
                         // are still combined. A zero in input 2 throws here and ends in the catch
                         // below.
-                        withBlock4.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 0.00001m;
+                        ret.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 0.00001m;
                     }
                     ret.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)lngPairMC);
                     ret.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)ret.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);

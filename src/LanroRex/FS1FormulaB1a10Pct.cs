@@ -80,7 +80,7 @@ namespace LanroRex
                     // its code to lngMC.
                     blnCheck = blnCheck & mcolInputs[1].CheckNumericRange(ref lngMC, 0);
                     blnCheck = blnCheck & mcolInputs[2].CheckNumericRange(ref lngMC, 0);
-                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, -9999, -9999, 0);
+                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 
                     if (blnCheck)
                     {
@@ -102,10 +102,9 @@ namespace LanroRex
 
                     if (blnCheck)
                     {
-                        var withBlock4 = ret;
                         // Example: 120 / 60 * 1000 = 2000. A zero in input 2 throws and leads to
                         // the formula error code below.
-                        withBlock4.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 1000m;
+                        ret.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 1000m;
                     }
                     // This merges the pair code again, then the status code of each input, whether
                     // or not the calculation ran.

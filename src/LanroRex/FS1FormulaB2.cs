@@ -68,7 +68,7 @@ namespace LanroRex
 		{
 			get
 			{
-				return (FS1Inputs)(mcolInputs);
+				return mcolInputs;
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace LanroRex
 
 					// Input 2 is the divisor, so a failed range check here must stop the division;
 					// the result value is then left unset.
-					blnGo = (blnGo) & (mcolInputs[2].CheckNumericRange(ref lngMonitorCode, -9999m, -9999m, 0m));
+					blnGo = (blnGo) & (mcolInputs[2].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m));
 
 					if ((blnGo))
 					{

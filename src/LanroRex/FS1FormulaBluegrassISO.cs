@@ -121,7 +121,7 @@ namespace LanroRex
         {
             FS1Value Result = default;
             MonitorCodeEnum enumFormulaMonitorCode = default;
-            double dblHgPress;
+            double dblPressPSI;
             double dblRelHum;
             double dblTempC;
             double dblTempK;
@@ -134,7 +134,6 @@ namespace LanroRex
 
             try
             {
-                bool RelOp;
                 // Result is created inside try. An exception thrown before this line would leave
                 // Result null in the catch block.
                 Result = new FS1Value();
@@ -142,19 +141,17 @@ namespace LanroRex
                 //Check Numeric Input Bounds - problems here will end this procedure
                 //If you want to enforce lower boundaries upon input variables, do it here...
                 //Use VB6 Operator Precedence and CheckNumericRange to check values against boundaries
-                RelOp = true;
                 // The single & does not short-circuit, so all three range checks always run and
                 // each can write its status into enumFormulaMonitorCode. If any check fails,
                 // Result.Value is left unset, but the status codes are still combined below.
-                if (RelOp &
-                    mcolInputs[1].CheckNumericRange(ref enumFormulaMonitorCode, -9999m, -9999m, 0) &
+                if (mcolInputs[1].CheckNumericRange(ref enumFormulaMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) &
                     mcolInputs[2].CheckNumericRange(ref enumFormulaMonitorCode, 0, 100) &
                     mcolInputs[3].CheckNumericRange(ref enumFormulaMonitorCode) )
                 {
 
                     //Pressure (inputted in Hg) needs to be converted to PSI to use in equations
                     //Pressure in PSI = Pressure in Hg x 0.49 PSI
-                    dblHgPress = (double)(UtilityFunctions.CDbl_(mcolInputs[1].Value) * 0.49);
+                    dblPressPSI = UtilityFunctions.CDbl_(mcolInputs[1].Value) * 0.49;
                     //Humidity conversion for percent relative humidity to decimal percentage
                     dblRelHum = (double)(CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[2].Value) / 100);
                     //Temperature needs to be converted to deg C and K to use in equations
@@ -167,7 +164,7 @@ namespace LanroRex
                     //Calculate Vapor pressure using dew point
                     dblVPress = 6.11 * Math.Pow(10, (7.5 * dblDPTemp) / (237.7 + dblDPTemp));
                     //Calculate ratio of humidity to dry air
-                    dblAbsHum = 0.622 * dblVPress / (dblHgPress * 68.947 - 0.378 * dblVPress);
+                    dblAbsHum = 0.622 * dblVPress / (dblPressPSI * 68.947 - 0.378 * dblVPress);
                     //Correction factors to compensate for atmospheric pressure, moisture, and temperature
                     dblPressCF = (double)Math.Pow(29.92 / CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[1].Value), 0.5);
                     // HumCF is exactly 1 when AHum equals 0.00633. Each 0.001 of AHum above that

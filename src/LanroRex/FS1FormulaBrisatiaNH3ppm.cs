@@ -32,9 +32,9 @@ namespace LanroRex
 
     public CodeArchitects.VB6Library.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
     {
-      FS1MUCheckerStandard msumcvsMUChecker = new FS1MUCheckerStandard();
-      msumcvsMUChecker.Setup(Name, mcolInputs.Count);
-      FS1IMUChecker objMUChecker = msumcvsMUChecker;
+      FS1MUCheckerStandard objMUCheckerStd = new FS1MUCheckerStandard();
+      objMUCheckerStd.Setup(Name, mcolInputs.Count);
+      FS1IMUChecker objMUChecker = objMUCheckerStd;
       objMUChecker.MUResult.ExpectedMeasUnits = "ppm";
       objMUChecker.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
       objMUChecker.MUInputs[2].ExpectedMeasUnits = "%";
@@ -75,11 +75,10 @@ namespace LanroRex
       C7mDP.MonitorCodeEnum lngMC = default(C7mDP.MonitorCodeEnum);
       try
       {
-        bool blnValid = true;
         objResult = new FS1Value();
         // Single & rather than && so every range check runs and each one can fold its own code
         // into lngMC, even after an earlier check has failed.
-        if (blnValid & mcolInputs[1].CheckNumericRange(ref lngMC, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref lngMC, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref lngMC, -9999M, -9999M, decimal.Zero) & mcolInputs[4].CheckNumericRange(ref lngMC, -9999M, -9999M, decimal.Zero) & mcolInputs[5].CheckNumericRange(ref lngMC, -9999M, -9999M, decimal.Zero) & mcolInputs[6].CheckNumericDiluentRange(lngDilOp, ref lngMC))
+        if (mcolInputs[1].CheckNumericRange(ref lngMC, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref lngMC, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[4].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[5].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[6].CheckNumericDiluentRange(lngDilOp, ref lngMC))
         {
           // The constant matches the one in FormulaTextWithPlaceholders; change both together.
           // Example: ARG1=10, ARG2=50, ARG6=3, ARG3=1000, ARG4=10000, ARG5=1000 gives

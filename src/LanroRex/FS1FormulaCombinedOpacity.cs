@@ -60,7 +60,7 @@ namespace LanroRex
             Collection6 colM = default(Collection6);
             FS1MUCheckerStandard mueStandard = default(FS1MUCheckerStandard);
             FS1IMUChecker mue = default(FS1IMUChecker);
-            String strExpectedMUWithDilOptions = null;
+            String strExpectedFlowMU = null;
 
             colM = new Collection6();
             mueStandard = new FS1MUCheckerStandard();
@@ -69,23 +69,23 @@ namespace LanroRex
 
             // This is the list of accepted flow units, separated by "|". The same list is used for
             // all three flows.
-            strExpectedMUWithDilOptions = "scf/hr|scfh|dscf/hr|kscf/hr|kscfh|lb/hr|lbs/hr|klb/hr|klbs/hr|m3h|m^3h|m3hr|m^3hr|m3/h|m^3/h|m3/hr|m^3/hr|Nm3/h|Nm^3/h|Nm3/hr|Nm^3/hr|klb/hr|klbs/hr";
+            strExpectedFlowMU = "scf/hr|scfh|dscf/hr|kscf/hr|kscfh|lb/hr|lbs/hr|klb/hr|klbs/hr|m3h|m^3h|m3hr|m^3hr|m3/h|m^3/h|m3/hr|m^3/hr|Nm3/h|Nm^3/h|Nm3/hr|Nm^3/hr|klb/hr|klbs/hr";
 
             mue.MUResult.ExpectedMeasUnits = "%";
             // The path length correction factor is expected to have no unit.
             mue.MUInputs[1].ExpectedMeasUnits = "";
 
             mue.MUInputs[2].ExpectedMeasUnits = "%";
-            mue.MUInputs[3].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[3].ExpectedMeasUnits = strExpectedFlowMU;
 
             mue.MUInputs[4].ExpectedMeasUnits = "%";
-            mue.MUInputs[5].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[5].ExpectedMeasUnits = strExpectedFlowMU;
             // Flows 2 and 3 are linked to input 3 through IndexOfOtherInputToMatch, so the three
             // flows are checked against the first flow.
             mue.MUInputs[5].IndexOfOtherInputToMatch = 3;
 
             mue.MUInputs[6].ExpectedMeasUnits = "%";
-            mue.MUInputs[7].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[7].ExpectedMeasUnits = strExpectedFlowMU;
             mue.MUInputs[7].IndexOfOtherInputToMatch = 3;
 
             colM.Add(mue);
@@ -112,7 +112,7 @@ namespace LanroRex
             try {
 
                 Int32 lngGoodInputCount = 0;
-                Double dblSpecGas = 0;
+                Double dblPLCF = 0;
                 Double dblGoodODFSum = 0;
                 Double dblGoodSF = 0;
                 ZaltaDex.MCEnum enCombinedCode = MCEnum.MC_Normal;
@@ -151,12 +151,12 @@ namespace LanroRex
                 enBadODFCode = MCEnum.MC_Normal;
 
                 //  Get PLCF
-                dblSpecGas = ZaltaDex.UtilityFunctions.CDbl_(ZaltaDex.UtilityFunctions.Nz_(mcolInputs[1].Value));
+                dblPLCF = ZaltaDex.UtilityFunctions.CDbl_(ZaltaDex.UtilityFunctions.Nz_(mcolInputs[1].Value));
                 // A missing, zero or negative path length correction factor falls back to 1, which
                 // leaves the optical density uncorrected.
-                if ((dblSpecGas <= 0))
+                if ((dblPLCF <= 0))
                 {
-                    dblSpecGas = 1;
+                    dblPLCF = 1;
                 }
 
                 // Combine the 3 opacity monitors
@@ -249,12 +249,12 @@ namespace LanroRex
                 if ((lngGoodInputCount > 0))
                 {
                     // The result is converted with CDec before it is stored as the value.
-                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblSpecGas, dblGoodODFSum, dblGoodSF));
+                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblPLCF, dblGoodODFSum, dblGoodSF));
                     Result.MonitorCode = (MonitorCodeEnum)enCombinedCode;
                 }
                 else
                 {
-                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblSpecGas, dblBadODFSum, dblBadSF));
+                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblPLCF, dblBadODFSum, dblBadSF));
                     Result.MonitorCode = (MonitorCodeEnum)enBadODFCode;
                 }
 
