@@ -5,7 +5,7 @@ using System.Linq;
 namespace LanroRex
 {
     /// <summary>
-    /// Prüfung auf Schlüsselpaar FS-102684
+    /// Check for key pair FS-102684
     /// </summary>
 
     [VB6ObjectAttribute("LanroRex.FS1FormulaB110Pct")]
@@ -90,7 +90,7 @@ namespace LanroRex
 
                     if (blnCheck)
                     {
-                        // prüfen auf Paar
+                        // check the pair
                         decRefValue = VB6Helpers.CDec(mcolInputs[3].Value);
 
                         // The tolerance is 10% of input 3. For example, a reference of 200 gives a
@@ -141,11 +141,10 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// Gibt eine Kompabilitätsinformation zurück.
-        /// Die Aussage "Unterstützung für eine variable Anzahl von Eingangsparametern" wird 
-        /// beantwortet, d.h. ob die Formel nach der Initialisierung beliebig die Eingangsparameter
-        /// ändern kann oder nicht.
-        /// Sie soll verwendet werden, um im Quellcode die Anzahl von Eingangsparametern ändern zu können.
+        /// Returns compatibility information.
+        /// It answers the question "support for a variable number of input parameters", that is,
+        /// whether the formula can freely change its input parameters after initialization or not.
+        /// It is meant to be used so that the number of input parameters can be changed in code.
         /// </summary>
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
@@ -157,11 +156,10 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// Gibt eine Kompabilitätsinformation zurück.
-        /// Die Aussage "Unterstützung für eine variable Anzahl von Eingangsparametern" wird 
-        /// beantwortet, d.h. ob die Formel nach der Initialisierung beliebig die Eingangsparameter
-        /// ändern kann oder nicht.
-        /// Sie soll verwendet werden, um im Quellcode die Anzahl von Eingangsparametern ändern zu können.
+        /// Returns compatibility information.
+        /// It answers the question "support for a variable number of input parameters", that is,
+        /// whether the formula can freely change its input parameters after initialization or not.
+        /// It is meant to be used so that the number of input parameters can be changed in code.
         /// </summary>
         public bool SupportsVariableInputQuantity
         {
