@@ -88,7 +88,7 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// Input count is fixed at two; the request is refused with a warning and false.
+        /// Input count is fixed at two; the request is refused with a status message and false.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {

@@ -48,11 +48,10 @@ namespace LanroRex
 			muc.Setup(Name, mcolInputs.Count);
 
 			FS1IMUChecker muchecker = muc;
-			var withBlock = muchecker;
-			withBlock.MUResult.ExpectedMeasUnits = "%|%H2O";
-			withBlock.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
-			withBlock.MUInputs[2].ExpectedMeasUnits = "inches Hg|inch Hg|in Hg";
-			withBlock.MUInputs[3].ExpectedMeasUnits = "inches H2O|inch H2O|in H2O";
+			muchecker.MUResult.ExpectedMeasUnits = "%|%H2O";
+			muchecker.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
+			muchecker.MUInputs[2].ExpectedMeasUnits = "inches Hg|inch Hg|in Hg";
+			muchecker.MUInputs[3].ExpectedMeasUnits = "inches H2O|inch H2O|in H2O";
 
 			CodeArchitects.VB6Library.Collection6 myResult = new CodeArchitects.VB6Library.Collection6();
 			myResult.Add(muchecker);

@@ -99,7 +99,7 @@ namespace LanroRex
 
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			FS1Value colRet = null;
+			FS1Value objResult = null;
 			bool bGood = false;
 			C7mDP.MonitorCodeEnum lngMC = 0;
 			
@@ -111,7 +111,7 @@ namespace LanroRex
 			try
 			{
 				bGood = true;
-				colRet = new FS1Value();
+				objResult = new FS1Value();
 				
 				if (! VB6Helpers.IsNumeric(mcolInputs[1].Value))
 				{
@@ -217,32 +217,32 @@ namespace LanroRex
 
 					if (bGood)
 					{
-						colRet.Value = VB6Helpers.CDec(sngRet);
+						objResult.Value = VB6Helpers.CDec(sngRet);
 					}
 
 					// On success the result carries the base coal input's monitor code, not the
 					// combined code built above.
-					colRet.MonitorCode = mcolInputs[1].MonitorCode;
+					objResult.MonitorCode = mcolInputs[1].MonitorCode;
 				}
 
 				if (! bGood)
 				{
-					colRet.Value = VB6Helpers.Null;
+					objResult.Value = VB6Helpers.Null;
 
 					// A failure may leave lngMC still good, e.g. when input 1 is not numeric but
 					// its own code is good; mcError is used then so a null value never
 					// goes out with a good code.
 					if (! ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeGood((ZaltaDex.MCEnum)lngMC))
 					{
-						colRet.MonitorCode = lngMC;
+						objResult.MonitorCode = lngMC;
 					}
 					else
 					{
-						colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
+						objResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 					}
 				}
 
-				return colRet;
+				return objResult;
 
 			}
 			catch (Exception excep)
@@ -254,11 +254,11 @@ namespace LanroRex
 					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-078: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
-				// colRet is set at the start of the try, before anything that can throw, so it is
+				// objResult is set at the start of the try, before anything that can throw, so it is
 				// never null here.
-				colRet.Value = VB6Helpers.Null;
-				colRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
-				return colRet;
+				objResult.Value = VB6Helpers.Null;
+				objResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
+				return objResult;
 			}
 		}
 

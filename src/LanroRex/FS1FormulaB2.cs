@@ -1,7 +1,6 @@
 using Microsoft.VisualBasic;
 using System;
 using CodeArchitects.VB6Library;
-using VB = CodeArchitects.VB6Library;
 using Microsoft.VisualBasic.CompilerServices;
 
 using VB6 = CodeArchitects.VB6Library;
@@ -113,8 +112,8 @@ namespace LanroRex
 					{
 						// Input 2 is Rref and input 1 is Rh, so the result is |Rref - Rh| / Rref *
 						// 100; for example, Rref 4.0 and Rh 3.5 give 12.5.
-						RVal.Value = VB.VB6Helpers.Abs(VB.VB6Helpers.CDec(mcolInputs[2].Value)
-                                                    - VB.VB6Helpers.CDec(mcolInputs[1].Value)) / VB.VB6Helpers.CDec(mcolInputs[2].Value) * 100;
+						RVal.Value = VB6.VB6Helpers.Abs(VB6.VB6Helpers.CDec(mcolInputs[2].Value)
+                                                    - VB6.VB6Helpers.CDec(mcolInputs[1].Value)) / VB6.VB6Helpers.CDec(mcolInputs[2].Value) * 100;
 					}
 
 
@@ -131,16 +130,16 @@ namespace LanroRex
 			catch (Exception ex)
 			{
 
-				VB.VB6Helpers.SetError(ex);
+				VB6.VB6Helpers.SetError(ex);
 				if ((irm != null))
 				{
-					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-560: " + VB.VB6Helpers.CStr(VB.VB6Helpers.Err.Number)
-                        + ", " + VB.VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
+					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-560: " + VB6.VB6Helpers.CStr(VB6.VB6Helpers.Err.Number)
+                        + ", " + VB6.VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
 
 				// Any exception gives a null value with mcError, replacing any code merged
 				// before the failure.
-				RVal.Value = VB.VB6Helpers.Null;
+				RVal.Value = VB6.VB6Helpers.Null;
 				RVal.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 
 				return RVal;

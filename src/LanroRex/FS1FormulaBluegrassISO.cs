@@ -153,10 +153,10 @@ namespace LanroRex
                     //Pressure in PSI = Pressure in Hg x 0.49 PSI
                     dblPressPSI = UtilityFunctions.CDbl_(mcolInputs[1].Value) * 0.49;
                     //Humidity conversion for percent relative humidity to decimal percentage
-                    dblRelHum = (double)(CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[2].Value) / 100);
+                    dblRelHum = CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[2].Value) / 100;
                     //Temperature needs to be converted to deg C and K to use in equations
                     //Temp. in Celsius = (Temp. in F - 32) * (5/9)
-                    dblTempC = (double)((CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[3].Value) - 32) * (5 / 9.0));
+                    dblTempC = (CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[3].Value) - 32) * (5 / 9.0);
                     //Temp. in Kelvin = Temp. in Celsius + 273.15
                     dblTempK = dblTempC + 273.15;
                     //Calculate Dew point using temperature and relative humidity
@@ -166,7 +166,7 @@ namespace LanroRex
                     //Calculate ratio of humidity to dry air
                     dblAbsHum = 0.622 * dblVPress / (dblPressPSI * 68.947 - 0.378 * dblVPress);
                     //Correction factors to compensate for atmospheric pressure, moisture, and temperature
-                    dblPressCF = (double)Math.Pow(29.92 / CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[1].Value), 0.5);
+                    dblPressCF = Math.Pow(29.92 / CodeArchitects.VB6Library.VB6Helpers.CDbl(mcolInputs[1].Value), 0.5);
                     // HumCF is exactly 1 when AHum equals 0.00633. Each 0.001 of AHum above that
                     // raises HumCF by a factor of about 2.718^0.019, which is roughly 1.019.
                     dblHumCF = Math.Pow(2.718, 19 * (dblAbsHum - 0.00633));

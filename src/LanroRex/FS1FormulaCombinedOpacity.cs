@@ -211,7 +211,7 @@ namespace LanroRex
                             enMCCombined = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)(objFFODF.MonitorCode), (ZaltaDex.MCEnum)(objFFFactor.MonitorCode));
 
                             // A non-numeric value or flow adds nothing to either sum. Its code is
-                            // replaced by N128 only when the combined code would otherwise count
+                            // replaced by mcError only when the combined code would otherwise count
                             // as good, so a missing value is never reported with a good code.
                             if (blnInputsNumeric == false)
                             {
@@ -228,14 +228,14 @@ namespace LanroRex
                             // when no monitor is up.
                             if (ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeDown(((MCEnum)enMCCombined)))
                             {
-                                enBadODFCode = (MCEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)enBadODFCode, (MCEnum)enMCCombined));
+                                enBadODFCode = ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enBadODFCode, (MCEnum)enMCCombined);
                                 dblBadODFSum = dblBadODFSum + dblThisODFCalc;
                                 dblBadSF = dblBadSF + dblThisFF;
                                 lngBadInputCount++;
                             }
                             else
                             {
-                                enCombinedCode = (MCEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)enCombinedCode, (MCEnum)enMCCombined));
+                                enCombinedCode = ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enCombinedCode, (MCEnum)enMCCombined);
                                 dblGoodODFSum = dblGoodODFSum + dblThisODFCalc;
                                 dblGoodSF = dblGoodSF + dblThisFF;
                                 lngGoodInputCount++;
@@ -266,7 +266,7 @@ namespace LanroRex
                     irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-622: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any failure the value is Null and the code is N19. The message is raised only
+                // On any failure the value is Null and the code is mcError. The message is raised only
                 // when a message sink was passed in.
                 Result.Value = VB6.Null;
                 Result.MonitorCode = MonitorCodeEnum.mcError;
@@ -276,17 +276,13 @@ namespace LanroRex
 
         Double Log10(Double dblValue)
         {
-            Double Log10 = 0;
             // The base 10 logarithm is taken as the ratio of natural logarithms.
-            Log10 = System.Math.Log(dblValue) / System.Math.Log(10);
-            return Log10;
+            return System.Math.Log(dblValue) / System.Math.Log(10);
         }
 
         //This routine calculates the commmonStack Opacity
         Double CalculateCommonStackOpacity(Double dblPLCF, Double dblODFSum, Double dblFlow)
         {
-            Double CalculateCommonStackOpacity = 0;
-
             Double dblOpticalDensity = 0;
 
             // If the total flow is zero or negative, the result is 0 percent and no division is
@@ -299,9 +295,7 @@ namespace LanroRex
             //Calculate the flow-weighted optical density, corrected by the PLCF
             dblOpticalDensity = dblPLCF * (dblODFSum / dblFlow);
 
-            CalculateCommonStackOpacity = (1 - Math.Pow(10, (-dblOpticalDensity))) * 100;
-
-            return CalculateCommonStackOpacity;
+            return (1 - Math.Pow(10, (-dblOpticalDensity))) * 100;
         }
 
         public Boolean SetVariableInputQuantity(IRaiseMsg irm, Int32 lngCount)

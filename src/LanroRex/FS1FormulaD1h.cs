@@ -171,7 +171,7 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            // The call is refused, and only a warning is raised. It is raised only when a message
+            // The call is refused, and only a notice is raised. It is raised only when a message
             // sink is supplied.
             if (irm != null && !SupportsVariableInputQuantity)
                 irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");

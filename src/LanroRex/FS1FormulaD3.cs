@@ -171,7 +171,7 @@ namespace LanroRex
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
-            // The call is refused with only a warning, and the warning is raised only when a
+            // The call is refused with only a notice, and the notice is raised only when a
             // message sink exists.
             if (irm != null && !SupportsVariableInputQuantity)
                 irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
