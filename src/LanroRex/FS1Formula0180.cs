@@ -48,11 +48,10 @@ namespace LanroRex
 			muc.Setup(Name, mcolInputs.Count);
 
 			FS1IMUChecker muchecker = muc;
-			var withBlock = muchecker;
-			withBlock.MUResult.ExpectedMeasUnits = "%|%H2O";
-			withBlock.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
-			withBlock.MUInputs[2].ExpectedMeasUnits = "inches Hg|inch Hg|in Hg";
-			withBlock.MUInputs[3].ExpectedMeasUnits = "inches H2O|inch H2O|in H2O";
+			muchecker.MUResult.ExpectedMeasUnits = "%|%H2O";
+			muchecker.MUInputs[1].ExpectedMeasUnits = "millibars|millibar|mBar";
+			muchecker.MUInputs[2].ExpectedMeasUnits = "inches Hg|inch Hg|in Hg";
+			muchecker.MUInputs[3].ExpectedMeasUnits = "inches H2O|inch H2O|in H2O";
 
 			CodeArchitects.VB6Library.Collection6 myResult = new CodeArchitects.VB6Library.Collection6();
 			myResult.Add(muchecker);
@@ -95,7 +94,7 @@ namespace LanroRex
 					// because its lower limit depends on barometric pressure: -13.6 × input 2 is
 					// the point where the denominator reaches zero. For 29.92 inHg that limit is
 					// about -406.9 inH2O.
-					blnResult &= mcolInputs[3].CheckNumericRange(ref enmMonitorCode, -9999m, -9999m, CodeArchitects.VB6Library.VB6Helpers.CDec(-13.6m * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[2].Value)));
+					blnResult &= mcolInputs[3].CheckNumericRange(ref enmMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, CodeArchitects.VB6Library.VB6Helpers.CDec(-13.6m * CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[2].Value)));
 				}
 
 				// When any range check fails, Value is left at its default and only the combined

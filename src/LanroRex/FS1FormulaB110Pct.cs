@@ -5,7 +5,7 @@ using System.Linq;
 namespace LanroRex
 {
     /// <summary>
-    /// Prüfung auf Schlüsselpaar FS-102684
+    /// Check for key pair FS-102684
     /// </summary>
 
     [VB6ObjectAttribute("LanroRex.FS1FormulaB110Pct")]
@@ -86,11 +86,11 @@ namespace LanroRex
                     // and each can add its code to lngMC, even after one of them fails.
                     blnCheck = blnCheck & mcolInputs[1].CheckNumericRange(ref lngMC, 0);
                     blnCheck = blnCheck & mcolInputs[2].CheckNumericRange(ref lngMC, 0);
-                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, -9999, -9999, 0);
+                    blnCheck = blnCheck & mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 
                     if (blnCheck)
                     {
-                        // prüfen auf Paar
+                        // check the pair
                         decRefValue = VB6Helpers.CDec(mcolInputs[3].Value);
 
                         // The tolerance is 10% of input 3. For example, a reference of 200 gives a
@@ -110,12 +110,11 @@ namespace LanroRex
 
                     if (blnCheck)
                     {
-                        var withBlock4 = ret;
                         // This runs only when every range check and the pair check passed. If it
                         // did not run, Value stays at the FS1Value default while the monitor codes
                         // are still combined. A zero in input 2 throws here and ends in the catch
                         // below.
-                        withBlock4.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 0.00001m;
+                        ret.Value = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value) * 0.00001m;
                     }
                     ret.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)lngPairMC);
                     ret.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)ret.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
@@ -142,11 +141,10 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// Gibt eine Kompabilitätsinformation zurück.
-        /// Die Aussage "Unterstützung für eine variable Anzahl von Eingangsparametern" wird 
-        /// beantwortet, d.h. ob die Formel nach der Initialisierung beliebig die Eingangsparameter
-        /// ändern kann oder nicht.
-        /// Sie soll verwendet werden, um im Quellcode die Anzahl von Eingangsparametern ändern zu können.
+        /// Returns compatibility information.
+        /// It answers the question "support for a variable number of input parameters", that is,
+        /// whether the formula can freely change its input parameters after initialization or not.
+        /// It is meant to be used so that the number of input parameters can be changed in code.
         /// </summary>
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {
@@ -158,11 +156,10 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// Gibt eine Kompabilitätsinformation zurück.
-        /// Die Aussage "Unterstützung für eine variable Anzahl von Eingangsparametern" wird 
-        /// beantwortet, d.h. ob die Formel nach der Initialisierung beliebig die Eingangsparameter
-        /// ändern kann oder nicht.
-        /// Sie soll verwendet werden, um im Quellcode die Anzahl von Eingangsparametern ändern zu können.
+        /// Returns compatibility information.
+        /// It answers the question "support for a variable number of input parameters", that is,
+        /// whether the formula can freely change its input parameters after initialization or not.
+        /// It is meant to be used so that the number of input parameters can be changed in code.
         /// </summary>
         public bool SupportsVariableInputQuantity
         {

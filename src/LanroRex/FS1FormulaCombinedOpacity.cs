@@ -60,7 +60,7 @@ namespace LanroRex
             Collection6 colM = default(Collection6);
             FS1MUCheckerStandard mueStandard = default(FS1MUCheckerStandard);
             FS1IMUChecker mue = default(FS1IMUChecker);
-            String strExpectedMUWithDilOptions = null;
+            String strExpectedFlowMU = null;
 
             colM = new Collection6();
             mueStandard = new FS1MUCheckerStandard();
@@ -69,23 +69,23 @@ namespace LanroRex
 
             // This is the list of accepted flow units, separated by "|". The same list is used for
             // all three flows.
-            strExpectedMUWithDilOptions = "scf/hr|scfh|dscf/hr|kscf/hr|kscfh|lb/hr|lbs/hr|klb/hr|klbs/hr|m3h|m^3h|m3hr|m^3hr|m3/h|m^3/h|m3/hr|m^3/hr|Nm3/h|Nm^3/h|Nm3/hr|Nm^3/hr|klb/hr|klbs/hr";
+            strExpectedFlowMU = "scf/hr|scfh|dscf/hr|kscf/hr|kscfh|lb/hr|lbs/hr|klb/hr|klbs/hr|m3h|m^3h|m3hr|m^3hr|m3/h|m^3/h|m3/hr|m^3/hr|Nm3/h|Nm^3/h|Nm3/hr|Nm^3/hr|klb/hr|klbs/hr";
 
             mue.MUResult.ExpectedMeasUnits = "%";
             // The path length correction factor is expected to have no unit.
             mue.MUInputs[1].ExpectedMeasUnits = "";
 
             mue.MUInputs[2].ExpectedMeasUnits = "%";
-            mue.MUInputs[3].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[3].ExpectedMeasUnits = strExpectedFlowMU;
 
             mue.MUInputs[4].ExpectedMeasUnits = "%";
-            mue.MUInputs[5].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[5].ExpectedMeasUnits = strExpectedFlowMU;
             // Flows 2 and 3 are linked to input 3 through IndexOfOtherInputToMatch, so the three
             // flows are checked against the first flow.
             mue.MUInputs[5].IndexOfOtherInputToMatch = 3;
 
             mue.MUInputs[6].ExpectedMeasUnits = "%";
-            mue.MUInputs[7].ExpectedMeasUnits = strExpectedMUWithDilOptions;
+            mue.MUInputs[7].ExpectedMeasUnits = strExpectedFlowMU;
             mue.MUInputs[7].IndexOfOtherInputToMatch = 3;
 
             colM.Add(mue);
@@ -112,7 +112,7 @@ namespace LanroRex
             try {
 
                 Int32 lngGoodInputCount = 0;
-                Double dblSpecGas = 0;
+                Double dblPLCF = 0;
                 Double dblGoodODFSum = 0;
                 Double dblGoodSF = 0;
                 ZaltaDex.MCEnum enCombinedCode = MCEnum.MC_Normal;
@@ -151,12 +151,12 @@ namespace LanroRex
                 enBadODFCode = MCEnum.MC_Normal;
 
                 //  Get PLCF
-                dblSpecGas = ZaltaDex.UtilityFunctions.CDbl_(ZaltaDex.UtilityFunctions.Nz_(mcolInputs[1].Value));
+                dblPLCF = ZaltaDex.UtilityFunctions.CDbl_(ZaltaDex.UtilityFunctions.Nz_(mcolInputs[1].Value));
                 // A missing, zero or negative path length correction factor falls back to 1, which
                 // leaves the optical density uncorrected.
-                if ((dblSpecGas <= 0))
+                if ((dblPLCF <= 0))
                 {
-                    dblSpecGas = 1;
+                    dblPLCF = 1;
                 }
 
                 // Combine the 3 opacity monitors
@@ -211,7 +211,7 @@ namespace LanroRex
                             enMCCombined = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)(objFFODF.MonitorCode), (ZaltaDex.MCEnum)(objFFFactor.MonitorCode));
 
                             // A non-numeric value or flow adds nothing to either sum. Its code is
-                            // replaced by N128 only when the combined code would otherwise count
+                            // replaced by mcError only when the combined code would otherwise count
                             // as good, so a missing value is never reported with a good code.
                             if (blnInputsNumeric == false)
                             {
@@ -228,14 +228,14 @@ namespace LanroRex
                             // when no monitor is up.
                             if (ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeDown(((MCEnum)enMCCombined)))
                             {
-                                enBadODFCode = (MCEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)enBadODFCode, (MCEnum)enMCCombined));
+                                enBadODFCode = ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enBadODFCode, (MCEnum)enMCCombined);
                                 dblBadODFSum = dblBadODFSum + dblThisODFCalc;
                                 dblBadSF = dblBadSF + dblThisFF;
                                 lngBadInputCount++;
                             }
                             else
                             {
-                                enCombinedCode = (MCEnum)(ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)enCombinedCode, (MCEnum)enMCCombined));
+                                enCombinedCode = ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(enCombinedCode, (MCEnum)enMCCombined);
                                 dblGoodODFSum = dblGoodODFSum + dblThisODFCalc;
                                 dblGoodSF = dblGoodSF + dblThisFF;
                                 lngGoodInputCount++;
@@ -249,12 +249,12 @@ namespace LanroRex
                 if ((lngGoodInputCount > 0))
                 {
                     // The result is converted with CDec before it is stored as the value.
-                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblSpecGas, dblGoodODFSum, dblGoodSF));
+                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblPLCF, dblGoodODFSum, dblGoodSF));
                     Result.MonitorCode = (MonitorCodeEnum)enCombinedCode;
                 }
                 else
                 {
-                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblSpecGas, dblBadODFSum, dblBadSF));
+                    Result.Value = VB6.CDec(CalculateCommonStackOpacity(dblPLCF, dblBadODFSum, dblBadSF));
                     Result.MonitorCode = (MonitorCodeEnum)enBadODFCode;
                 }
 
@@ -266,7 +266,7 @@ namespace LanroRex
                     irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-622: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any failure the value is Null and the code is N19. The message is raised only
+                // On any failure the value is Null and the code is mcError. The message is raised only
                 // when a message sink was passed in.
                 Result.Value = VB6.Null;
                 Result.MonitorCode = MonitorCodeEnum.mcError;
@@ -276,17 +276,13 @@ namespace LanroRex
 
         Double Log10(Double dblValue)
         {
-            Double Log10 = 0;
             // The base 10 logarithm is taken as the ratio of natural logarithms.
-            Log10 = System.Math.Log(dblValue) / System.Math.Log(10);
-            return Log10;
+            return System.Math.Log(dblValue) / System.Math.Log(10);
         }
 
         //This routine calculates the commmonStack Opacity
         Double CalculateCommonStackOpacity(Double dblPLCF, Double dblODFSum, Double dblFlow)
         {
-            Double CalculateCommonStackOpacity = 0;
-
             Double dblOpticalDensity = 0;
 
             // If the total flow is zero or negative, the result is 0 percent and no division is
@@ -299,9 +295,7 @@ namespace LanroRex
             //Calculate the flow-weighted optical density, corrected by the PLCF
             dblOpticalDensity = dblPLCF * (dblODFSum / dblFlow);
 
-            CalculateCommonStackOpacity = (1 - Math.Pow(10, (-dblOpticalDensity))) * 100;
-
-            return CalculateCommonStackOpacity;
+            return (1 - Math.Pow(10, (-dblOpticalDensity))) * 100;
         }
 
         public Boolean SetVariableInputQuantity(IRaiseMsg irm, Int32 lngCount)
