@@ -56,20 +56,20 @@ namespace LanroRex
 		public Collection6 GetMUCheckers(IRaiseMsg irm)
 		{
 			Collection6 functionReturnValue = default(Collection6);
-			FS1IMUChecker MUCheckers = null;
+			FS1IMUChecker lclMUChecker = null;
 			FS1MUCheckerStandard lclChker = null;
 			
 			lclChker = new FS1MUCheckerStandard();
 			lclChker.Setup(Name, mcolInputs.Count);
 			
-			MUCheckers = lclChker;
-			MUCheckers.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr";
-			MUCheckers.MUInputs[1].ExpectedMeasUnits = "°F|degrees F|deg F|F";
-			MUCheckers.MUInputs[2].ExpectedMeasUnits = "%";
-			MUCheckers.MUInputs[3].ExpectedMeasUnits = "";
+			lclMUChecker = lclChker;
+			lclMUChecker.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr";
+			lclMUChecker.MUInputs[1].ExpectedMeasUnits = "°F|degrees F|deg F|F";
+			lclMUChecker.MUInputs[2].ExpectedMeasUnits = "%";
+			lclMUChecker.MUInputs[3].ExpectedMeasUnits = "";
 			
 			functionReturnValue = new Collection6();
-			functionReturnValue.Add(MUCheckers);
+			functionReturnValue.Add(lclMUChecker);
 			
 			return functionReturnValue;
 		}
@@ -99,53 +99,53 @@ namespace LanroRex
             decimal K100 = 0;
             decimal K75 = 0;
 
-            decimal[,] lclSmarg = new decimal[2, 6];
+            decimal[,] lclSlope100 = new decimal[2, 6];
 
-            decimal[,] lclSintercept = new decimal[2, 6];
+            decimal[,] lclSlope75 = new decimal[2, 6];
 
-            decimal[] lclMarg = new decimal[6];
+            decimal[] lclIntercept100 = new decimal[6];
 
-            decimal[] lclIntercept = new decimal[6];
+            decimal[] lclIntercept75 = new decimal[6];
             try
             {
-                lclSmarg[0, 1] = -0.041333M;
-                lclSmarg[0, 2] = -0.014333M;
-                lclSmarg[0, 3] = -0.043333M;
-                lclSmarg[0, 4] = -0.007333M;
-                lclSmarg[0, 5] = -0.012M;
+                lclSlope100[0, 1] = -0.041333M;
+                lclSlope100[0, 2] = -0.014333M;
+                lclSlope100[0, 3] = -0.043333M;
+                lclSlope100[0, 4] = -0.007333M;
+                lclSlope100[0, 5] = -0.012M;
 
-                lclSmarg[1, 1] = -0.04375M;
-                lclSmarg[1, 2] = -0.01525M;
-                lclSmarg[1, 3] = -0.04625M;
-                lclSmarg[1, 4] = -0.00775M;
-                lclSmarg[1, 5] = -0.01325M;
+                lclSlope100[1, 1] = -0.04375M;
+                lclSlope100[1, 2] = -0.01525M;
+                lclSlope100[1, 3] = -0.04625M;
+                lclSlope100[1, 4] = -0.00775M;
+                lclSlope100[1, 5] = -0.01325M;
 
-                lclSintercept[0, 1] = -0.029666M;
-                lclSintercept[0, 2] = -0.031M;
-                lclSintercept[0, 3] = -0.031M;
-                lclSintercept[0, 4] = -0.005333M;
-                lclSintercept[0, 5] = -0.017666M;
-
-
-                lclSintercept[1, 1] = -0.035M;
-                lclSintercept[1, 2] = -0.0365M;
-                lclSintercept[1, 3] = -0.03675M;
-                lclSintercept[1, 4] = -0.00625M;
-                lclSintercept[1, 5] = -0.021M;
+                lclSlope75[0, 1] = -0.029666M;
+                lclSlope75[0, 2] = -0.031M;
+                lclSlope75[0, 3] = -0.031M;
+                lclSlope75[0, 4] = -0.005333M;
+                lclSlope75[0, 5] = -0.017666M;
 
 
-                lclMarg[1] = 17.12M;
-                lclMarg[2] = 5.97M;
-                lclMarg[3] = 18.05M;
-                lclMarg[4] = 3.05M;
-                lclMarg[5] = 5.1M;
+                lclSlope75[1, 1] = -0.035M;
+                lclSlope75[1, 2] = -0.0365M;
+                lclSlope75[1, 3] = -0.03675M;
+                lclSlope75[1, 4] = -0.00625M;
+                lclSlope75[1, 5] = -0.021M;
 
 
-                lclIntercept[1] = 13.95M;
-                lclIntercept[2] = 14.6M;
-                lclIntercept[3] = 14.71M;
-                lclIntercept[4] = 2.49M;
-                lclIntercept[5] = 8.32M;
+                lclIntercept100[1] = 17.12M;
+                lclIntercept100[2] = 5.97M;
+                lclIntercept100[3] = 18.05M;
+                lclIntercept100[4] = 3.05M;
+                lclIntercept100[5] = 5.1M;
+
+
+                lclIntercept75[1] = 13.95M;
+                lclIntercept75[2] = 14.6M;
+                lclIntercept75[3] = 14.71M;
+                lclIntercept75[4] = 2.49M;
+                lclIntercept75[5] = 8.32M;
 
                 functionReturnValue = new FS1Value();
 
@@ -167,10 +167,10 @@ namespace LanroRex
 
                     // Column 0 of every table is never set; selector 1 to 5 maps straight to
                     // columns 1 to 5, so the range check above keeps the index inside the arrays.
-                    M100 = lclSmarg[intIdx, CInt(mcolInputs[3].Value)];
-                    M75 = lclSintercept[intIdx, CInt(mcolInputs[3].Value)];
-                    K100 = lclMarg[CInt(mcolInputs[3].Value)];
-                    K75 = lclIntercept[CInt(mcolInputs[3].Value)];
+                    M100 = lclSlope100[intIdx, CInt(mcolInputs[3].Value)];
+                    M75 = lclSlope75[intIdx, CInt(mcolInputs[3].Value)];
+                    K100 = lclIntercept100[CInt(mcolInputs[3].Value)];
+                    K75 = lclIntercept75[CInt(mcolInputs[3].Value)];
 
                     // The limit is the full-load value minus 1/25 of the full-to-75% gap per load
                     // point below 100. Example with Temp 50, selector 1, Load 75: 17.12 - ((17.12
