@@ -89,13 +89,12 @@ namespace LanroRex
 			MonitorCodeEnum lrhiMC = default;
 			try
 			{
-				bool lEvaluate = true;
 				Result = new FS1Value();
 
 				// Non-short-circuit & runs every range check even after one fails, so each check
 				// can fold its status into lreqMC; inputs 2 and 4 are efficiencies limited to
 				// 0..1, inputs 1 and 3 to at least 0.
-				if( lEvaluate & mcolInputs[1].CheckNumericRange(ref lreqMC, 0M) & mcolInputs[2].CheckNumericRange(ref lreqMC, -9999M, -9999M, 0M, 1M) & mcolInputs[3].CheckNumericRange(ref lreqMC, 0M) & mcolInputs[4].CheckNumericRange(ref lreqMC, -9999M, -9999M, 0M, 1M) )
+				if( mcolInputs[1].CheckNumericRange(ref lreqMC, 0M) & mcolInputs[2].CheckNumericRange(ref lreqMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M, 1M) & mcolInputs[3].CheckNumericRange(ref lreqMC, 0M) & mcolInputs[4].CheckNumericRange(ref lreqMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M, 1M) )
 				{
 					// Example: ARG1=100, ARG2=0.3, ARG3=50, ARG4=0.8 gives 0.293*0.8*(0.7*100+50)
 					// = 28.128 MW.

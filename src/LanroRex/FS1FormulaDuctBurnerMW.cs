@@ -66,13 +66,10 @@ namespace LanroRex
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value result = default;
-            FS1Value frmrslt = default;
             MonitorCodeEnum lngMC = default;
             try
             {
-                bool bvalid = default;
-                bvalid = true;
-                frmrslt = new FS1Value();
+                result = new FS1Value();
                 if (irm != null)
                 {
                     // The obsolescence notice is raised on every call, before validation, yet the
@@ -82,16 +79,15 @@ namespace LanroRex
                 // The & operator is non-short-circuiting, so both range checks always run and each
                 // can record a code into lngMC; input 2 must lie within 0 to 1, and input 1 is
                 // checked against a lower bound of 0.
-                if (bvalid & mcolInputs[1].CheckNumericRange(ref lngMC, (decimal)0) & mcolInputs[2].CheckNumericRange(ref lngMC, (decimal)-9999, (decimal)-9999, (decimal)0, (decimal)1))
+                if (mcolInputs[1].CheckNumericRange(ref lngMC, 0m) & mcolInputs[2].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m, 1m))
                 {
                     // Worked example: 34.13 heat input at 0.8 efficiency gives 34.13 * 0.8 / 3.413
                     // = 8. When a range check fails, Value is left as the fresh FS1Value default.
-                    frmrslt.Value = CDec(mcolInputs[1].Value) * CDec(mcolInputs[2].Value) / 3.413m;
+                    result.Value = CDec(mcolInputs[1].Value) * CDec(mcolInputs[2].Value) / 3.413m;
                 }
                 // Only input 1's monitor code is merged with the range-check code; input 2's own
                 // code is not combined here.
-                frmrslt.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
-                result = frmrslt;
+                result.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
                 return result;
             }
             catch (Exception ex)
@@ -103,9 +99,8 @@ namespace LanroRex
                 }
                 // On any exception the result becomes a VB6 Null flagged mcError, so callers
                 // always get a value object back.
-                frmrslt.Value = VB6.Null;
-                frmrslt.MonitorCode = MonitorCodeEnum.mcError;
-                result = frmrslt;
+                result.Value = VB6.Null;
+                result.MonitorCode = MonitorCodeEnum.mcError;
                 return result;
             }
         }

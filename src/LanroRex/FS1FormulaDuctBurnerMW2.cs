@@ -124,9 +124,9 @@ namespace LanroRex
                     boolFormulaOK = boolFormulaOK && mcolInputs[(int)1].CheckNumericRange(ref lngMCResult, 0);
                     // The efficiencies (inputs 2 and 4) must lie between 0 and 1 as fractions, not
                     // percentages.
-                    boolFormulaOK = boolFormulaOK && mcolInputs[(int)2].CheckNumericRange(ref lngMCResult, -9999, -9999, 0, 1);
+                    boolFormulaOK = boolFormulaOK && mcolInputs[(int)2].CheckNumericRange(ref lngMCResult, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0, 1);
                     boolFormulaOK = boolFormulaOK && mcolInputs[(int)3].CheckNumericRange(ref lngMCResult, 0);
-                    boolFormulaOK = boolFormulaOK && mcolInputs[(int)4].CheckNumericRange(ref lngMCResult, -9999, -9999, 0, 1);
+                    boolFormulaOK = boolFormulaOK && mcolInputs[(int)4].CheckNumericRange(ref lngMCResult, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0, 1);
                     if (boolFormulaOK)
                     {
                         // 0.293 converts mmbtu/hr to MW. For example, 0.293 * 0.8 * ((1 - 0.3) *

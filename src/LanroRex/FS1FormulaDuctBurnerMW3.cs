@@ -81,23 +81,22 @@ namespace LanroRex
             {
                 // Both range checks use the non-short-circuit & operator, so each one always runs
                 // and writes its monitor code into lngMasterMC, even when an earlier check fails.
-                bool blnAllPass = true;
                 // The result object is created before the checks. If a range check fails, Value is
                 // left unset but a monitor code is still attached and returned.
                 oResultValue = new FS1Value();
 
                 // Range checks return fixed monitor code, need to be careful with monitor code sequence
-                if (blnAllPass & mcolInputs[1].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(0))
-                    & mcolInputs[2].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(-9999), Convert.ToDecimal(-9999), Convert.ToDecimal(0), Convert.ToDecimal(1)))
+                if (mcolInputs[1].CheckNumericRange(ref lngMasterMC, 0m)
+                    & mcolInputs[2].CheckNumericRange(ref lngMasterMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m, 1m))
                 {
 
                     // Back out formula is:Heat Dissipation Rate=TurbineHeatInputRate*(1-TurbineEfficiency)*0.293
-                    oResultValue.Value = 0.293m * (1 - VB6Helpers.CDec((dynamic)mcolInputs[2].Value)) * VB6Helpers.CDec((dynamic)mcolInputs[1].Value);
+                    oResultValue.Value = 0.293m * (1 - VB6Helpers.CDec(mcolInputs[2].Value)) * VB6Helpers.CDec(mcolInputs[1].Value);
                 }
                 // The range-check code is combined only with the turbine heat input's own monitor
                 // code. Example of the formula: heat input 100 mmbtu/hr at efficiency 0.3 gives
                 // 0.293 * 0.7 * 100 = 20.51 MW.
-                oResultValue.MonitorCode = (MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMasterMC, (ZaltaDex.MCEnum)((MonitorCodeEnum)mcolInputs[1].MonitorCode));
+                oResultValue.MonitorCode = (MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMasterMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
                 return oResultValue;
             }
             catch (Exception ex)

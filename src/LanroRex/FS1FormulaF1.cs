@@ -84,22 +84,21 @@ namespace LanroRex
             {
                 // Both inputs must be at least zero. The & operator evaluates both checks, so
                 // lngMasterMC reflects each input's range result.
-                bool allPass = true;
                 CalcFormulaF1 = new FS1Value();
 
                 // Range checks return fixed monitor code, need to be careful with monitor code sequence
-                if (allPass & mcolInputs[1].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(0))
-                    & mcolInputs[2].CheckNumericRange(ref lngMasterMC, Convert.ToDecimal(0)))
+                if (mcolInputs[1].CheckNumericRange(ref lngMasterMC, 0m)
+                    & mcolInputs[2].CheckNumericRange(ref lngMasterMC, 0m))
                 {
                     // "SO2MassEmissionRate = 1.66E-7 * SO2 Concentration * Stack VolFlowRate"
-                    CalcFormulaF1.Value = 0.000000166m * VB6Helpers.CDec((dynamic)mcolInputs[1].Value) * VB6Helpers.CDec((dynamic)mcolInputs[2].Value);
+                    CalcFormulaF1.Value = 0.000000166m * VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value);
                 }
                 // The monitor codes are folded in sequence: first the range-check code with input
                 // 1, then that result with input 2. The two lines depend on this order.
-                CalcFormulaF1.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMasterMC, (MCEnum)((MonitorCodeEnum)mcolInputs[1].MonitorCode));
+                CalcFormulaF1.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMasterMC, (MCEnum)mcolInputs[1].MonitorCode);
                 // Example of the formula: 100 ppm at 1,000,000 scfh gives 1.66E-7 * 100 *
                 // 1,000,000 = 16.6 lb/hr.
-                CalcFormulaF1.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)CalcFormulaF1.MonitorCode, (MCEnum)((MonitorCodeEnum)mcolInputs[2].MonitorCode));
+                CalcFormulaF1.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)CalcFormulaF1.MonitorCode, (MCEnum)mcolInputs[2].MonitorCode);
                 return CalcFormulaF1;
             }
             catch (Exception ex)

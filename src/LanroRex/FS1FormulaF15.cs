@@ -70,15 +70,14 @@ namespace LanroRex
 			MonitorCodeEnum pcInput = MonitorCodeEnum.mcGood;
 			try
 			{
-				bool checkerResult = true;
 				fs1result = new FS1Value();
 				// Non-short-circuit & runs every range check, so each one can update pcInput even
 				// after an earlier check fails; Value stays unset when any check fails.
-				if (checkerResult & mcolInputs[1].CheckNumericRange(ref pcInput, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref pcInput, -9999, -9999, decimal.Zero) & mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref pcInput, true))
+				if (mcolInputs[1].CheckNumericRange(ref pcInput, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref pcInput, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref pcInput, true))
 				{
 					// ARG1 * (1 / ARG2) * (ARG3 / 100); e.g. 10000 scf/hr, Fc 1000, 10% CO2 gives
 					// 10000 * 0.001 * 0.1 = 1 mmbtu/hr.
-					fs1result.Value = ((dynamic)VB6Helpers.CDec(mcolInputs[1].Value)) * (1 / ((dynamic)VB6Helpers.CDec(mcolInputs[2].Value))) * ((dynamic)VB6Helpers.CDec(mcolInputs[3].Value) / 100);
+					fs1result.Value = VB6Helpers.CDec(mcolInputs[1].Value) * (1 / VB6Helpers.CDec(mcolInputs[2].Value)) * (VB6Helpers.CDec(mcolInputs[3].Value) / 100);
 				}
 				// Monitor codes are still combined when the range checks fail, so the result
 				// carries the worst status of the range check and all three inputs.
@@ -92,7 +91,7 @@ namespace LanroRex
 				VB6Helpers.SetError(ex);
 				if (irm != null)
 				{
-					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-419: " + ((dynamic)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-419: " + VB6Helpers.Err.Number + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				// On any exception the result is Null with mcError, so callers receive
 				// a value object rather than an exception.

@@ -54,12 +54,12 @@ namespace LanroRex
 					withBlock2[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
 					withBlock2[4].ExpectedMeasUnits = "%|%CO2";
 				}
-				var rsult = new Collection6();
+				var checkers = new Collection6();
 				{
-					var withBlock3 = rsult;
+					var withBlock3 = checkers;
 					withBlock3.Add(c);
 				}
-				return rsult;
+				return checkers;
 			}
 		}
 		
@@ -87,11 +87,10 @@ namespace LanroRex
 			MonitorCodeEnum lngMonitorCode = default;
 			try
 			{
-				bool boolAllValid = true;
 				result = new FS1Value();
 				// Non-short-circuit & so every range check runs and adds its status to
 				// lngMonitorCode even after one fails; if any fails, Value is left unset.
-				if (boolAllValid & mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0m, 100m) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, -9999m, -9999m, 0m) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref lngMonitorCode, true))
+				if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0m) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0m, 100m) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref lngMonitorCode, true))
 				{
 					{
 						var withBlock = result;
