@@ -76,18 +76,18 @@ public class FS1FormulaF18 : FS1IFormula
 
         try
         {
-            bool curValueExists = true;
+            bool inputsValid = true;
             returnValue = new();
 
             // Non-short-circuit & so every input's range check runs and folds its status into M,
             // even after an earlier check has failed.
-            curValueExists = curValueExists
+            inputsValid = inputsValid
                 & mcolInputs[1].CheckNumericRange(ref M, decimal.Zero)
                 & mcolInputs[2].CheckNumericRange(ref M, decimal.Zero, 100m)
-                & mcolInputs[3].CheckNumericRange(ref M, -9999m, -9999m, 0m)
+                & mcolInputs[3].CheckNumericRange(ref M, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m)
                 & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref M);
 
-            if (curValueExists)
+            if (inputsValid)
             {
                 FS1Value lcSandbox;
                 lcSandbox = returnValue;
@@ -111,7 +111,7 @@ public class FS1FormulaF18 : FS1IFormula
             CodeArchitects.VB6Library.VB6Helpers.SetError(e);
             if (irm is not null)
             {
-                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-070: " + CodeArchitects.VB6Library.VB6Helpers.CStr((object)CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-070: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
             }
 
             // On any exception the value becomes Null with a failure code.

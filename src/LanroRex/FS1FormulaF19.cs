@@ -99,15 +99,12 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
 
         try
         {
-            bool OK = true;
-
             FSRes = new FS1Value();
 
             // Non-short-circuit & so both range checks always run and each can record its code in
             // FSInputsMonitorCode. The value is computed only when both pass.
-            if (OK
-                & mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
-                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, -9999M, -9999M, 0M))
+            if (mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
+                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
             {
                 // Example: 2,000 lb/hr * 19,000 btu/lb / 1,000,000 = 38 mmBtu/hr.
                 FSRes.Value =

@@ -97,15 +97,12 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
 
         try
         {
-            bool OK = true;
-
             FSRes = new FS1Value();
 
             // Non-short-circuit & makes both range checks run and each record its code. The value
             // is computed only when both pass.
-            if (OK
-                & mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
-                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, -9999M, -9999M, 0M))
+            if (mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
+                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
             {
                 // Example: 300 gal/hr * 140,000 btu/gal / 1,000,000 = 42 mmBtu/hr.
                 FSRes.Value =

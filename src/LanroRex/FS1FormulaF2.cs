@@ -95,17 +95,17 @@ namespace LanroRex
 
 			try
 			{
-				bool needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY = true;
+				bool inputsValid = true;
 				result = new FS1Value();
 
 				/// <summary>
 				/// ' Perform some checks here. Some should happen implicitly by our writing code below to only
 				/// ' extract the expected inputs.
 				/// </summary>
-				needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY = needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY & mcolInputs[1].CheckNumericRange(ref MC, 0) & mcolInputs[2].CheckNumericRange(ref MC, 0) & mcolInputs[3].CheckNumericRange(ref MC, 0, 100);
+				inputsValid = inputsValid & mcolInputs[1].CheckNumericRange(ref MC, 0) & mcolInputs[2].CheckNumericRange(ref MC, 0) & mcolInputs[3].CheckNumericRange(ref MC, 0, 100);
 				// Evaluation uses non-short-circuit &, so every CheckNumericRange call runs and
 				// can update MC even after an earlier one fails.
-				if(needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY)
+				if(inputsValid)
 				{
 					// Worked example: 100 ppm, 1,000,000 scf/hr and 10 percent moisture give
 					// 0.000000166 * 100 * 1,000,000 * 90 / 100 = 14.94.

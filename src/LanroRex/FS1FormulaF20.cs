@@ -89,15 +89,15 @@ namespace LanroRex
 
 			try
 			{
-				bool needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY = true;
+				bool inputsValid = true;
 				result = new FS1Value();
 
 				/// <summary>
 				/// ' Perform some checks here. Some should happen implicitly by our writing code below to only
 				/// ' extract the expected inputs.
 				/// </summary>
-				needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY = needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY & mcolInputs[1].CheckNumericRange(ref MC, 0) & mcolInputs[2].CheckNumericRange(ref MC, -9999, -9999, 0);
-				if(needError_ALWAYS_ZERO_BUT_RETAINED_FOR_CODE_COMPATIBILITY)
+				inputsValid = inputsValid & mcolInputs[1].CheckNumericRange(ref MC, 0) & mcolInputs[2].CheckNumericRange(ref MC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
+				if(inputsValid)
 				{
                     // Worked example: 500 hscf/hr at 1,000 btu/scf gives 500 * 1000 / 10000 = 50
                     // mmbtu/hr.

@@ -72,12 +72,11 @@ namespace LanroRex
             MonitorCodeEnum lngMC = 0;
             try
             {
-                bool blnAllInputsValid = true;
                 Result = new FS1Value();
                 // Non-short-circuit & runs every range check, so each input can add its code to
                 // lngMC. On failure Value stays unset while the monitor code is still combined
                 // below.
-                if (blnAllInputsValid & mcolInputs[1].CheckNumericRange(ref lngMC, 0) & mcolInputs[2].CheckNumericRange(ref lngMC, 0) & mcolInputs[3].CheckNumericRange(ref lngMC, 0, 1))
+                if (mcolInputs[1].CheckNumericRange(ref lngMC, 0) & mcolInputs[2].CheckNumericRange(ref lngMC, 0) & mcolInputs[3].CheckNumericRange(ref lngMC, 0, 1))
                 {
                     // Example: 5 µg/dscm at 1,000,000 scf/hr with moisture 0.1 gives 9.984e-10 * 5
                     // * 1e6 * 0.9, about 0.0045 oz/hr.

@@ -41,16 +41,16 @@ namespace LanroRex {
     public Collection6 GetMUCheckers(IRaiseMsg irm){
       FS1MUCheckerStandard objMUChecker = new FS1MUCheckerStandard();
       objMUChecker.Setup(Name, mcolInputs.Count);
-      FS1IMUChecker withEvents = objMUChecker;
-      withEvents.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr|ton/hr|tons/hr";
+      FS1IMUChecker checker = objMUChecker;
+      checker.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr|ton/hr|tons/hr";
       // The result's denominator has to match the denominator of input 3, the stack flow, so a
       // per-hour rate needs a per-hour flow.
-      withEvents.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 3;
-      withEvents.MUInputs[2].ExpectedMeasUnits = "ppm|%";
-      withEvents.MUInputs[3].ExpectedMeasUnits = "scf/hr|scfh";
-      withEvents.MUInputs[4].ExpectedMeasUnits = "%|%H2O";
+      checker.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 3;
+      checker.MUInputs[2].ExpectedMeasUnits = "ppm|%";
+      checker.MUInputs[3].ExpectedMeasUnits = "scf/hr|scfh";
+      checker.MUInputs[4].ExpectedMeasUnits = "%|%H2O";
       Collection6 MUCheckers = new Collection6();
-      MUCheckers.Add(withEvents);
+      MUCheckers.Add(checker);
       return MUCheckers;
     }
 
@@ -71,13 +71,11 @@ namespace LanroRex {
       MonitorCodeEnum lngMonitorCode = default(MonitorCodeEnum);
       FS1Value objResult = null;
       try {
-        bool pbAllSuccessful = true;
         objResult = new FS1Value();
         // Non-short-circuit & runs every range check, so each failing input can update
         // lngMonitorCode. Moisture is limited to 0..100 so (100 - moisture) is never negative. If
         // any check fails, Value is left unset but a monitor code is still produced.
-        if (pbAllSuccessful 
-            & mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0) 
+        if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0) 
             & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0)
             & mcolInputs[3].CheckNumericRange(ref lngMonitorCode, 0) 
             & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, 0, 100)) {

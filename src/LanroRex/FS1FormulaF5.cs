@@ -96,13 +96,12 @@ oResult = new FS1Value();
 try
 {
 //*** This method expects its arguments to be in English Units ***
-bool blnGood1 = true;
 // The non-short-circuit & runs every range check even after one fails, so each can record its
 // status in rc. If any check fails, Value stays unset while the monitor codes are still combined
 // below.
-if (blnGood1 & mcolInputs[1].CheckNumericRange(ref rc, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref rc, new decimal(-9999), new decimal(-9999), decimal.Zero) & mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref rc))
+if (mcolInputs[1].CheckNumericRange(ref rc, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref rc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref rc))
 {
-oResult.Value = new decimal(1194, 0, 0, false, 10) * VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * (new decimal(209, 0, 0, false, 1) / (new decimal(209, 0, 0, false, 1) - VB6Helpers.CDec(mcolInputs[3].Value)));
+oResult.Value = 0.0000001194m * VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * (20.9m / (20.9m - VB6Helpers.CDec(mcolInputs[3].Value)));
 }
 // Codes are folded in a fixed order: the range-check status first, then inputs 1, 2 and 3.
 oResult.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)rc, (MCEnum)mcolInputs[1].MonitorCode);

@@ -64,14 +64,14 @@ namespace LanroRex
         //'---------------------------------------------------------------------------------------
         public Collection6 /*FS1IFormula.*/GetMUCheckers(IRaiseMsg irm)
         {
-            FS1MUCheckerStandard lcolMUChk = new FS1MUCheckerStandard();
+            FS1MUCheckerStandard lstdMUChk = new FS1MUCheckerStandard();
             Collection6 lcolRtn = new Collection6();
 
             // The checker is sized from the input collection, so the MUInputs indexes 1 to 3 below
             // match the three slots created in Class_Initialize_VB6.
-            lcolMUChk.Setup(Name, mcolInputs.Count);
+            lstdMUChk.Setup(Name, mcolInputs.Count);
 
-            FS1IMUChecker lobjMUChk = lcolMUChk;
+            FS1IMUChecker lobjMUChk = lstdMUChk;
 
             lobjMUChk.MUResult.ExpectedMeasUnits = "lb/mmbtu";
 
@@ -133,7 +133,7 @@ namespace LanroRex
                 // Non-short-circuit & is required: every range check must run so each one can fold
                 // its finding into lenmMonCode, even after an earlier check has already failed.
                 if ((mcolInputs[1].CheckNumericRange(ref lenmMonCode, 0))
-                    & (mcolInputs[2].CheckNumericRange(ref lenmMonCode, -9999, -9999, 0))
+                    & (mcolInputs[2].CheckNumericRange(ref lenmMonCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0))
                     & (mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref lenmMonCode))
                     )
                 {

@@ -105,15 +105,12 @@ namespace LanroRex
             MonitorCodeEnum lngMonitorCode = default;
             try
             {
-                bool blnNumericOkay = true;
-
                 oValue = new FS1Value();
 
                 // Uses non-short-circuit & so all three range checks always run and each can
                 // record its own code in lngMonitorCode, even after an earlier check has failed.
-                if (blnNumericOkay &
-                    this.mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
-                    this.mcolInputs[2].CheckNumericRange(ref lngMonitorCode, -9999M, -9999M, 0M) &
+                if (this.mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
+                    this.mcolInputs[2].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M) &
                     this.mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref lngMonitorCode, true))
                 {
                     // Runs only when every check passes; otherwise Value keeps whatever a new

@@ -81,18 +81,13 @@ namespace LanroRex
 			MonitorCodeEnum enuMC = default(MonitorCodeEnum);
 			try {
 
-				
-				bool blnOK = true;
-				
-
 				objResult = new FS1Value();
 				
 				// The non-short-circuit & runs all three range checks so each one can record its
 				// code in enuMC; with && a failing first input would skip the others. On any
 				// failure Value stays unset.
-				if (blnOK & 
-					mcolInputs[1].CheckNumericRange(ref enuMC, 0) & 
-					mcolInputs[2].CheckNumericRange(ref enuMC, -9999, -9999, 0) & 
+				if (mcolInputs[1].CheckNumericRange(ref enuMC, 0) & 
+					mcolInputs[2].CheckNumericRange(ref enuMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) & 
 					mcolInputs[3].CheckNumericDiluentRange(lngDilOp, ref enuMC, true))
 				{
 

@@ -38,9 +38,9 @@ public CodeArchitects.VB6Library.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm
         objMUChecker.MUInputs[1].IndexOfOtherInputToMatch = 2;
         objMUChecker.MUInputs[2].ExpectedMeasUnits = cExpectedMeasUnitsForInputs1And2_Default;
         objMUChecker.MUInputs[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu|MW|MWe|MWh|MWhr|MWhours|MWhour|MW hours";
-        var _with1 = new Collection6();
-        _with1.Add(objMUChecker);
-        return _with1;
+        var checkers = new Collection6();
+        checkers.Add(objMUChecker);
+        return checkers;
     }
 }
 public FS1Inputs Inputs

@@ -81,19 +81,16 @@ public class FS1FormulaFlareMaxVelocity: FS1IFormula
     
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
             {
-            FS1Value functionReturnValue = default;
             FS1Value objResult = default;
             var enmMonitorCode = default(MonitorCodeEnum);
 
             try
                 {                
-                bool blnGoodToGo = true;
                 objResult = new FS1Value();
 
-                // blnGoodToGo is always true here, so only the range check on input 1 decides.
-                // That check fills enmMonitorCode, which the else branch reads when the input is
-                // rejected.
-                if (blnGoodToGo & mcolInputs[1].CheckNumericRange(ref enmMonitorCode))
+                // The range check on input 1 fills enmMonitorCode, which the else branch reads
+                // when the input is rejected.
+                if (mcolInputs[1].CheckNumericRange(ref enmMonitorCode))
                     {
                     // Worked example: Arg1 = 1000 gives 10^((1000+1212)/850) = 10^2.6024, about
                     // 400. The division is done in decimal and only the exponent goes through
