@@ -40,16 +40,16 @@ namespace LanroRex
             var oMUC = new FS1MUCheckerStandard();
             oMUC.Setup(Name, mcolInputs.Count);
 
-            FS1IMUChecker oMUCheckerRemoteUse = oMUC;
+            FS1IMUChecker oMUChecker = oMUC;
 
             // Pipe-separated alternatives are each accepted. The efficiency input expects no unit
             // because it is a plain fraction.
-            oMUCheckerRemoteUse.MUResult.ExpectedMeasUnits = ("MW|MWe");
-            oMUCheckerRemoteUse.MUInputs[1].ExpectedMeasUnits = ("mmbtu/hr");
-            oMUCheckerRemoteUse.MUInputs[2].ExpectedMeasUnits = ("");
+            oMUChecker.MUResult.ExpectedMeasUnits = "MW|MWe";
+            oMUChecker.MUInputs[1].ExpectedMeasUnits = "mmbtu/hr";
+            oMUChecker.MUInputs[2].ExpectedMeasUnits = "";
 
             var col = new Collection6();
-            col.Add(oMUCheckerRemoteUse);
+            col.Add(oMUChecker);
 
             return col;
         }

@@ -43,17 +43,17 @@ namespace LanroRex
         {
             var oMUC = new FS1MUCheckerStandard();
             oMUC.Setup(Name, mcolInputs.Count);
-            FS1IMUChecker oMUCheckerRemoteUse = oMUC;
+            FS1IMUChecker oMUChecker = oMUC;
 
-            oMUCheckerRemoteUse.MUResult.ExpectedMeasUnits = ("lb/hr|lbs/hr");
+            oMUChecker.MUResult.ExpectedMeasUnits = "lb/hr|lbs/hr";
             // The result's denominator (per hour) is matched against input 2's denominator, so
             // lb/hr pairs with scf/hr.
-            oMUCheckerRemoteUse.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
-            oMUCheckerRemoteUse.MUInputs[1].ExpectedMeasUnits = ("ppm");
-            oMUCheckerRemoteUse.MUInputs[2].ExpectedMeasUnits = ("scf/hr|scfh");
+            oMUChecker.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
+            oMUChecker.MUInputs[1].ExpectedMeasUnits = "ppm";
+            oMUChecker.MUInputs[2].ExpectedMeasUnits = "scf/hr|scfh";
 
             var col = new Collection6();
-            col.Add(oMUCheckerRemoteUse);
+            col.Add(oMUChecker);
             return col;
         }
 

@@ -72,20 +72,20 @@ public class FS1FormulaF18 : FS1IFormula
     public FS1Value Result(C7mMsgs.IRaiseMsg irm, System.Int32 lngSourcePID, LanroRex.FSDiluentOptions lngDilOp)
     {
         FS1Value returnValue = null;
-        C7mDP.MonitorCodeEnum M = 0;
+        C7mDP.MonitorCodeEnum inputsMC = 0;
 
         try
         {
             bool inputsValid = true;
             returnValue = new();
 
-            // Non-short-circuit & so every input's range check runs and folds its status into M,
+            // Non-short-circuit & so every input's range check runs and folds its status into inputsMC,
             // even after an earlier check has failed.
             inputsValid = inputsValid
-                & mcolInputs[1].CheckNumericRange(ref M, decimal.Zero)
-                & mcolInputs[2].CheckNumericRange(ref M, decimal.Zero, 100m)
-                & mcolInputs[3].CheckNumericRange(ref M, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m)
-                & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref M);
+                & mcolInputs[1].CheckNumericRange(ref inputsMC, decimal.Zero)
+                & mcolInputs[2].CheckNumericRange(ref inputsMC, decimal.Zero, 100m)
+                & mcolInputs[3].CheckNumericRange(ref inputsMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m)
+                & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref inputsMC);
 
             if (inputsValid)
             {
@@ -98,9 +98,9 @@ public class FS1FormulaF18 : FS1IFormula
                 }
             }
 
-            // The range-check code M is combined first, then each input's own monitor code in
+            // The range-check code inputsMC is combined first, then each input's own monitor code in
             // input order, so the result carries the status of every input.
-            returnValue.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)M, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
+            returnValue.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)inputsMC, (ZaltaDex.MCEnum)mcolInputs[1].MonitorCode);
             returnValue.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)returnValue.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[2].MonitorCode);
             returnValue.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)returnValue.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[3].MonitorCode);
             returnValue.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)returnValue.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);

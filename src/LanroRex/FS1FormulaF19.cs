@@ -55,21 +55,21 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
     objMUChecker = new FS1MUCheckerStandard();
     objMUChecker.Setup(Name, Inputs.Count, null, this);
 
-        FS1IMUChecker withBlock = objMUChecker;
-        withBlock.MUResult.ExpectedMeasUnits = "mmbtu/hr";
+        FS1IMUChecker muc = objMUChecker;
+        muc.MUResult.ExpectedMeasUnits = "mmbtu/hr";
 
 
         // Links the result's per-hour denominator to input 1's denominator, so both must use the
         // same time unit.
-        withBlock.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
+        muc.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
 
-        withBlock.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
+        muc.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
         // Input 1's numerator (lb) must match input 2's denominator (btu/lb), so the mass unit
         // cancels.
-        withBlock.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
-        withBlock.MUInputs[2].ExpectedMeasUnits = "btu/lb";
+        muc.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
+        muc.MUInputs[2].ExpectedMeasUnits = "btu/lb";
 
-    ColMUCheckers.Add(withBlock);
+    ColMUCheckers.Add(muc);
     return ColMUCheckers;
 
     }

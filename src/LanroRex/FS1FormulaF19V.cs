@@ -54,20 +54,20 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
     objMUChecker = new FS1MUCheckerStandard();
     objMUChecker.Setup(Name, Inputs.Count, null, this);
 
-        FS1IMUChecker withBlock = objMUChecker;
-        withBlock.MUResult.ExpectedMeasUnits = "mmbtu/hr";
+        FS1IMUChecker muc = objMUChecker;
+        muc.MUResult.ExpectedMeasUnits = "mmbtu/hr";
 
 
         // The result's per-hour denominator must match input 1's denominator.
-        withBlock.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
+        muc.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
 
-        withBlock.MUInputs[1].ExpectedMeasUnits = "gal/hr|gals/hr|gph|scf/hr|scfh";
+        muc.MUInputs[1].ExpectedMeasUnits = "gal/hr|gals/hr|gph|scf/hr|scfh";
         // Input 1's volume unit must match input 2's denominator (gal with btu/gal, scf with
         // btu/scf), so the units cancel.
-        withBlock.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
-        withBlock.MUInputs[2].ExpectedMeasUnits = "btu/gal|btu/scf";
+        muc.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
+        muc.MUInputs[2].ExpectedMeasUnits = "btu/gal|btu/scf";
 
-    ColMUCheckers.Add(withBlock);
+    ColMUCheckers.Add(muc);
     return ColMUCheckers;
 
     }
