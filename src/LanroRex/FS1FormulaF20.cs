@@ -92,10 +92,8 @@ namespace LanroRex
 				bool inputsValid = true;
 				result = new FS1Value();
 
-				/// <summary>
-				/// ' Perform some checks here. Some should happen implicitly by our writing code below to only
-				/// ' extract the expected inputs.
-				/// </summary>
+				// Perform some checks here. Some should happen implicitly by our writing code below to only
+				// extract the expected inputs.
 				inputsValid = inputsValid & mcolInputs[1].CheckNumericRange(ref MC, 0) & mcolInputs[2].CheckNumericRange(ref MC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
 				if(inputsValid)
 				{
