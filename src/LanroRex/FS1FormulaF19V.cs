@@ -54,20 +54,20 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
     objMUChecker = new FS1MUCheckerStandard();
     objMUChecker.Setup(Name, Inputs.Count, null, this);
 
-        FS1IMUChecker withBlock = objMUChecker;
-        withBlock.MUResult.ExpectedMeasUnits = "mmbtu/hr";
+        FS1IMUChecker muc = objMUChecker;
+        muc.MUResult.ExpectedMeasUnits = "mmbtu/hr";
 
 
         // The result's per-hour denominator must match input 1's denominator.
-        withBlock.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
+        muc.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 1;
 
-        withBlock.MUInputs[1].ExpectedMeasUnits = "gal/hr|gals/hr|gph|scf/hr|scfh";
+        muc.MUInputs[1].ExpectedMeasUnits = "gal/hr|gals/hr|gph|scf/hr|scfh";
         // Input 1's volume unit must match input 2's denominator (gal with btu/gal, scf with
         // btu/scf), so the units cancel.
-        withBlock.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
-        withBlock.MUInputs[2].ExpectedMeasUnits = "btu/gal|btu/scf";
+        muc.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisNumerator = 2;
+        muc.MUInputs[2].ExpectedMeasUnits = "btu/gal|btu/scf";
 
-    ColMUCheckers.Add(withBlock);
+    ColMUCheckers.Add(muc);
     return ColMUCheckers;
 
     }
@@ -97,15 +97,12 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
 
         try
         {
-            bool OK = true;
-
             FSRes = new FS1Value();
 
             // Non-short-circuit & makes both range checks run and each record its code. The value
             // is computed only when both pass.
-            if (OK
-                & mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
-                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, -9999M, -9999M, 0M))
+            if (mcolInputs[1].CheckNumericRange(ref FSInputsMonitorCode, 0M)
+                & mcolInputs[2].CheckNumericRange(ref FSInputsMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
             {
                 // Example: 300 gal/hr * 140,000 btu/gal / 1,000,000 = 42 mmBtu/hr.
                 FSRes.Value =
