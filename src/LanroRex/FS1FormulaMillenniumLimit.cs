@@ -98,10 +98,10 @@ namespace LanroRex
 			bool blnMethod9OilCombustion = false;
 			string strTargetPollutant = "";
 			decimal sngPredictedOutput = 0m;
-			decimal sngLimit62is100 = 0m;
-			decimal sngLimit62is75 = 0m;
-			decimal sngLimit62 = 0m;
-			decimal sngLimit75 = 0m;
+			decimal sngUpperLoad = 0m;
+			decimal sngLowerLoad = 0m;
+			decimal sngUpperLoadLimit = 0m;
+			decimal sngLowerLoadLimit = 0m;
 
 			try
 			{
@@ -154,28 +154,28 @@ namespace LanroRex
 					// 100/75 line.
 					if (blnMethod4CEMSubstituionForPM == false && sngLoadRange < 75.0m)
 					{
-						sngLimit62is100 = 75.0m;
-						sngLimit62is75 = 62.0m;
+						sngUpperLoad = 75.0m;
+						sngLowerLoad = 62.0m;
 					}
 					else
 					{
-						sngLimit62is100 = 100.0m;
-						sngLimit62is75 = 75.0m;
+						sngUpperLoad = 100.0m;
+						sngLowerLoad = 75.0m;
 					}
 					// Arguments are positional. The substitution flag goes in GetLimit's second
 					// parameter and the oil-firing flag in its fifth, whatever those parameters
 					// are named.
-					sngLimit62 = GetLimit(sngLimit62is100, blnMethod4CEMSubstituionForPM, strTargetPollutant, sngAmbientTemp, blnMethod9OilCombustion);
-					sngLimit75 = GetLimit(sngLimit62is75, blnMethod4CEMSubstituionForPM, strTargetPollutant, sngAmbientTemp, blnMethod9OilCombustion);
+					sngUpperLoadLimit = GetLimit(sngUpperLoad, blnMethod4CEMSubstituionForPM, strTargetPollutant, sngAmbientTemp, blnMethod9OilCombustion);
+					sngLowerLoadLimit = GetLimit(sngLowerLoad, blnMethod4CEMSubstituionForPM, strTargetPollutant, sngAmbientTemp, blnMethod9OilCombustion);
 					// At the 105 cap with substitution, the 75-percent limit is used for every
 					// load instead of interpolating on load.
 					if (blnMethod4CEMSubstituionForPM && sngAmbientTemp >= 105.0m)
 					{
-						resRV.Value = sngLimit75;
+						resRV.Value = sngLowerLoadLimit;
 					}
 					else
 					{
-						resRV.Value = Extrapolate(sngLimit62, sngLimit75, sngLimit62is100, sngLimit62is75, sngLoadRange);
+						resRV.Value = Extrapolate(sngUpperLoadLimit, sngLowerLoadLimit, sngUpperLoad, sngLowerLoad, sngLoadRange);
 					}
 					// Codes of the two numeric inputs are kept even on a valid result, so suspect
 					// temperature or load data stays flagged.

@@ -96,25 +96,24 @@ namespace LanroRex
 		{
 			FS1Value tempResult = null;
 			MonitorCodeEnum lngInputsMonitorCode = default(MonitorCodeEnum);
-			decimal dblNH3FromNOX = 0;
-			decimal dblEmittedNH3Moles = 0;
-			decimal dblNH3Concentration = 0;
+			decimal dblNH3InjectedMoles = 0;
+			decimal dblExhaustMoles = 0;
+			decimal dblNOxChange = 0;
 			
 			try
 			{
-				bool booFormulaValid = true;
 				tempResult = new FS1Value();
 				// Non-short-circuit & runs every range check, so each one can fold its status into
 				// lngInputsMonitorCode even after an earlier check fails. Input 5 is never
 				// range-checked.
-				if (booFormulaValid & mcolInputs[1].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[3].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[4].CheckNumericRange(ref lngInputsMonitorCode, 0))
+				if (mcolInputs[1].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[3].CheckNumericRange(ref lngInputsMonitorCode, 0) & mcolInputs[4].CheckNumericRange(ref lngInputsMonitorCode, 0))
 				{
-					dblNH3FromNOX = (VB6Helpers.CDec(mcolInputs[1].Value)) / 17;
-					dblEmittedNH3Moles = (VB6Helpers.CDec(mcolInputs[2].Value)) / 29;
-					dblNH3Concentration = (VB6Helpers.CDec(mcolInputs[3].Value)) - (VB6Helpers.CDec(mcolInputs[4].Value));
+					dblNH3InjectedMoles = (VB6Helpers.CDec(mcolInputs[1].Value)) / 17;
+					dblExhaustMoles = (VB6Helpers.CDec(mcolInputs[2].Value)) / 29;
+					dblNOxChange = (VB6Helpers.CDec(mcolInputs[3].Value)) - (VB6Helpers.CDec(mcolInputs[4].Value));
 					// A zero second input would divide by zero; the result is reported as 0 rather
 					// than raising an error.
-					if (dblEmittedNH3Moles == 0)
+					if (dblExhaustMoles == 0)
 					{
 						tempResult.Value = 0;
 					}
@@ -123,7 +122,7 @@ namespace LanroRex
 						// Same as FormulaTextWithPlaceholders. Example: 34 and 58 give 2 and 2;
 						// with input 3 minus input 4 equal to 10, (2 - 2*10/1000000)*1000000/2 =
 						// 999990, then times input 5.
-						tempResult.Value = ((dblNH3FromNOX - (dblEmittedNH3Moles * dblNH3Concentration / 1000000)) * 1000000 / dblEmittedNH3Moles) * (VB6Helpers.CDec(mcolInputs[5].Value));
+						tempResult.Value = ((dblNH3InjectedMoles - (dblExhaustMoles * dblNOxChange / 1000000)) * 1000000 / dblExhaustMoles) * (VB6Helpers.CDec(mcolInputs[5].Value));
 					}
 				}
 				// The monitor code is combined from all four checked inputs even when the range

@@ -107,12 +107,11 @@ namespace LanroRex {
             MonitorCodeEnum lngMonitorCode = default;
             decimal dblNH3 = default;
             decimal dblStack = default;
-            decimal dblOut = default;
+            decimal dblNOx = default;
             try {
-                bool blnOK = true;
                 Result = new FS1Value();
                 // Check types and value ranges of user inputs
-                if (blnOK & mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[5].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[7].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[8].CheckNumericRange(ref lngMonitorCode, 0)) {
+                if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[5].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[7].CheckNumericRange(ref lngMonitorCode, 0) & mcolInputs[8].CheckNumericRange(ref lngMonitorCode, 0)) {
                     // NH3 term = ARG3 * ARG1 * 1e6 / ARG2; e.g. ARG3=1, ARG1=17, ARG2=17 gives
                     // 1,000,000. ARG2 was range-checked above, but a zero there throws and ends in
                     // the fault path.
@@ -122,16 +121,16 @@ namespace LanroRex {
                     dblStack = VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[6].Value) * VB6Helpers.CDec(mcolInputs[4].Value)) / VB6Helpers.CDec(mcolInputs[5].Value);
                     // ARG9 scales the NOx drop ARG8 - ARG7; e.g. ARG9=1, ARG8=50, ARG7=10 gives
                     // 40.
-                    dblOut = VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[9].Value) * (VB6Helpers.CDec(mcolInputs[8].Value) - VB6Helpers.CDec(mcolInputs[7].Value)));
+                    dblNOx = VB6Helpers.CDec(VB6Helpers.CDec(mcolInputs[9].Value) * (VB6Helpers.CDec(mcolInputs[8].Value) - VB6Helpers.CDec(mcolInputs[7].Value)));
                     // Calculate raw result
                     if (dblStack == 0) {
                         // A zero stack term would make NH3/Stack divide by zero, so the result is
                         // forced to 0 instead of faulting.
                         Result.Value = 0;
                     } else {
-                        // E.g. NH3=1,000,000, Stack=20,000, Out=40 and ARG10=1 give (50 - 40) * 1
+                        // E.g. NH3=1,000,000, Stack=20,000, NOx=40 and ARG10=1 give (50 - 40) * 1
                         // = 10.
-                        Result.Value = VB6Helpers.CDec((dblNH3 / dblStack - dblOut) * VB6Helpers.CDec(mcolInputs[10].Value));
+                        Result.Value = VB6Helpers.CDec((dblNH3 / dblStack - dblNOx) * VB6Helpers.CDec(mcolInputs[10].Value));
                     }
 
                     // Don't let the result go NEGATIVE
@@ -160,7 +159,7 @@ namespace LanroRex {
                 // Result is always created before any input is read, so it is non-null here; a
                 // failed calculation yields Null with a fault code.
                 Result.Value = VB6Helpers.Null;
-                Result.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.MCFault;
+                Result.MonitorCode = MonitorCodeEnum.mcError;
                 return Result;
             }
         }

@@ -79,19 +79,18 @@ namespace LanroRex
 		{
 			FS1Value mclsVal = null;
 			C7mDP.MonitorCodeEnum lngResMonCode = 0;
-			decimal dblOffset = default(decimal);
+			decimal dblInjectedNH3ppm = default(decimal);
 			decimal dblOxyCorr = default(decimal);
 
 			try
 			{
-				bool blnErrs = false;
 				mclsVal = new FS1Value();
 				
 				// All Inputs are required
-				if (blnErrs == false & mcolInputs[1].CheckNumericRange(ref lngResMonCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref lngResMonCode, Decimal.Zero) 
+				if (mcolInputs[1].CheckNumericRange(ref lngResMonCode, Decimal.Zero) & mcolInputs[2].CheckNumericRange(ref lngResMonCode, Decimal.Zero) 
 				& mcolInputs[3].CheckNumericRange(ref lngResMonCode, Decimal.Zero) & mcolInputs[4].CheckNumericRange(ref lngResMonCode, Decimal.Zero) 
 				& mcolInputs[6].CheckNumericDiluentRange(lngDilOp, ref lngResMonCode) & mcolInputs[7].CheckNumericRange(ref 
-				lngResMonCode, -9999, -9999, Decimal.Zero, 20))
+				lngResMonCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, Decimal.Zero, 20))
 				{
 
 
@@ -99,16 +98,16 @@ namespace LanroRex
 					// reference level in input 7. Example: 15% reference and 10% measured give
 					// (20.9 - 15) / (20.9 - 10) = 5.9 / 10.9, about 0.541. Input 6 at 20.9 makes
 					// the divisor zero, and the catch below handles that.
-					dblOxyCorr = (decimal)((20.9m - VB6Helpers.CDec(mcolInputs[7].Value)) / (20.9m - VB6Helpers.CDec(mcolInputs[6].Value)));
+					dblOxyCorr = (20.9m - VB6Helpers.CDec(mcolInputs[7].Value)) / (20.9m - VB6Helpers.CDec(mcolInputs[6].Value));
 					// C is the mole ratio of input 1 over input 2, using weights 17 and 29, in
 					// parts per million, then corrected and scaled by input 5. Example: 1 lb/hr
 					// over 29 lb/hr gives (1/17)/(1) * 1000000, about 58824, before O2Corr and
 					// input 5. Input 2 at zero throws here.
-					dblOffset = (decimal)((((VB6Helpers.CDec(mcolInputs[1].Value) / 17) / (VB6Helpers.CDec(mcolInputs[2].Value) / 29)) * 1000000) * dblOxyCorr * VB6Helpers.CDec(mcolInputs[5].Value));
+					dblInjectedNH3ppm = (((VB6Helpers.CDec(mcolInputs[1].Value) / 17) / (VB6Helpers.CDec(mcolInputs[2].Value) / 29)) * 1000000) * dblOxyCorr * VB6Helpers.CDec(mcolInputs[5].Value);
 
 					// Both measured values get the same O2Corr, so this equals C - (input 3 -
 					// input 4) * O2Corr.
-					mclsVal.Value = dblOffset - (VB6Helpers.CDec(mcolInputs[3].Value) * dblOxyCorr - VB6Helpers.CDec(mcolInputs[4].Value) * dblOxyCorr);
+					mclsVal.Value = dblInjectedNH3ppm - (VB6Helpers.CDec(mcolInputs[3].Value) * dblOxyCorr - VB6Helpers.CDec(mcolInputs[4].Value) * dblOxyCorr);
 
 				}
 
@@ -122,9 +121,9 @@ namespace LanroRex
 				mclsVal.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mclsVal.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
 				mclsVal.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)mclsVal.MonitorCode, (ZaltaDex.MCEnum)mcolInputs[6].MonitorCode);
 			}
-			catch (Exception mcolErrs)
+			catch (Exception exc)
 			{
-				VB6Helpers.SetError(mcolErrs);
+				VB6Helpers.SetError(exc);
 
 				if (irm != null)
 				{

@@ -38,21 +38,21 @@ namespace LanroRex
 		
 		public Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg irm)
 		{
-			var colvoidRetVal = default(Collection6);
-			FS1IMUChecker var_objbase;
+			var colCheckers = default(Collection6);
+			FS1IMUChecker muChecker;
 			FS1MUCheckerStandard objStandard = new FS1MUCheckerStandard();
 			objStandard.Setup(strFormulaName: Name, lngInputCount: mcolInputs.Count);
-			var_objbase = objStandard;
-			var_objbase.MUResult.ExpectedMeasUnits = "ppm";
-			var_objbase.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
+			muChecker = objStandard;
+			muChecker.MUResult.ExpectedMeasUnits = "ppm";
+			muChecker.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
 			// Input 1's denominator (hr) is paired with input 2's so their time units must agree.
-			var_objbase.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
-			var_objbase.MUInputs[2].ExpectedMeasUnits = "mmbtu/hr";
-			var_objbase.MUInputs[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
-			var_objbase.MUInputs[4].ExpectedMeasUnits = "%|%O2";
-			colvoidRetVal = new Collection6();
-			colvoidRetVal.Add((object) var_objbase);
-			return colvoidRetVal;
+			muChecker.MUInputs[1].IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
+			muChecker.MUInputs[2].ExpectedMeasUnits = "mmbtu/hr";
+			muChecker.MUInputs[3].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
+			muChecker.MUInputs[4].ExpectedMeasUnits = "%|%O2";
+			colCheckers = new Collection6();
+			colCheckers.Add(muChecker);
+			return colCheckers;
 		}
 		
 		public FS1Inputs Inputs
@@ -73,57 +73,54 @@ namespace LanroRex
 		
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			decimal dblNH3Flow_lbs_hr = default(decimal);
-			decimal dblFFactor = default(decimal);
-			decimal dblO2 = default(decimal);
-			var objvoidRetVal = default(FS1Value);
+			decimal dblNH3PerHeatInput = default(decimal);
+			decimal dblDenominator = default(decimal);
+			decimal dblO2Correction = default(decimal);
+			var objResult = default(FS1Value);
 			C7mDP.MonitorCodeEnum enmMasterMonCode;
 			enmMasterMonCode = default(C7mDP.MonitorCodeEnum);
 			try
 			{
-				bool blnCanCalc;
-				
-				objvoidRetVal = new FS1Value();
-				blnCanCalc = true;
+				objResult = new FS1Value();
 				// Non-short-circuit '&' runs every range check even after one fails, so each check
 				// can fold its status into enmMasterMonCode; '&&' would skip the later inputs'
 				// status.
-				if (blnCanCalc & mcolInputs[1].CheckNumericRange(ref enmMasterMonCode, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref enmMasterMonCode, -9999M, -9999M, decimal.Zero) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref enmMasterMonCode))
+				if (mcolInputs[1].CheckNumericRange(ref enmMasterMonCode, decimal.Zero) & mcolInputs[2].CheckNumericRange(ref enmMasterMonCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[3].CheckNumericRange(ref enmMasterMonCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero) & mcolInputs[4].CheckNumericDiluentRange(lngDilOp, ref enmMasterMonCode))
 				{
 					// Flow lb/hr divided by heat input mmbtu/hr gives lb/mmbtu. A zero heat input
 					// throws DivideByZeroException and the catch returns mcError.
-					dblNH3Flow_lbs_hr = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value);
+					dblNH3PerHeatInput = VB6Helpers.CDec(mcolInputs[1].Value) / VB6Helpers.CDec(mcolInputs[2].Value);
 					// Dilution correction 20.9 / (20.9 - %O2); for example, 3% O2 gives 20.9 /
 					// 17.9 ≈ 1.1676. O2 at 20.9 would divide by zero and land in the catch.
-					dblO2 = 20.9M / (20.9M - VB6Helpers.CDec(mcolInputs[4].Value));
+					dblO2Correction = 20.9M / (20.9M - VB6Helpers.CDec(mcolInputs[4].Value));
 					// Denominator F-factor * O2 correction * 17 * 2.59E-9, matching FormulaText;
 					// 17 and 2.59E-9 are kept exactly as written there.
-					dblFFactor = VB6Helpers.CDec(mcolInputs[3].Value) * dblO2 * 17 * 0.00000000259M;
-					objvoidRetVal.Value = dblNH3Flow_lbs_hr / dblFFactor;
+					dblDenominator = VB6Helpers.CDec(mcolInputs[3].Value) * dblO2Correction * 17 * 0.00000000259M;
+					objResult.Value = dblNH3PerHeatInput / dblDenominator;
 				}
 				
 				// Status is merged from every input even when the range checks blocked the
 				// calculation, so Value stays unset but the result still carries the inputs'
 				// codes.
-				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) enmMasterMonCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[1].MonitorCode);
-				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[2].MonitorCode);
-				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[3].MonitorCode);
-				objvoidRetVal.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objvoidRetVal.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[4].MonitorCode);
-				return objvoidRetVal;
+				objResult.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) enmMasterMonCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[1].MonitorCode);
+				objResult.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objResult.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[2].MonitorCode);
+				objResult.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objResult.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[3].MonitorCode);
+				objResult.MonitorCode = (C7mDP.MonitorCodeEnum) ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes(lngCode1: (ZaltaDex.MCEnum) objResult.MonitorCode, lngCode2: (ZaltaDex.MCEnum) mcolInputs[4].MonitorCode);
+				return objResult;
 			}
 			catch (Exception excep)
 			{
 				VB6Helpers.SetError(excep);
 				if (irm != null)
 				{
-					irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.mteError, strMsg: "FS-109: " + VB6Helpers.CStr((object) VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(enmType: C7mMsgs.MsgTypeEnum.mteError, strMsg: "FS-109: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   " + "PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				
 				// Any failure gives a Null value with mcError, so callers get a result instead
 				// of an exception.
-				objvoidRetVal.Value = VB6Helpers.Null;
-				objvoidRetVal.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
-				return objvoidRetVal;
+				objResult.Value = VB6Helpers.Null;
+				objResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
+				return objResult;
 			}
 		}
 		
