@@ -19,12 +19,12 @@ namespace LanroRex
 
         public string FormulaText
         {
-            get { return (string)("(EmittedCO2 = FcFactor * HourHeatInput * (1/385) * MolecularWeightOfCO2 )/ 2000"); }
+            get { return "(EmittedCO2 = FcFactor * HourHeatInput * (1/385) * MolecularWeightOfCO2 )/ 2000"; }
         }
 
         public string FormulaTextWithPlaceholders
         {
-            get { return (string)("[RESULT] = ([ARG1] * [ARG2] * (1 / 385) * 44) / 2000"); }
+            get { return "[RESULT] = ([ARG1] * [ARG2] * (1 / 385) * 44) / 2000"; }
         }
 
         public Collection6 GetMUCheckers(IRaiseMsg irm)
@@ -32,35 +32,32 @@ namespace LanroRex
             Collection6 GetMUCheckersRet = default;
 
             // One standard checker covers the result and both inputs.
-            var col = new FS1MUCheckerStandard() { };
+            var mucStandard = new FS1MUCheckerStandard();
 
             {
-                var withBlock = (FS1IMUChecker)col;
-                col.Setup(this.Name, mcolInputs.Count);
-                withBlock.MUResult.ExpectedMeasUnits = "ton/hr|tons/hr";
+                FS1IMUChecker muChecker = mucStandard;
+                mucStandard.Setup(this.Name, mcolInputs.Count);
+                muChecker.MUResult.ExpectedMeasUnits = "ton/hr|tons/hr";
                 // Result denominator (hr) is matched against input 2's denominator (mmbtu/hr).
-                withBlock.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
-                withBlock.MUInputs[1].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
-                withBlock.MUInputs[2].ExpectedMeasUnits = "mmbtu/hr";
+                muChecker.MUResult.IndexOfOtherDenominatorToMatchWithThisDenominator = 2;
+                muChecker.MUInputs[1].ExpectedMeasUnits = "dscf/mmbtu|scf/mmbtu";
+                muChecker.MUInputs[2].ExpectedMeasUnits = "mmbtu/hr";
             }
 
             GetMUCheckersRet = new Collection6();
-            {
-                var withBlock1 = GetMUCheckersRet;
-                withBlock1.Add((object)col);
-            }
+            GetMUCheckersRet.Add(mucStandard);
             return GetMUCheckersRet;
         }
 
         private FS1Inputs mcolInputs = new FS1Inputs();
         public FS1Inputs Inputs
         {
-            get { return (FS1Inputs)(mcolInputs); }
+            get { return mcolInputs; }
         }
 
         public string Name
         {
-            get { return (string)("Formula G-4"); }
+            get { return "Formula G-4"; }
         }
 
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
@@ -70,18 +67,17 @@ namespace LanroRex
             try
             {
                 {
-                    bool rslt = true;
                     ResultRet = new FS1Value();
                     // Each range check is evaluated even if the other fails, because the
                     // non-short-circuit & is used, so both can record a status in MCX. If either
                     // fails, Result keeps its default value and only the monitor codes describe
                     // the outcome.
-                    if (rslt & mcolInputs[1].CheckNumericRange(ref MCX, (decimal)(0)) & mcolInputs[2].CheckNumericRange(ref MCX, (decimal)(0)))
+                    if (mcolInputs[1].CheckNumericRange(ref MCX, 0M) & mcolInputs[2].CheckNumericRange(ref MCX, 0M))
                     {
                         // The literals 385 and 44 match the placeholder text. Example: 1040 * 100
                         // mmBtu/hr = 104000; divided by 385 ≈ 270.13; times 44 ≈ 11885.7; divided
                         // by 2000 ≈ 5.94 tons/hr.
-                        ResultRet.Value = ((decimal)(VB6Helpers.CDec(mcolInputs[1].Value)) * VB6Helpers.CDec(mcolInputs[2].Value) * ((decimal)(1) / (decimal)(385)) * (decimal)(44)) / (decimal)(2000);
+                        ResultRet.Value = (VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(mcolInputs[2].Value) * (1M / 385M) * 44M) / 2000M;
                     }
                     // Codes are folded in order: the range-check status first with input 1, and
                     // then that combination with input 2.
@@ -97,7 +93,7 @@ namespace LanroRex
 
                 if (irm is object)
                 {
-                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-074: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
+                    irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-074: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 };
                 // If the exception came from the FS1Value constructor, ResultRet is still null
                 // here and this line would throw.
@@ -119,7 +115,7 @@ namespace LanroRex
 
         public bool SupportsVariableInputQuantity
         {
-            get { return (bool)(false); }
+            get { return false; }
         }
 
         protected internal FS1FormulaG4()

@@ -44,27 +44,26 @@ namespace LanroRex
         public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value Result = default;
-            bool a;
+            bool blnValid;
             C7mDP.MonitorCodeEnum tMonitorCode = default;
             decimal xGrossMW;
             try
             {
                 {
-                    var withBlock = new FS1Value();
-                    Result = withBlock;
-                    a = true;
-                    a &= mcolInputs[1].CheckNumericRange(ref tMonitorCode, 0);
-                    a &= mcolInputs[2].CheckNumericRange(ref tMonitorCode, -9999, -9999, 0);
-                    a &= mcolInputs[3].CheckNumericRange(ref tMonitorCode);
+                    Result = new FS1Value();
+                    blnValid = true;
+                    blnValid &= mcolInputs[1].CheckNumericRange(ref tMonitorCode, 0);
+                    blnValid &= mcolInputs[2].CheckNumericRange(ref tMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
+                    blnValid &= mcolInputs[3].CheckNumericRange(ref tMonitorCode);
                     // Only 10 or 20 bins are supported. Any other count is flagged as out of range
                     // and Result.Value is left unset, while the monitor codes are still combined
                     // below.
-                    if (a && (VB6Helpers.CInt(mcolInputs[3].Value) != 10 && VB6Helpers.CInt(mcolInputs[3].Value) != 20))
+                    if (blnValid && (VB6Helpers.CInt(mcolInputs[3].Value) != 10 && VB6Helpers.CInt(mcolInputs[3].Value) != 20))
                     {
-                        a = false;
+                        blnValid = false;
                         tMonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)tMonitorCode, ZaltaDex.MCEnum.MC_FormulaInputOOR);
                     }
-                    if (a)
+                    if (blnValid)
                     {
                         // Both readings are converted with CInt before the division, so any
                         // fractional part is gone by the time the percentage is computed.

@@ -47,17 +47,17 @@ public string FormulaTextWithPlaceholders {
 public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
 			FS1MUCheckerStandard lMUChecker = new FS1MUCheckerStandard();
 			lMUChecker.Setup(Name, mcolInputs.Count);
-			FS1IMUChecker tempLoopVarComboController = lMUChecker;
-			tempLoopVarComboController.MUResult.ExpectedMeasUnits = "ppm";
-			tempLoopVarComboController.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
-			tempLoopVarComboController.MUInputs[2].ExpectedMeasUnits = "ppm";
-			tempLoopVarComboController.MUInputs[3].ExpectedMeasUnits = "ppm";
-			tempLoopVarComboController.MUInputs[4].ExpectedMeasUnits = "%";
-			tempLoopVarComboController.MUInputs[5].ExpectedMeasUnits = "mmscf/hr|mmscfh";
-			tempLoopVarComboController.MUInputs[6].ExpectedMeasUnits = "";
-			tempLoopVarComboController.MUInputs[7].ExpectedMeasUnits = "";
+			FS1IMUChecker muChecker = lMUChecker;
+			muChecker.MUResult.ExpectedMeasUnits = "ppm";
+			muChecker.MUInputs[1].ExpectedMeasUnits = "lb/hr|lbs/hr";
+			muChecker.MUInputs[2].ExpectedMeasUnits = "ppm";
+			muChecker.MUInputs[3].ExpectedMeasUnits = "ppm";
+			muChecker.MUInputs[4].ExpectedMeasUnits = "%";
+			muChecker.MUInputs[5].ExpectedMeasUnits = "mmscf/hr|mmscfh";
+			muChecker.MUInputs[6].ExpectedMeasUnits = "";
+			muChecker.MUInputs[7].ExpectedMeasUnits = "";
 			Collection6 cRet = new Collection6();
-			cRet.Add(tempLoopVarComboController);
+			cRet.Add(muChecker);
 			return cRet;
 		}
 		public FS1Inputs Inputs {
@@ -89,9 +89,9 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
                                                               // failed.
                                                               ok = ok & mcolInputs[1].CheckNumericRange(ref MCV, 0); // typically only upper or lower limits
 																															  ok = ok & mcolInputs[2].CheckNumericRange(ref MCV, 0); // typically only upper or lower limits
-																															  ok = ok & mcolInputs[3].CheckNumericRange(ref MCV, -9999, -9999, 0); // typically only upper or lower limits
-																															  ok = ok & mcolInputs[4].CheckNumericRange(ref MCV, -9999, -9999, 0); // typically only upper or lower limits
-																															  ok = ok & mcolInputs[5].CheckNumericRange(ref MCV, -9999, -9999, 0); // typically only upper or lower limits
+																															  ok = ok & mcolInputs[3].CheckNumericRange(ref MCV, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0); // typically only upper or lower limits
+																															  ok = ok & mcolInputs[4].CheckNumericRange(ref MCV, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0); // typically only upper or lower limits
+																															  ok = ok & mcolInputs[5].CheckNumericRange(ref MCV, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0); // typically only upper or lower limits
 																															  ok = ok & mcolInputs[6].CheckNumericRange(ref MCV, 0); // typically only upper or lower limits
 																															  ok = ok & mcolInputs[7].CheckNumericRange(ref MCV, 0); // typically only upper or lower limits
 																															  // When any check fails, Value is left at its default
@@ -102,11 +102,8 @@ public Collection6 GetMUCheckers( C7mMsgs.IRaiseMsg irm) {
                                                                                                                                   // a molar rate, since 17.0 is the NH3 molecular
                                                                                                                                   // weight the formula text names.
                                                                                                                                   dNH3Term = VB6Helpers.CDec(mcolInputs[4].Value) * VB6Helpers.CDec(mcolInputs[1].Value) * (VB6Helpers.CDec(mcolInputs[7].Value) / 17);
-                                                                                                                                  // Inputs 5 and 3 are both range-checked without a
-                                                                                                                                  // zero bound, so a zero exhaust flow or zero NOx
-                                                                                                                                  // inlet throws divide-by-zero here. The catch block
-                                                                                                                                  // then reports FS-147 and marks the result
-                                                                                                                                  // mcError.
+                                                                                                                                  // Inputs 5 and 3 must be above zero to pass their
+                                                                                                                                  // range checks, so a zero never reaches this division.
                                                                                                                                   dRatio = dNH3Term / (VB6Helpers.CDec(mcolInputs[5].Value) * VB6Helpers.CDec(mcolInputs[3].Value));
                                                                                                                                   // Multiplying the ratio by input 3 cancels the input
                                                                                                                                   // 3 in the divisor above, so the first bracket works

@@ -60,7 +60,7 @@ namespace LanroRex
 		C7mDP.MonitorCodeEnum lngMonCode = 0;
 		decimal sngOt_LTML = 0m;
 		decimal sngOt_Threshold = 0m;
-		decimal sngX = 0m;
+		decimal sngNH3ppm = 0m;
 		try{
 			blnRetVal = true;
 
@@ -78,8 +78,8 @@ namespace LanroRex
 			}
 
 			blnRetVal &= mcolInputs[2].CheckNumericRange(ref lngMonCode);
-			// Passes -9999 for both bounds, where the other inputs use the default range check.
-			blnRetVal &= mcolInputs[3].CheckNumericRange(ref lngMonCode, -9999, -9999);
+			// Passes cBogusValue for both bounds, the same as the default check the other inputs get.
+			blnRetVal &= mcolInputs[3].CheckNumericRange(ref lngMonCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue);
 			blnRetVal &= mcolInputs[4].CheckNumericRange(ref lngMonCode);
 			blnRetVal &= mcolInputs[5].CheckNumericRange(ref lngMonCode);
 
@@ -96,16 +96,16 @@ namespace LanroRex
 				// 5) is subtracted. Example with inputs 2=100, 3=1, 4=5, 5=2, status up:
 				// 100×29.3/(1×0.95×17.031) ≈ 181.09, minus 3 gives ≈ 178.09. A zero input 3 throws
 				// and ends in the catch block.
-				sngX = VB6Helpers.CDec(mcolInputs[2].Value) * sngOt_LTML / (VB6Helpers.CDec(mcolInputs[3].Value) * sngOt_Threshold * 17.031m) - (VB6Helpers.CDec(mcolInputs[4].Value) - VB6Helpers.CDec(mcolInputs[5].Value));
+				sngNH3ppm = VB6Helpers.CDec(mcolInputs[2].Value) * sngOt_LTML / (VB6Helpers.CDec(mcolInputs[3].Value) * sngOt_Threshold * 17.031m) - (VB6Helpers.CDec(mcolInputs[4].Value) - VB6Helpers.CDec(mcolInputs[5].Value));
 				//----------------------------------------------------------------
 				string strUnits = VB6Helpers.UCase(VB6Helpers.CStr(mcolInputs[1].Value));
 				if(strUnits == "PPM"){
-					Result.Value = sngX;
+					Result.Value = sngNH3ppm;
 				} else if(strUnits == "LB/" + "HR"){
 					// Multiplies by 17.031 × input 3 × threshold / LTML, the inverse of the scale
 					// used on input 2 in the calculation above. This leaves the ppm difference of
 					// inputs 4 and 5 still inside the converted value.
-					Result.Value = sngX * 17.031m * VB6Helpers.CDec(mcolInputs[3].Value) * sngOt_Threshold / sngOt_LTML;
+					Result.Value = sngNH3ppm * 17.031m * VB6Helpers.CDec(mcolInputs[3].Value) * sngOt_Threshold / sngOt_LTML;
 				}
 			}
 			// Runs whether or not the calculation ran. The result carries the codes of inputs 2–5
@@ -131,11 +131,10 @@ namespace LanroRex
 	/// Always returns false. The input count stays fixed at six.
 	/// </summary>
 	public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount){
-		bool set_VariableInputQuantity = false;
 		if(irm != null){
 			irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 		}
-		return set_VariableInputQuantity;
+		return false;
 	}
 	public bool SupportsVariableInputQuantity{
 		get{

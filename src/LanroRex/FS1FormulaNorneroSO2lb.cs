@@ -89,31 +89,29 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 {
 		FS1Value Result = default(FS1Value);
 		MonitorCodeEnum intMC = default(MonitorCodeEnum);
-		decimal decTemp = default(decimal);
+		decimal decFlowSum = default(decimal);
 		bool blnUsedA = default(bool);
 		bool blnUsedB = default(bool);
-		decimal decMassluX = default(decimal);
+		decimal decMassRate = default(decimal);
 		bool blnUsedX = default(bool);
 		try {
-			bool blnContinue = true;
-			
 			Result = new FS1Value();
 			// Non-short-circuit & runs every range check, so intMC collects the codes from all
 			// five inputs, not just the first one that fails.
-			if (blnContinue & mcolInputs[1].CheckNumericRange(ref intMC, 0) & mcolInputs[2].CheckNumericRange(ref intMC, 0) & mcolInputs[3].CheckNumericRange(ref intMC, 0, 50) & mcolInputs[4].CheckNumericRange(ref intMC, 0) & mcolInputs[5].CheckNumericRange(ref intMC, 0, 100)) {
+			if (mcolInputs[1].CheckNumericRange(ref intMC, 0) & mcolInputs[2].CheckNumericRange(ref intMC, 0) & mcolInputs[3].CheckNumericRange(ref intMC, 0, 50) & mcolInputs[4].CheckNumericRange(ref intMC, 0) & mcolInputs[5].CheckNumericRange(ref intMC, 0, 100)) {
 				
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[1].MonitorCode)) {
-					decTemp = VB6Helpers.CDec(mcolInputs[1].Value);
+					decFlowSum = VB6Helpers.CDec(mcolInputs[1].Value);
 					blnUsedB = true;
 				}
 				
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[2].MonitorCode)) {
-					decTemp += VB6Helpers.CDec(mcolInputs[2].Value);
+					decFlowSum += VB6Helpers.CDec(mcolInputs[2].Value);
 					blnUsedA = true;
 				}
 				
 				if (!MonitorProcessCodeFunctions.IsMonitorCodeDown((MCEnum) mcolInputs[4].MonitorCode)) {
-					decMassluX = VB6Helpers.CDec(mcolInputs[4].Value);
+					decMassRate = VB6Helpers.CDec(mcolInputs[4].Value);
 					blnUsedX = true;
 				}
 				
@@ -128,7 +126,7 @@ public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilO
 					// Worked example: flows 10 and 20 hscf/hr at 35 gr/hscf give 30*35/7000*2 =
 					// 0.3; a mass rate of 100 lb/hr at 5% adds 100*2*0.05 = 10, so the result is
 					// 10.3 lb/hr. A down input contributes zero.
-					Result.Value = (((decTemp * VB6Helpers.CDec(mcolInputs[3].Value)) * 1 / 7000) * 2) + (decMassluX * 2 * ((VB6Helpers.CDec(mcolInputs[5].Value))/ 100));
+					Result.Value = (((decFlowSum * VB6Helpers.CDec(mcolInputs[3].Value)) * 1 / 7000) * 2) + (decMassRate * 2 * ((VB6Helpers.CDec(mcolInputs[5].Value))/ 100));
 					if (blnUsedB) {
 						// Input 1 sets the code outright; if it was not used, the code starts from
 						// the default of Result and later inputs combine into that.
