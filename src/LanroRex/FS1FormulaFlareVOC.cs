@@ -168,10 +168,10 @@ namespace LanroRex
                 for (lngI = 3; 2 + lngI <= mcolInputs.Count; lngI += 3)
                 {
                     blnAllSourcesOK = blnAllSourcesOK & mcolInputs[lngI + 0].CheckNumericRange(ref lngMC, 0M);
-                    // Molecular weight gets the range arguments (-9999, -9999, 0); the other
+                    // Molecular weight has no minimum or maximum, only an almost-minimum of 0; the other
                     // inputs pass only a lower bound. The meaning of the extra bounds lies inside
                     // CheckNumericRange.
-                    blnAllSourcesOK = blnAllSourcesOK & mcolInputs[lngI + 1].CheckNumericRange(ref lngMC, -9999M, -9999M, 0M);
+                    blnAllSourcesOK = blnAllSourcesOK & mcolInputs[lngI + 1].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M);
                     // DRE must lie from 0 to 1, so (1 - DRE) stays between 0 and 1. For example,
                     // DRE 0.98 leaves 2% of the compound as emitted mass.
                     blnAllSourcesOK = blnAllSourcesOK & mcolInputs[lngI + 2].CheckNumericRange(ref lngMC, 0M, System.Decimal.One);

@@ -82,16 +82,13 @@ namespace LanroRex
 
             try
             {
-                bool blnOk;
-
-                blnOk = true;
                 functionReturnValue = new FS1Value();
 
                 // All three checks run because & does not short-circuit, so every input records
-                // its status in enmWorkMC even when an earlier one fails. Input 1 takes extra
-                // arguments that input 2 does not; their meaning depends on CheckNumericRange.
+                // its status in enmWorkMC even when an earlier one fails. Input 1 has no minimum or
+                // maximum but must be above 0.
                 // Humidity is limited to 0 through 100 percent.
-                if (blnOk & mcolInputs[1].CheckNumericRange(ref enmWorkMC, -9999, -9999, 0) & mcolInputs[2].CheckNumericRange(ref enmWorkMC, 0, 100) & mcolInputs[3].CheckNumericRange(ref enmWorkMC))
+                if (mcolInputs[1].CheckNumericRange(ref enmWorkMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0) & mcolInputs[2].CheckNumericRange(ref enmWorkMC, 0, 100) & mcolInputs[3].CheckNumericRange(ref enmWorkMC))
                 {
                     // Converts degrees Fahrenheit to degrees Rankine, so 70 °F becomes 529.67 °R.
                     dblDegR = ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[3].Value) + 459.67;
@@ -124,7 +121,7 @@ namespace LanroRex
             {
                 VB6Helpers.SetError(exn);
                 // FS-614 tags this failure, and the message includes the source PID to trace it.
-                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, Convert.ToString("FS-614: " + (Convert.ToString(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID))));
+                if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-614: " + Convert.ToString(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
                 functionReturnValue.Value = VB6Helpers.Null;
                 // A failed computation reports Null together with a diagnostic failure code, never
                 // a partial value.
@@ -136,7 +133,7 @@ namespace LanroRex
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {
             // The input count is fixed at three by Setup(3).
-            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, Convert.ToString("Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+            if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
             return false;
         }
 

@@ -87,12 +87,11 @@ namespace LanroRex
 			try
 			{
 
-				bool blnContinue = true;
 				Result = new FS1Value();
 				// Non-short-circuit & so every input's range check runs and merges into
 				// lngMonitorCode, even after one fails; on any failure Value stays unset but the
 				// status is still returned.
-				if (blnContinue & mcolInputs[1].CheckNumericRange(ref lngMonitorCode) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode))
+				if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode) & mcolInputs[2].CheckNumericRange(ref lngMonitorCode) & mcolInputs[3].CheckNumericRange(ref lngMonitorCode) & mcolInputs[4].CheckNumericRange(ref lngMonitorCode))
 				{
 					// Inputs map 1=x-coordinate, 2=y-coordinate, 3=slope, 4=new x-value; e.g. 5 +
 					// 2 * (7 - 3) = 13, computed in Decimal.

@@ -72,14 +72,11 @@ namespace LanroRex
 
             try
             {
-                bool blnProceed = true;
-
                 functionReturnValue = new FS1Value();
 
                 // Non-short-circuit & runs every range check, so each one can fold its code into
                 // udtMC even after an earlier check fails.
-                if (blnProceed &
-                    mcolInputs[1].CheckNumericRange(ref udtMC) &
+                if (mcolInputs[1].CheckNumericRange(ref udtMC) &
                     mcolInputs[2].CheckNumericRange(ref udtMC) &
                     mcolInputs[3].CheckNumericRange(ref udtMC) &
                     mcolInputs[4].CheckNumericRange(ref udtMC) &

@@ -42,8 +42,8 @@ namespace LanroRex
 		public Collection6 GetMUCheckers(IRaiseMsg irm)
 		{
 			FS1MUCheckerStandard muChecker = new FS1MUCheckerStandard();
-			muChecker.Setup((string)this.Name, this.mcolInputs.Count);
-			FS1IMUChecker fS1IMUChecker = (FS1IMUChecker)muChecker;
+			muChecker.Setup(this.Name, this.mcolInputs.Count);
+			FS1IMUChecker fS1IMUChecker = muChecker;
 			fS1IMUChecker.MUResult.ExpectedMeasUnits = "ppm|ppm corr|ppm corrected";
 			// The result's units must match input 3, and input 3's must match input 4, so all
 			// three concentrations share one ppm flavour.
@@ -59,7 +59,7 @@ namespace LanroRex
 			fS1IMUChecker.MUInputs[5].ExpectedMeasUnits = "";
 			Collection6 getMUCheckers = default(Collection6);
 			getMUCheckers = new Collection6();
-			getMUCheckers.Add((object)fS1IMUChecker, (string)null, (object)null, (object)null);
+			getMUCheckers.Add(fS1IMUChecker, null, null, null);
 			return getMUCheckers;
 		}
 
@@ -85,12 +85,10 @@ namespace LanroRex
 			MonitorCodeEnum vntMonCode = MonitorCodeEnum.mcGood;
 			try
 			{
-				bool blnOkay = true;
 				Result = new FS1Value();
 				// Non-short-circuit & runs every range check so each can fold its code into
 				// vntMonCode, even after one fails; with && later failures would not be recorded.
-				if (blnOkay &
-					this.mcolInputs[1].CheckNumericRange(ref vntMonCode, 0M) &
+				if (this.mcolInputs[1].CheckNumericRange(ref vntMonCode, 0M) &
 					this.mcolInputs[2].CheckNumericRange(ref vntMonCode, 0M) &
 					this.mcolInputs[3].CheckNumericRange(ref vntMonCode, 0M) &
 					this.mcolInputs[4].CheckNumericRange(ref vntMonCode, 0M))
@@ -128,7 +126,7 @@ namespace LanroRex
 		{
 			if (irm != null)
 			{
-				irm.RaiseMsg(MsgTypeEnum.mteStatus, (string)("Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored"));
+				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
 
 			// Always false: the input count is fixed at five.

@@ -86,20 +86,17 @@ namespace LanroRex
                 if (blnProceedWithCalc)
                 {
                     // The single & operator does not short-circuit, so all four range checks run
-                    // and each can add to lngMC. Inputs 3 and 4 pass extra -9999 arguments, unlike
-                    // inputs 1 and 2.
+                    // and each can add to lngMC. Inputs 3 and 4 must be above 0, while inputs 1 and
+                    // 2 may also be 0.
                     if (blnProceedWithCalc
                         & mcolInputs[1].CheckNumericRange(ref lngMC, 0M) & mcolInputs[2].CheckNumericRange(ref lngMC, 0M)
-                        & mcolInputs[3].CheckNumericRange(ref lngMC, -9999M, -9999M, 0M) & mcolInputs[4].CheckNumericRange(ref lngMC, -9999M, -9999M, 0M))
+                        & mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M) & mcolInputs[4].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
                     {
                         //  calculate NR below
-                        dynamic stackNox;
-
-                        stackNox = mcolInputs[4].Value;
 
                         // The NOx reduction is the catalyst-side NOx minus the stack NOx. It is
                         // negative if stack NOx is higher.
-                        decNR = CDec(mcolInputs[3].Value) - CDec(stackNox);
+                        decNR = CDec(mcolInputs[3].Value) - CDec(mcolInputs[4].Value);
 
                         // Example: injection 20, factor 1.5, catalyst NOx 10 and stack NOx 4 give
                         // 20 - 1.5 * (10 - 4) = 11 lb/hr.
