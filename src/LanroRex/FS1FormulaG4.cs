@@ -63,16 +63,16 @@ namespace LanroRex
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value ResultRet = default;
-            var MCX = default(MonitorCodeEnum);
+            var lngMC = default(MonitorCodeEnum);
             try
             {
                 {
                     ResultRet = new FS1Value();
                     // Each range check is evaluated even if the other fails, because the
-                    // non-short-circuit & is used, so both can record a status in MCX. If either
+                    // non-short-circuit & is used, so both can record a status in lngMC. If either
                     // fails, Result keeps its default value and only the monitor codes describe
                     // the outcome.
-                    if (mcolInputs[1].CheckNumericRange(ref MCX, 0M) & mcolInputs[2].CheckNumericRange(ref MCX, 0M))
+                    if (mcolInputs[1].CheckNumericRange(ref lngMC, 0M) & mcolInputs[2].CheckNumericRange(ref lngMC, 0M))
                     {
                         // The literals 385 and 44 match the placeholder text. Example: 1040 * 100
                         // mmBtu/hr = 104000; divided by 385 ≈ 270.13; times 44 ≈ 11885.7; divided
@@ -81,7 +81,7 @@ namespace LanroRex
                     }
                     // Codes are folded in order: the range-check status first with input 1, and
                     // then that combination with input 2.
-                    ResultRet.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)MCX, (MCEnum)mcolInputs[1].MonitorCode);
+                    ResultRet.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMC, (MCEnum)mcolInputs[1].MonitorCode);
                     ResultRet.MonitorCode = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)ResultRet.MonitorCode, (MCEnum)mcolInputs[2].MonitorCode);
                     return ResultRet;
                 }

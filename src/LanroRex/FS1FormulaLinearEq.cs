@@ -102,9 +102,9 @@ namespace LanroRex
 				Result.MonitorCode = (C7mDP.MonitorCodeEnum)ZaltaDex.MonitorProcessCodeFunctions.CombineMonitorCodes((ZaltaDex.MCEnum)lngMonitorCode, (ZaltaDex.MCEnum)mcolInputs[4].MonitorCode);
 				return Result;
 			}
-			catch (Exception _e1)
+			catch (Exception ex)
 			{
-				VB6Helpers.SetError(_e1);
+				VB6Helpers.SetError(ex);
 				if (irm != null)
 				{
 					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-076: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));

@@ -70,15 +70,15 @@ namespace LanroRex
             // carried by what gets returned.
             FS1Value FSFSValue = default(FS1Value);
             bool blnOverride = false;
-            bool blnExit = false;
+            bool blnFlagSeen = false;
             int lngPIDParamGroup = 0;
             int lngEL = 0;
             try
             {
                 FSFSValue = new FS1Value();
                 objResult = FSFSValue;
-                // The error code is the default: if no flag from input 2 to 12 is numeric, blnExit
-                // stays false and this code is returned unchanged.
+                // The error code is the default: if no flag from input 2 to 12 is numeric,
+                // blnFlagSeen stays false and this code is returned unchanged.
                 FSFSValue.MonitorCode = MonitorCodeEnum.mccErrorBasicFormula;
 
                 // lngEL records the last step reached, and the error message reports it as EL to
@@ -116,7 +116,7 @@ namespace LanroRex
                 // is skipped but does not stop the later checks.
                 if (VB6Helpers.IsNumeric(mcolInputs[2].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     // Inputs 2 and 3 fail when false. Inputs 4 to 12 fail when true.
                     if (!VB6Helpers.CBool(mcolInputs[2].Value))
                     {
@@ -143,7 +143,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[3].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (!VB6Helpers.CBool(mcolInputs[3].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_SampleMC_OvrBatchQualOver;
@@ -155,7 +155,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[4].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[4].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_SWQMC_AboveSWQ;
@@ -167,7 +167,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[5].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[5].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_SWBMCOverall;
@@ -179,7 +179,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[6].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[6].Value))
                     {
                         if (!blnOverride)
@@ -199,7 +199,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[7].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[7].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_GBMCOverall;
@@ -213,7 +213,7 @@ namespace LanroRex
                 // gives the limits reject here and the disposition only in the block above.
                 if (VB6Helpers.IsNumeric(mcolInputs[8].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[8].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_SWBMCLimits;
@@ -227,7 +227,7 @@ namespace LanroRex
                 // priority over the ATT checks.
                 if (VB6Helpers.IsNumeric(mcolInputs[11].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[11].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_MRQMCLimits;
@@ -239,7 +239,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[9].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[9].Value))
                     {
                         if (!blnOverride)
@@ -261,7 +261,7 @@ namespace LanroRex
                 // the two failed.
                 if (VB6Helpers.IsNumeric(mcolInputs[10].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[10].Value))
                     {
                         if (!blnOverride)
@@ -281,7 +281,7 @@ namespace LanroRex
 
                 if (VB6Helpers.IsNumeric(mcolInputs[12].Value))
                 {
-                    blnExit = true;
+                    blnFlagSeen = true;
                     if (VB6Helpers.CBool(mcolInputs[12].Value))
                     {
                         FSFSValue.MonitorCode = MonitorCodeEnum.mccReject_MaterialChemMCOverall;
@@ -291,7 +291,7 @@ namespace LanroRex
 
                 // mccNone is set only when at least one flag was numeric and none of them failed.
                 // Example: input 4 = 0 and all other flags non-numeric gives mccNone.
-                if (blnExit)
+                if (blnFlagSeen)
                 {
                     FSFSValue.MonitorCode = MonitorCodeEnum.mccNone;
                 }
