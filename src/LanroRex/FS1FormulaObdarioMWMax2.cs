@@ -76,13 +76,13 @@ namespace LanroRex {
             decimal tempF = 0m;
             decimal result = 0m;
             FS1Value ret = null;
-            MonitorCodeEnum localResult = default(MonitorCodeEnum);
+            MonitorCodeEnum rangeCheckMC = default(MonitorCodeEnum);
             try {
                 bool proceed = true;
                 ret = new FS1Value();
                 // Only the temperature is range-checked. If the check fails, no value is assigned
                 // and only the monitor code reports the problem.
-                if ((proceed && mcolInputs[3].CheckNumericRange(ref localResult))) {
+                if ((proceed && mcolInputs[3].CheckNumericRange(ref rangeCheckMC))) {
                     MW = ((decimal)(VB6Helpers.CDec(mcolInputs[1].Value)));
                     duct = ((decimal)(VB6Helpers.CDec(mcolInputs[2].Value)));
                     tempF = ((decimal)(VB6Helpers.CDec(mcolInputs[3].Value)));
@@ -158,7 +158,7 @@ namespace LanroRex {
                 }
                 // The range-check code from above is merged with normal status. A failed check
                 // still yields a returned value object, just with no result set.
-                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(localResult)), MCEnum.MC_Normal)));
+                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(rangeCheckMC)), MCEnum.MC_Normal)));
                 return ret;
             }
             catch (Exception exc) {

@@ -68,14 +68,14 @@ namespace LanroRex {
             decimal MaxTemp = 0m;
             object result = null;
             FS1Value ret = null;
-            MonitorCodeEnum localResult = default(MonitorCodeEnum);
+            MonitorCodeEnum rangeCheckMC = default(MonitorCodeEnum);
             try {
                 bool proceed = true;
                 ret = new FS1Value();
                 // The non-short-circuit & runs both range checks every time, so both can add their
-                // codes to localResult. With && a failure on input 1 would skip the check on input
+                // codes to rangeCheckMC. With && a failure on input 1 would skip the check on input
                 // 2.
-                if ((proceed & (mcolInputs[1].CheckNumericRange(ref localResult, 0) & mcolInputs[2].CheckNumericRange(ref localResult)))) {
+                if ((proceed & (mcolInputs[1].CheckNumericRange(ref rangeCheckMC, 0) & mcolInputs[2].CheckNumericRange(ref rangeCheckMC)))) {
                     Perc_basis = (VB6Helpers.CDec(mcolInputs[1].Value));
                     MaxTemp = (VB6Helpers.CDec(mcolInputs[2].Value));
                     // Below 50% there is no applicable limit, so the result is Null rather than a
@@ -121,7 +121,7 @@ namespace LanroRex {
                 }
                 // A failed range check leaves Value unset but still returns, with the check's code
                 // merged into the monitor code.
-                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(localResult)), MCEnum.MC_Normal)));
+                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(rangeCheckMC)), MCEnum.MC_Normal)));
                 return ret;
             }
             catch (Exception exc) {

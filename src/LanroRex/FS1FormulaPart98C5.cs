@@ -35,10 +35,10 @@ namespace LanroRex
 
 		public Collection6 GetMUCheckers(IRaiseMsg irm)
 		{
-			FS1MUCheckerStandard existingInstance = new FS1MUCheckerStandard();
-			existingInstance.Setup(Name, mcolInputs.Count);
+			FS1MUCheckerStandard objMUCheckerStandard = new FS1MUCheckerStandard();
+			objMUCheckerStandard.Setup(Name, mcolInputs.Count);
 			FS1IMUChecker objMUChecker;
-			objMUChecker = existingInstance;
+			objMUChecker = objMUCheckerStandard;
 			objMUChecker.MUResult.ExpectedMeasUnits = "ton|tons|metricton|metrictons|tonnes|ton/hr|tons/hr|metricton/hr|metrictons/hr|tonnes/hr";
 			// Ties the result's per-hour denominator to input 1, so an hourly fuel quantity yields
 			// an hourly tonnage.

@@ -26,7 +26,7 @@ namespace LanroRex
         public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
         {
             FS1Value Result = null;
-            bool blnErrorIfNoValue = false;
+            bool blnAnyFlagNumeric = false;
             try
             {
                 FS1Value FSResult = new FS1Value();
@@ -42,7 +42,7 @@ namespace LanroRex
                 // 4 are read, and a true input 3 wins over input 4.
                 if (VB6Helpers.IsNumeric(mcolInputs[2].Value))
                 {
-                    blnErrorIfNoValue = true;
+                    blnAnyFlagNumeric = true;
                     if (!VB6Helpers.CBool(mcolInputs[2].Value))
                     {
                         FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_DAD02;
@@ -51,7 +51,7 @@ namespace LanroRex
                 }
                 if (VB6Helpers.IsNumeric(mcolInputs[3].Value))
                 {
-                    blnErrorIfNoValue = true;
+                    blnAnyFlagNumeric = true;
                     if (VB6Helpers.CBool(mcolInputs[3].Value))
                     {
                         FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_DAD02_NODIL;
@@ -60,7 +60,7 @@ namespace LanroRex
                 }
                 if (VB6Helpers.IsNumeric(mcolInputs[4].Value))
                 {
-                    blnErrorIfNoValue = true;
+                    blnAnyFlagNumeric = true;
                     if (VB6Helpers.CBool(mcolInputs[4].Value))
                     {
                         FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_DAD02_FAILED;
@@ -71,7 +71,7 @@ namespace LanroRex
                 // Reached only when no flag returned early. OK is set only if at least one flag
                 // input was numeric; if none of inputs 2 to 4 were numeric, the code stays at
                 // ERROR even when a value passed through.
-                if (blnErrorIfNoValue) FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_OK;
+                if (blnAnyFlagNumeric) FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_OK;
             }
             catch (Exception e)
             {

@@ -48,33 +48,32 @@ namespace LanroRex
 
 		public FS1Value Result(IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp) {
 			FS1Value Result = null;
-			decimal curRangeLimit = default;
+			decimal curX = default;
 			MonitorCodeEnum enmTemp = default;
 			try {
-				bool Calculate = true;  // goal is to fill in these variables before executing the calculation
 
 				Result = new FS1Value();
 				// Non-short-circuit & runs every range check, so enmTemp collects the monitor code
 				// of all six inputs even after one fails. When any check fails, Result.Value keeps
 				// its default and only the monitor code is set.
-				if (Calculate & mcolInputs[1].CheckNumericRange(ref enmTemp) &
+				if (mcolInputs[1].CheckNumericRange(ref enmTemp) &
 								 mcolInputs[2].CheckNumericRange(ref enmTemp) &
 								 mcolInputs[3].CheckNumericRange(ref enmTemp) &
 								 mcolInputs[4].CheckNumericRange(ref enmTemp) &
 								 mcolInputs[5].CheckNumericRange(ref enmTemp) &
-								 mcolInputs[6].CheckNumericRange(ref enmTemp)) {  //important that variables used in calculations below all get filled in when Calculate=true
+								 mcolInputs[6].CheckNumericRange(ref enmTemp)) {
 					// Inputs 1–6 are indexed from 1; input 4 is X before clamping. The order of
 					// the checks is lower bound first, so if the lower bound exceeds the upper, X
 					// ends at the lower bound.
-					curRangeLimit = CDec(mcolInputs[4].Value);
-					if (curRangeLimit < CDec(mcolInputs[5].Value)) {
-						curRangeLimit = CDec(mcolInputs[5].Value);
-					} else if (curRangeLimit > CDec(mcolInputs[6].Value)) {
-						curRangeLimit = CDec(mcolInputs[6].Value);
-					} // if ( curRangeLimit < CDec(mcolInputs[5].Value)
+					curX = CDec(mcolInputs[4].Value);
+					if (curX < CDec(mcolInputs[5].Value)) {
+						curX = CDec(mcolInputs[5].Value);
+					} else if (curX > CDec(mcolInputs[6].Value)) {
+						curX = CDec(mcolInputs[6].Value);
+					} // if ( curX < CDec(mcolInputs[5].Value)
 					// Example: ARG1=2, ARG2=3, ARG3=1, X clamped to 4 gives 2*16 + 3*4 + 1 = 45.
-					Result.Value = CDec(mcolInputs[1].Value) * (curRangeLimit * curRangeLimit) + CDec(mcolInputs[2].Value) * curRangeLimit + CDec(mcolInputs[3].Value);
-				} // if Calculate
+					Result.Value = CDec(mcolInputs[1].Value) * (curX * curX) + CDec(mcolInputs[2].Value) * curX + CDec(mcolInputs[3].Value);
+				} // if
 				// The result's quality merges the range-check code with input 4's own monitor
 				// code. Inputs 5 and 6 feed only through enmTemp.
 				Result.MonitorCode = (MonitorCodeEnum) CombineMonitorCodes((MCEnum)enmTemp, (MCEnum) mcolInputs[4].MonitorCode);

@@ -56,13 +56,10 @@ namespace LanroRex
             objMU.Setup(Name, mcolInputs.Count);
             FS1IMUChecker objMUInterface = objMU;
 
-            {
-                var withBlock = objMUInterface;
-                withBlock.MUResult.ExpectedMeasUnits = "%|%H2O";
-                withBlock.MUInputs[1].ExpectedMeasUnits = "ft|feet";
-                withBlock.MUInputs[2].ExpectedMeasUnits = "°C|degrees C|deg C|C";
-                withBlock.MUInputs[3].ExpectedMeasUnits = "°C|degrees C|deg C|C";
-            }
+            objMUInterface.MUResult.ExpectedMeasUnits = "%|%H2O";
+            objMUInterface.MUInputs[1].ExpectedMeasUnits = "ft|feet";
+            objMUInterface.MUInputs[2].ExpectedMeasUnits = "°C|degrees C|deg C|C";
+            objMUInterface.MUInputs[3].ExpectedMeasUnits = "°C|degrees C|deg C|C";
 
             Collection6 col = new Collection6();
 

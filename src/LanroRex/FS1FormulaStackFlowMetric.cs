@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using CodeArchitects.VB6Library;
 using System.Linq;
-using Obj2 = CodeArchitects.VB6Library.Collection6;
 using static System.Math;
 using static CodeArchitects.VB6Library.VB6Helpers;
 using static ZaltaDex.MonitorProcessCodeFunctions;
@@ -50,9 +49,9 @@ namespace LanroRex
       }
     }
 
-    public Obj2 GetMUCheckers(IRaiseMsg irm)
+    public Collection6 GetMUCheckers(IRaiseMsg irm)
     {
-      Obj2 GetMUCheckers = default        ;
+      Collection6 GetMUCheckers = default        ;
       FS1IMUChecker MUChecker;
       FS1MUCheckerStandard StandardChecker = new FS1MUCheckerStandard();
 
@@ -69,7 +68,7 @@ namespace LanroRex
       MUChecker.MUInputs[5].ExpectedMeasUnits = "sq cm" + "|" + "cm^2" + "|" + "cm2" + "|" + "square cm" + "|" + "sqr cm";
       MUChecker.MUInputs[6].ExpectedMeasUnits = "";
       MUChecker.MUInputs[7].ExpectedMeasUnits = "";
-      GetMUCheckers = new Obj2();
+      GetMUCheckers = new Collection6();
       GetMUCheckers.Add(MUChecker);
       return GetMUCheckers;
     }
@@ -97,8 +96,8 @@ namespace LanroRex
     )
     {
       FS1Value Result = default        ;
-      decimal decDifMeasTemp = default        ;
-      decimal decDifMeasPressure = default        ;
+      decimal decTSA = default        ;
+      decimal decPS = default        ;
       FS1Value objValue = default        ;
       bool blnSuccess;
       MonitorCodeEnum objBMC = default;
@@ -135,12 +134,12 @@ namespace LanroRex
         {
           // Celsius is taken to absolute by adding 273, which also matches the lower bound of -273
           // checked for input 1.
-          decDifMeasTemp = CDec(mcolInputs[1].Value) + 273m;
-          decDifMeasPressure = CDec(mcolInputs[3].Value) + CDec(mcolInputs[4].Value);
+          decTSA = CDec(mcolInputs[1].Value) + 273m;
+          decPS = CDec(mcolInputs[3].Value) + CDec(mcolInputs[4].Value);
           // Flow = 66.839 * coefficient * area * Sqrt(deltaP * (static + ambient) / (gravity *
           // (temp + 273))); e.g. 1 * 100 * Sqrt(4 * 1 / (1 * 400)) gives 66.839 * 100 * 0.1 =
           // 668.39.
-          objValue.Value = 66.839m * CDec(mcolInputs[6].Value) * CDec(mcolInputs[5].Value) * (decimal)Sqrt((double)(CDec(mcolInputs[2].Value) * decDifMeasPressure / (CDec(mcolInputs[7].Value) * decDifMeasTemp)));
+          objValue.Value = 66.839m * CDec(mcolInputs[6].Value) * CDec(mcolInputs[5].Value) * (decimal)Sqrt((double)(CDec(mcolInputs[2].Value) * decPS / (CDec(mcolInputs[7].Value) * decTSA)));
         }
         
         // Set To the weakest monitoring code

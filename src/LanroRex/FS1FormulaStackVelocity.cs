@@ -24,12 +24,12 @@ namespace LanroRex
 
         public Collection6 GetMUCheckers(IRaiseMsg irm)
         {
-            FS1MUCheckerStandard under_checker = new FS1MUCheckerStandard();
+            FS1MUCheckerStandard standardChecker = new FS1MUCheckerStandard();
             FS1IMUChecker checker;
             Collection6 result = new Collection6();
 
-            under_checker.Setup(this.Name, mcolInputs.Count);
-            checker = under_checker;
+            standardChecker.Setup(this.Name, mcolInputs.Count);
+            checker = standardChecker;
 
             // Set "expected" units on each input and result
             checker.MUResult.ExpectedMeasUnits = "ft/sec|ft/s|fps|feet/sec|feet/second";  // result = units of velocity ( ft/sec)

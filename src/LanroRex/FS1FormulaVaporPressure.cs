@@ -40,16 +40,16 @@ namespace LanroRex
 		{
 			FS1MUCheckerStandard mucStandard = new FS1MUCheckerStandard();
 			mucStandard.Setup(Name, mcolInputs.Count);
-			FS1IMUChecker mucHere = mucStandard;
+			FS1IMUChecker mucChecker = mucStandard;
 
 			//Result
-			mucHere.MUResult.ExpectedMeasUnits = "mm Hg";
+			mucChecker.MUResult.ExpectedMeasUnits = "mm Hg";
 
 			//Inputs
-			mucHere.MUInputs[1].ExpectedMeasUnits = "°C|degrees C|deg C|C";
+			mucChecker.MUInputs[1].ExpectedMeasUnits = "°C|degrees C|deg C|C";
 
 			Collection6 mus = new Collection6();
-			mus.Add(mucHere);
+			mus.Add(mucChecker);
 			return mus;
 		}
 
@@ -71,14 +71,14 @@ namespace LanroRex
 
 		public FS1Value Result(C7mMsgs.IRaiseMsg irm, int lngSourcePID, FSDiluentOptions lngDilOp)
 		{
-			FS1Value fscrHere = null;
+			FS1Value result = null;
 			double sngRes = 0;
 			C7mDP.MonitorCodeEnum mc = default(C7mDP.MonitorCodeEnum);
 
 			try
 			{
 
-				fscrHere = new FS1Value();
+				result = new FS1Value();
 				//Check Arguments for Good Monitor Codes and within proper numeric ranges
 				if (mcolInputs[1].CheckNumericRange(ref mc, -9999M, -9999M, -233.426M))
 				{
@@ -87,27 +87,27 @@ namespace LanroRex
 					// at 100 °C the exponent is 8.07131 - 1730.63/333.426, about 2.8808, giving
 					// about 760 mm Hg.
 					sngRes = System.Math.Pow(10, 8.07131 - (1730.63 / (233.426 + ZaltaDex.UtilityFunctions.CDbl_(mcolInputs[1].Value)))); //the function.
-					fscrHere.Value = VB6Helpers.CDec(sngRes);
+					result.Value = VB6Helpers.CDec(sngRes);
 					// A good result carries the input's own monitor code forward rather than a
 					// fresh one.
-					fscrHere.MonitorCode = mcolInputs[1].MonitorCode;
+					result.MonitorCode = mcolInputs[1].MonitorCode;
 				}
 				else
 				{
-					fscrHere.Value = VB6Helpers.Null;
+					result.Value = VB6Helpers.Null;
 					// When the input failed with a bad monitor code, that code is passed on so the
 					// cause of the failure is kept; a good code that failed only on range becomes
 					// mcError.
 					if (!ZaltaDex.MonitorProcessCodeFunctions.IsMonitorCodeGood((ZaltaDex.MCEnum)mc))
 					{
-						fscrHere.MonitorCode = mc;
+						result.MonitorCode = mc;
 					}
 					else
 					{
-						fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
+						result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 					}
 				}
-				return fscrHere;
+				return result;
 			}
 			catch (Exception ex)
 			{
@@ -119,10 +119,10 @@ namespace LanroRex
 					// PID, and the result is still returned as missing instead of throwing.
 					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
-				fscrHere.Value = VB6Helpers.Null;
+				result.Value = VB6Helpers.Null;
 
-				fscrHere.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
-				return fscrHere;
+				result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
+				return result;
 			}
 		}
 
