@@ -32,8 +32,6 @@ namespace LanroRex
 		
 		public Collection6 GetMUCheckers(IRaiseMsg irm)
 		{
-			Collection6 functionReturnValue = default(Collection6);
-
 			FS1MUCheckerStandard muoStd = new FS1MUCheckerStandard();
 			muoStd.Setup(this.Name, mcolInputs.Count);
 			FS1IMUChecker muo = muoStd;
@@ -57,8 +55,7 @@ namespace LanroRex
 			Collection6 mycol = new Collection6();
 			mycol.Add(muo, null, null, null);
 			
-			functionReturnValue = mycol;
-			return functionReturnValue;
+			return mycol;
 
 		}
 		
@@ -92,13 +89,11 @@ namespace LanroRex
 			
 			try
 			{
-				bool bSuccess = true;
-				
 				functionReturnValue = new FS1Value();
 				
 				// Non-short-circuit & runs every range check, so each one can record its failing
 				// monitor code in mc even after an earlier input has already failed.
-				if (bSuccess & mcolInputs[1].CheckNumericRange(ref mc) & mcolInputs[2].CheckNumericRange(ref mc) & mcolInputs[3].CheckNumericRange(ref mc) & mcolInputs[4].CheckNumericRange(ref mc, -9999M, -9999M) & mcolInputs[5].CheckNumericRange(ref mc) & mcolInputs[6].CheckNumericRange(ref mc, -9999M, -9999M) & mcolInputs[7].CheckNumericRange(ref mc, -9999M, -9999M) & mcolInputs[8].CheckNumericDiluentRange(lngDilOp, ref mc))
+				if (mcolInputs[1].CheckNumericRange(ref mc) & mcolInputs[2].CheckNumericRange(ref mc) & mcolInputs[3].CheckNumericRange(ref mc) & mcolInputs[4].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue) & mcolInputs[5].CheckNumericRange(ref mc) & mcolInputs[6].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue) & mcolInputs[7].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue) & mcolInputs[8].CheckNumericDiluentRange(lngDilOp, ref mc))
 				{
 					// Primary stack flow (input 2) and alternate stack flow (input 3) are summed,
 					// and only the flows whose monitors are not down count toward the heat input.
@@ -190,24 +185,20 @@ namespace LanroRex
 		
 		public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
 		{
-			bool functionReturnValue = default(bool);
 			if (irm != null)
 			{
 				// The input count is fixed at eight, so requests to change it are refused and
 				// return false.
 				irm.RaiseMsg(MsgTypeEnum.mteStatus, "Formula '" + this.Name + "' does not support a variable input quantity. Attempt to set input quantity will be ignored");
 			}
-			functionReturnValue = false;
-			return functionReturnValue;
+			return false;
 		}
 		
 		public bool SupportsVariableInputQuantity
 		{
 			get
 			{
-				bool functionReturnValue = default(bool);
-				functionReturnValue = false;
-				return functionReturnValue;
+				return false;
 			}
 		}
 

@@ -69,9 +69,9 @@ namespace LanroRex
 
 			Result = new FS1Value();
 			do {
-				// Conversions.ToBoolean(1) is always true, so only the range check of input 1 with
-				// a lower bound of 0 decides whether a value is computed.
-				if (!(Conversions.ToBoolean(1) && this.mcolInputs[1].CheckNumericRange(ref lngMC, 0M)))
+				// The range check of input 1, with a lower bound of 0, decides whether a value is
+				// computed.
+				if (!this.mcolInputs[1].CheckNumericRange(ref lngMC, 0M))
 					break;
 				decLoad = Conversions.ToDecimal(this.mcolInputs[1].Value);
 				// Bands are tested from the top down, so each band applies from its lower bound up

@@ -68,12 +68,12 @@ namespace LanroRex
 			do {
 				// Only input 3, the temperature, is range-checked; inputs 1 and 2 are taken as
 				// on/off states and any nonzero value counts as on.
-				if (!(Conversions.ToBoolean(1) && this.mcolInputs[3].CheckNumericRange(ref lngMC)))
+				if (!this.mcolInputs[3].CheckNumericRange(ref lngMC))
 					break;
 
-				decChilDisch = Conversions.ToDecimal(VB6Helpers.CDec(this.mcolInputs[1].Value));
-				decEval = Conversions.ToDecimal(VB6Helpers.CDec(this.mcolInputs[2].Value));
-				decTemp = Conversions.ToDecimal(VB6Helpers.CDec(this.mcolInputs[3].Value));
+				decChilDisch = VB6Helpers.CDec(this.mcolInputs[1].Value);
+				decEval = VB6Helpers.CDec(this.mcolInputs[2].Value);
+				decTemp = VB6Helpers.CDec(this.mcolInputs[3].Value);
 				// Input 1 zero selects the first curve; nonzero selects the input 2 curves.
 				if (!VB6Helpers.CBool(decChilDisch)) {
 					case2 = decTemp <= 0M;

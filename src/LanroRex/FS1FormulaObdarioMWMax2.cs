@@ -78,14 +78,13 @@ namespace LanroRex {
             FS1Value ret = null;
             MonitorCodeEnum rangeCheckMC = default(MonitorCodeEnum);
             try {
-                bool proceed = true;
                 ret = new FS1Value();
                 // Only the temperature is range-checked. If the check fails, no value is assigned
                 // and only the monitor code reports the problem.
-                if ((proceed && mcolInputs[3].CheckNumericRange(ref rangeCheckMC))) {
-                    MW = ((decimal)(VB6Helpers.CDec(mcolInputs[1].Value)));
-                    duct = ((decimal)(VB6Helpers.CDec(mcolInputs[2].Value)));
-                    tempF = ((decimal)(VB6Helpers.CDec(mcolInputs[3].Value)));
+                if (mcolInputs[3].CheckNumericRange(ref rangeCheckMC)) {
+                    MW = VB6Helpers.CDec(mcolInputs[1].Value);
+                    duct = VB6Helpers.CDec(mcolInputs[2].Value);
+                    tempF = VB6Helpers.CDec(mcolInputs[3].Value);
                     // MW equal to zero selects the not-running curve. Any non-zero MW, even a
                     // negative one, counts as running.
                     if ((MW == 0m)) {

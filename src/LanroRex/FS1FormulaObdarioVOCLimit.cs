@@ -70,12 +70,11 @@ namespace LanroRex {
             FS1Value ret = null;
             MonitorCodeEnum rangeCheckMC = default(MonitorCodeEnum);
             try {
-                bool proceed = true;
                 ret = new FS1Value();
                 // The non-short-circuit & runs both range checks every time, so both can add their
                 // codes to rangeCheckMC. With && a failure on input 1 would skip the check on input
                 // 2.
-                if ((proceed & (mcolInputs[1].CheckNumericRange(ref rangeCheckMC, 0) & mcolInputs[2].CheckNumericRange(ref rangeCheckMC)))) {
+                if (mcolInputs[1].CheckNumericRange(ref rangeCheckMC, 0) & mcolInputs[2].CheckNumericRange(ref rangeCheckMC)) {
                     Perc_basis = (VB6Helpers.CDec(mcolInputs[1].Value));
                     MaxTemp = (VB6Helpers.CDec(mcolInputs[2].Value));
                     // Below 50% there is no applicable limit, so the result is Null rather than a

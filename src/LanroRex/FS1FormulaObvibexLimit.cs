@@ -60,7 +60,7 @@ namespace LanroRex
 			objIMUCh.MUInputs[5].ExpectedMeasUnits = "";
 
 			colCheckers = new Collection6();
-			colCheckers.Add((object)objIMUCh, (string)null, (object)null, (object)null);
+			colCheckers.Add(objIMUCh, null, null, null);
 			return colCheckers;
 		}
 
@@ -99,13 +99,13 @@ namespace LanroRex
 				blnGoodVal = true;
 				functionReturnValue = new FS1Value();
 
-				if (Convert.ToBoolean(VB6Helpers.IsNumeric(mcolInputs[1].Value)) == false)
+				if (!VB6Helpers.IsNumeric(mcolInputs[1].Value))
 				{
 					blnGoodVal = false;
 					lngMC = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMC, (MCEnum)mcolInputs[1].MonitorCode);
 				}
 
-				if (Convert.ToBoolean(VB6Helpers.IsNumeric(mcolInputs[2].Value)) == false)
+				if (!VB6Helpers.IsNumeric(mcolInputs[2].Value))
 				{
 					blnGoodVal = false;
 					lngMC = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMC, (MCEnum)mcolInputs[2].MonitorCode);
@@ -113,13 +113,13 @@ namespace LanroRex
 
 				// Flags 3 and 4 and the name in 5 carry no monitor code of their own, so a bad
 				// value there is reported as a DARS malfunction.
-				if (Convert.ToBoolean(VB6Helpers.IsNumeric(mcolInputs[3].Value)) == false)
+				if (!VB6Helpers.IsNumeric(mcolInputs[3].Value))
 				{
 					blnGoodVal = false;
 					lngMC = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMC, MCEnum.MC_DarsMalf);
 				}
 
-				if (Convert.ToBoolean(VB6Helpers.IsNumeric(mcolInputs[4].Value)) == false)
+				if (!VB6Helpers.IsNumeric(mcolInputs[4].Value))
 				{
 					blnGoodVal = false;
 					lngMC = (MonitorCodeEnum)MonitorProcessCodeFunctions.CombineMonitorCodes((MCEnum)lngMC, MCEnum.MC_DarsMalf);
@@ -154,9 +154,9 @@ namespace LanroRex
 						dblTemperature = 0; // facility normally makes adj here for <0 SCR Inlet Temp; ignore
 					}
 
-					blnPartialLoad = Convert.ToBoolean(VB6Helpers.CBool(mcolInputs[3].Value));
+					blnPartialLoad = VB6Helpers.CBool(mcolInputs[3].Value);
 
-					blnAmmInjected = Convert.ToBoolean(VB6Helpers.CBool(mcolInputs[4].Value));
+					blnAmmInjected = VB6Helpers.CBool(mcolInputs[4].Value);
 
 					// Matching below is case-insensitive through upper-casing, but it still needs
 					// the exact spacing and symbols shown in the case labels.
@@ -332,7 +332,7 @@ namespace LanroRex
 				if ((irm != null))
 				{
 					// Protect from calls that don't have a msghandler
-					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-079: " + VB6Helpers.CStr((object)VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
+					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-079: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				functionReturnValue.Value = VB6Helpers.Null;
 				functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;

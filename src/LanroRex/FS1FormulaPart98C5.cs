@@ -81,17 +81,14 @@ namespace LanroRex
 
 			try
 			{
-				bool bInputsOK;
-				bInputsOK = true;
 				resultRet = new FS1Value();
 
 				// Non-short-circuit & makes every range check run, so lngMonitorCode reflects all
 				// four inputs. If any check fails, Value stays unset rather than computed.
-				if (bInputsOK &
-				    mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
+				if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
 				    mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0M) &
 				    mcolInputs[3].CheckNumericRange(ref lngMonitorCode, 0M) &
-				    mcolInputs[4].CheckNumericRange(ref lngMonitorCode, -9999, -9999, 0M))
+				    mcolInputs[4].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
 				{
 					// 44/12 converts carbon mass to CO2 mass and 0.001 scales the product down by
 					// a thousand; e.g. inputs 1000, 0.7, 16 and 385 give about 0.11. Input 4 is

@@ -44,9 +44,7 @@ namespace LanroRex
 
 		public CodeArchitects.VB6Library.Collection6 GetMUCheckers(C7mMsgs.IRaiseMsg IRM)
 		{
-			CodeArchitects.VB6Library.Collection6 result = null;
-
-			return result;
+			return null;
 		}
 		public FS1Inputs Inputs
 		{
@@ -76,29 +74,25 @@ namespace LanroRex
 
 			try
 			{
-				int START_CODE = 0;
 				rResult = new FS1Value();
 
-				if (START_CODE == 0)
-				{
-					X = VB6Helpers.CDec(mcolInputs[1].Value);
+				X = VB6Helpers.CDec(mcolInputs[1].Value);
 
-					Result = mcolInputs[7].Value;
-					// Horner form from the highest coefficient down: Result = a(M) + x * Result,
-					// ending at input 2.
-					for (M = 6; M >= 2; M--)
-					{
-						Result = VB6Helpers.CDec(mcolInputs[M].Value) + VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(Result);
-					}
-					// The stored value comes from this explicit double power sum, not from the
-					// Horner loop above, so changing the loop alone does not change the output.
-					// Inputs 2 through 7 are a0 through a5 and input 1 is x; e.g. x = 2, a0..a5 =
-					// 1 gives 63.
-					rResult.Value = VB6Helpers.CDec(UtilityFunctions.CDbl_(mcolInputs[2].Value) + UtilityFunctions.CDbl_(mcolInputs[3].Value) * UtilityFunctions.CDbl_(X) 
-						+ UtilityFunctions.CDbl_(mcolInputs[4].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),2) + UtilityFunctions.CDbl_(mcolInputs[5].Value) 
-						* System.Math.Pow(UtilityFunctions.CDbl_(X),3) + UtilityFunctions.CDbl_(mcolInputs[6].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),4) 
-						+ UtilityFunctions.CDbl_(mcolInputs[7].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),5));
+				Result = mcolInputs[7].Value;
+				// Horner form from the highest coefficient down: Result = a(M) + x * Result,
+				// ending at input 2.
+				for (M = 6; M >= 2; M--)
+				{
+					Result = VB6Helpers.CDec(mcolInputs[M].Value) + VB6Helpers.CDec(mcolInputs[1].Value) * VB6Helpers.CDec(Result);
 				}
+				// The stored value comes from this explicit double power sum, not from the
+				// Horner loop above, so changing the loop alone does not change the output.
+				// Inputs 2 through 7 are a0 through a5 and input 1 is x; e.g. x = 2, a0..a5 =
+				// 1 gives 63.
+				rResult.Value = VB6Helpers.CDec(UtilityFunctions.CDbl_(mcolInputs[2].Value) + UtilityFunctions.CDbl_(mcolInputs[3].Value) * UtilityFunctions.CDbl_(X) 
+					+ UtilityFunctions.CDbl_(mcolInputs[4].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),2) + UtilityFunctions.CDbl_(mcolInputs[5].Value) 
+					* System.Math.Pow(UtilityFunctions.CDbl_(X),3) + UtilityFunctions.CDbl_(mcolInputs[6].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),4) 
+					+ UtilityFunctions.CDbl_(mcolInputs[7].Value) * System.Math.Pow(UtilityFunctions.CDbl_(X),5));
 
 				// MC is never assigned, so the result quality follows only the monitor code of
 				// input 1, the variable; coefficient codes are not combined.

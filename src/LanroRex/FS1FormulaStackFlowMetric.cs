@@ -95,7 +95,6 @@ namespace LanroRex
       FSDiluentOptions lngDilOp
     )
     {
-      FS1Value Result = default        ;
       decimal decTSA = default        ;
       decimal decPS = default        ;
       FS1Value objValue = default        ;
@@ -113,12 +112,12 @@ namespace LanroRex
         // Do the calculations
 
         // check the inputs:  number, range, sign
-        blnSuccess = blnSuccess & mcolInputs[1].CheckNumericRange(ref objBMC, (decimal)(-273));
+        blnSuccess = blnSuccess & mcolInputs[1].CheckNumericRange(ref objBMC, -273m);
         blnSuccess = blnSuccess & mcolInputs[2].CheckNumericRange(ref objBMC, decimal.Zero);
         // Input 3 is held to 0.65 through 1.2, in the same units as input 4.
         blnSuccess = blnSuccess & mcolInputs[3].CheckNumericRange(ref objBMC, 0.65m, 1.2m);
         blnSuccess = blnSuccess & mcolInputs[5].CheckNumericRange(ref objBMC, decimal.Zero);
-        blnSuccess = blnSuccess & mcolInputs[6].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), decimal.Zero);
+        blnSuccess = blnSuccess & mcolInputs[6].CheckNumericRange(ref objBMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero);
         blnSuccess = blnSuccess & mcolInputs[7].CheckNumericRange(ref objBMC, decimal.Zero);
 
         if (blnSuccess)
@@ -126,7 +125,7 @@ namespace LanroRex
           // Input 4 is checked against the negative of input 3, so their sum stays at or above
           // zero before it reaches the square root; it runs only after input 3 has passed its own
           // check.
-          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), -CDec(mcolInputs[3].Value));
+          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -CDec(mcolInputs[3].Value));
         }
 
         // if inputs are good, then compute the result
@@ -150,9 +149,7 @@ namespace LanroRex
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[5].MonitorCode);
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[6].MonitorCode);
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[7].MonitorCode);
-        Result = objValue;
-
-        return Result;
+        return objValue;
       }
       catch (Exception exc)
       {

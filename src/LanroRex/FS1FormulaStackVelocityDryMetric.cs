@@ -98,7 +98,7 @@ namespace LanroRex
                 blnOk = blnOk & mcolInputs[2].CheckNumericRange(ref lngMC, 0);
                 blnOk = blnOk & mcolInputs[3].CheckNumericRange(ref lngMC, 0, 100);
                 blnOk = blnOk & mcolInputs[4].CheckNumericRange(ref lngMC, 500, 900);
-                blnOk = blnOk & mcolInputs[6].CheckNumericRange(ref lngMC, -9999, -9999, 0);
+                blnOk = blnOk & mcolInputs[6].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0);
                 blnOk = blnOk & mcolInputs[7].CheckNumericRange(ref lngMC, 0);
 
                 if (blnOk)
@@ -106,7 +106,7 @@ namespace LanroRex
                     // Runs only after the other checks pass, since its lower bound comes from
                     // input 4's value. Static pressure may not fall below minus the barometric
                     // pressure, so the absolute pressure PS stays at or above zero.
-                    blnOk &= mcolInputs[5].CheckNumericRange(ref lngMC, -9999m, -9999m, -VB6Helpers.CDec(mcolInputs[4].Value));
+                    blnOk &= mcolInputs[5].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -VB6Helpers.CDec(mcolInputs[4].Value));
                 }
 
                 if (blnOk)

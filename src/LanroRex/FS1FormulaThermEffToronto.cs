@@ -69,17 +69,14 @@ namespace LanroRex
 			decimal dblLPCalc;
 
 			try {
-				var blnRetVal = true;
-
 				result = new FS1Value();
 
 				// Single & rather than && makes all nine range checks run, so each one can fold
 				// its status into lngMC even after an earlier check fails. Inputs 2 and 3 pass
 				// their own range arguments.
-				if(blnRetVal
-						& mcolInputs[1].CheckNumericRange(ref lngMC)
-						& mcolInputs[2].CheckNumericRange(ref lngMC, -9999M, -9999M, decimal.Zero)
-						& mcolInputs[3].CheckNumericRange(ref lngMC, -9999M, -9999M, decimal.Zero)
+				if(mcolInputs[1].CheckNumericRange(ref lngMC)
+						& mcolInputs[2].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero)
+						& mcolInputs[3].CheckNumericRange(ref lngMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero)
 						& mcolInputs[4].CheckNumericRange(ref lngMC)
 						& mcolInputs[5].CheckNumericRange(ref lngMC)
 						& mcolInputs[6].CheckNumericRange(ref lngMC)

@@ -80,7 +80,7 @@ namespace LanroRex
 
 				result = new FS1Value();
 				//Check Arguments for Good Monitor Codes and within proper numeric ranges
-				if (mcolInputs[1].CheckNumericRange(ref mc, -9999M, -9999M, -233.426M))
+				if (mcolInputs[1].CheckNumericRange(ref mc, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -233.426M))
 				{
 					// Antoine equation with water constants, valid only while 233.426 + input
 					// stays nonzero; the range check above keeps the input off -233.426. Example:
