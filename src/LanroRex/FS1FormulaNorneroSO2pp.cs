@@ -155,7 +155,7 @@ namespace LanroRex
 				{
 					functionReturnValue.Value = VB6Helpers.Null;
 					// When a range check fails but leaves mc good, the result is still marked
-					// incomplete so a null value never carries a good code.
+					// mcError so a null value never carries a good code.
 					if (!MonitorProcessCodeFunctions.IsMonitorCodeGood((MCEnum) mc))
 					{
 						functionReturnValue.MonitorCode = mc;
@@ -174,7 +174,7 @@ namespace LanroRex
 				{
 					// Any arithmetic error, including division by zero when the total heat input
 					// or the F-factor term is zero, is reported with the source PID and yields a
-					// null incomplete result.
+					// null result marked mcError.
 					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-146: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				functionReturnValue.Value = VB6Helpers.Null;

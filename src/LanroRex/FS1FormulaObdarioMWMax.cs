@@ -164,7 +164,7 @@ namespace LanroRex
 			VB6Helpers.SetError(ex);
 			if (irm != null)
 				irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-179: " + CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
-			// On any exception the value is set to Null and the code to formula or map error, so
+			// On any exception the value is set to Null and the code to mcError, so
 			// callers never see a partial result.
 			Result.Value = VB6Helpers.Null;
 			Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;

@@ -161,8 +161,7 @@ namespace LanroRex {
                 return ret;
             }
             catch (Exception exc) {
-                // Any failure returns a Null value flagged as a computation, monitoring-system and
-                // reasonability error instead of throwing to the caller.
+                // Any failure returns a Null value flagged mcError instead of throwing to the caller.
                 VB6Helpers.SetError(exc);
                 if ((irm != null)) {
                     irm.RaiseMsg(MsgTypeEnum.mteError, ("FS-179: " 

@@ -125,7 +125,7 @@ namespace LanroRex {
             }
             catch (Exception exc) {
                 // Errors are reported with code FS-180 and the source PID. The caller receives a
-                // Null value with material error flags, not an exception.
+                // Null value flagged mcError, not an exception.
                 VB6Helpers.SetError(exc);
                 if ((irm != null)) {
                     irm.RaiseMsg(MsgTypeEnum.mteError, ("FS-180: " 

@@ -312,7 +312,7 @@ namespace LanroRex
 				if (!blnGoodVal)
 				{
 					functionReturnValue.Value = VB6Helpers.Null;
-					// If none of the combined codes marks a fault, missing data is reported so
+					// If none of the combined codes marks a fault, mcError is reported so
 					// that a null value never goes out with a good code.
 					if (!MonitorProcessCodeFunctions.IsMonitorCodeGood((MCEnum)lngMC))
 					{

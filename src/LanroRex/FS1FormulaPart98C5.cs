@@ -110,7 +110,7 @@ namespace LanroRex
 					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID) + "");
 				}
 
-				// On any exception the value is Null and flagged with substitute-data code
+				// On any exception the value is Null and flagged with the failure code
 				// mcError.
 				resultRet.Value = VB6Helpers.Null;
 				resultRet.MonitorCode = MonitorCodeEnum.mcError;

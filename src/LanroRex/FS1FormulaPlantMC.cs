@@ -35,7 +35,7 @@ namespace LanroRex
                 // all-flags-missing case, reports an error.
                 FSResult.MonitorCode = C7mDP.MonitorCodeEnum.FS_MONITORCODE_ERROR;
 
-                // Input 1 is the moisture value; a non-numeric input gives Null rather than
+                // Input 1 is the value passed through; a non-numeric input gives Null rather than
                 // failing, and the status is still decided by the flags.
                 if (VB6Helpers.IsNumeric(mcolInputs[1].Value)) FSResult.Value = mcolInputs[1].Value; else FSResult.Value = VB6Helpers.Null;
                 // Flag order decides precedence: a false input 2 yields DAD02 before inputs 3 and

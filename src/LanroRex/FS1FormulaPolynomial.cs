@@ -106,7 +106,7 @@ namespace LanroRex
 				VB6Helpers.SetError(e);
 				IRM?.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-194: " + CStr(Err.Number) + ", " + Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 				// On any conversion or arithmetic error the caller gets a null value flagged as a
-				// bad input combination rather than an exception.
+				// failure (mcError) rather than an exception.
 				rResult.Value = Null;
 				rResult.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
 				return rResult;

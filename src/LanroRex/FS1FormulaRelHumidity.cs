@@ -123,7 +123,7 @@ namespace LanroRex
                 if (irm != null)
                     irm.RaiseMsg(MsgTypeEnum.mteError, "FS-557: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 
-                // A failed calculation returns a null value flagged as an argument problem rather
+                // A failed calculation returns a null value flagged mcError rather
                 // than throwing, so callers must check MonitorCode.
                 val.Value = VB6Helpers.Null;
                 val.MonitorCode = MonitorCodeEnum.mcError;

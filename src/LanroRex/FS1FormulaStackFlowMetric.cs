@@ -155,7 +155,7 @@ namespace LanroRex
       {
         SetError(exc);
         irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
-        // On any exception the value is cleared and marked as failing the range check, so callers
+        // On any exception the value is cleared and marked with the failure code mcError, so callers
         // still get a value object rather than an exception.
         objValue.Value = Null;
         objValue.MonitorCode = MonitorCodeEnum.mcError;

@@ -108,7 +108,7 @@ namespace LanroRex
 					             "FS-610: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID="
 					             + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				// Any exception, including division by zero when gas or LHV is 0, yields a Null
-				// value flagged Bug.
+				// value flagged mcError.
 				result.Value = VB6Helpers.Null;
 				result.MonitorCode = MonitorCodeEnum.mcError;
 				return result;

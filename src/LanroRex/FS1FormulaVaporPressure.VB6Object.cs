@@ -3,7 +3,6 @@ using CodeArchitects.VB6Library;
 
 namespace LanroRex
 {
-	// Converted from FormulaVaporPressure.cls
 	[VB6ObjectAttribute("LanroRex.FS1FormulaVaporPressure")]
 	public partial class FS1FormulaVaporPressure
 	{
