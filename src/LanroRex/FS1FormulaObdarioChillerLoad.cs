@@ -56,80 +56,59 @@ namespace LanroRex
 		FS1Value Result = null;
 		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.mcGood;
 		try {
-			var case2 = default(bool);
-			var case3 = default(bool);
-			var case4 = default(bool);
-			var case5 = default(bool);
-			var case6 = default(bool);
-			var case7 = default(bool);
-			var case8 = default(bool);
-			var case9 = default(bool);
-			var case10 = default(bool);
-			var case11 = default(bool);
-
 			Result = new FS1Value();
 			do {
-				// The range check of input 1, with a lower bound of 0, decides whether a value is
-				// computed.
+				// Only the range check of input 1 with
+				// a lower bound of 0 decides whether a value is computed.
 				if (!this.mcolInputs[1].CheckNumericRange(ref lngMC, 0M))
 					break;
 				decLoad = Conversions.ToDecimal(this.mcolInputs[1].Value);
 				// Bands are tested from the top down, so each band applies from its lower bound up
 				// to the next band's bound; 493 lb/hr and above caps at 100 percent.
-				case2 = decLoad >= 493M;
-				if (case2) {
+				if (decLoad >= 493M) {
 					decValue = 100M;
 				}
 				else {
-					case3 = decLoad >= 413M;
-					if (case3) {
+					if (decLoad >= 413M) {
 						// Example: 453 lb/hr gives 90 + 40 * 0.125 = 95 percent.
 						decValue = 90M + (decLoad - 413M)*.125M;
 					}
 					else {
-						case4 = decLoad >= 343M;
-						if (case4) {
+						if (decLoad >= 343M) {
 							decValue = 80M + (decLoad - 343M)*0.1428571M;
 						}
 						else {
-							case5 = decLoad >= 280M;
-							if (case5) {
+							if (decLoad >= 280M) {
 								decValue = 70M + (decLoad - 280M)*0.1587302M;
 							}
 							else {
-								case6 = decLoad >= 224M;
-								if (case6) {
+								if (decLoad >= 224M) {
 									decValue = 60M + (decLoad - 224M)*0.1785714M;
 								}
 								else {
-									case7 = decLoad >= 184M;
-									if (case7) {
+									if (decLoad >= 184M) {
 										// This band runs only from 184 up to 413 lb/hr exclusive
 										// of the higher bands, e.g. 204 gives 50 + 20 * 0.25 = 55
 										// percent.
 										decValue = 50M + (decLoad - 184M)*.25M;
 									}
 									else {
-										case8 = decLoad >= 183M;
-										if (case8) {
+										if (decLoad >= 183M) {
 											// Only loads from 183 up to just under 184 reach here,
 											// so the slope of 10 spans 40 to 50 percent across one
 											// lb/hr.
 											decValue = 40 + (decLoad - 183M)*10;
 										}
 										else {
-											case9 = decLoad >= 141M;
-											if (case9) {
+											if (decLoad >= 141M) {
 												decValue = 30M + (decLoad - 141M)*.2380952M;
 											}
 											else {
-												case10 = decLoad >= 93M;
-												if (case10) {
+												if (decLoad >= 93M) {
 													decValue = 20M + (decLoad - 93M)*.2083333M;
 												}
 												else {
-													case11 = decLoad >= 65M;
-													if (case11) {
+													if (decLoad >= 65M) {
 														decValue = 14M + (decLoad - 65M)*.2142857M;
 													}
 													else {

@@ -61,9 +61,6 @@ namespace LanroRex
 		FS1Value Result = null;
 		C7mDP.MonitorCodeEnum lngMC = C7mDP.MonitorCodeEnum.mcGood;
 		try {
-			var case2 = default(bool);
-			var case3 = default(bool);
-
 			Result = new FS1Value();
 			do {
 				// Only input 3, the temperature, is range-checked; inputs 1 and 2 are taken as
@@ -76,13 +73,11 @@ namespace LanroRex
 				decTemp = VB6Helpers.CDec(this.mcolInputs[3].Value);
 				// Input 1 zero selects the first curve; nonzero selects the input 2 curves.
 				if (!VB6Helpers.CBool(decChilDisch)) {
-					case2 = decTemp <= 0M;
-					if (case2) {
+					if (decTemp <= 0M) {
 						decOut = 294.385M;
 					}
 					else {
-						case3 = decTemp >= 104M;
-						if (case3) {
+						if (decTemp >= 104M) {
 							decOut = 240.975M;
 						}
 						else {
@@ -93,15 +88,12 @@ namespace LanroRex
 					}
 				}
 				else {
-					case2 = VB6Helpers.CBool(decEval);
-					if (case2) {
-						case3 = decTemp <= 90M;
-						if (case3) {
+					if (VB6Helpers.CBool(decEval)) {
+						if (decTemp <= 90M) {
 							decOut = 267.745M;
 						}
 						else {
-							case3 = decTemp >= 104M;
-							if (case3) {
+							if (decTemp >= 104M) {
 								decOut = 258.745M;
 							}
 							else {
@@ -112,33 +104,28 @@ namespace LanroRex
 						}
 					}
 					else {
-						case2 = decTemp >= 104M;
-						if (case2) {
+						if (decTemp >= 104M) {
 							decOut = 239.725M;
 						}
 						else {
-							case3 = decTemp >= 59M;
-							if (case3) {
+							if (decTemp >= 59M) {
 								// At 59 degrees this gives 268.475, while the band below ends at
 								// 277.795 - 19 * 0.4905263 = 268.475, so the bands meet; 104 gives
 								// 239.725.
 								decOut = 268.475M - (decTemp - 59M)*.6388889M;
 							}
 							else {
-								case3 = decTemp >= 40M;
-								if (case3) {
+								if (decTemp >= 40M) {
 									decOut = 277.795M - (decTemp - 40M)*.4905263M;
 								}
 								else {
-									case3 = decTemp >= 20M;
-									if (case3) {
+									if (decTemp >= 20M) {
 										// At 40 degrees this gives 287.425 - 9.63 = 277.795,
 										// joining the band above.
 										decOut = 287.425M - (decTemp - 20M)*.4815M;
 									}
 									else {
-										case3 = decTemp > 0M;
-										if (case3) {
+										if (decTemp > 0M) {
 											// At 20 degrees this gives 294.105 - 6.68 = 287.425;
 											// zero and below hold 294.105.
 											decOut = 294.105M - decTemp*.334M;

@@ -70,11 +70,11 @@ namespace LanroRex
                 blnInputsAreValid &= mcolInputs[2].CheckNumericRange(ref cmpdMCEnum, decimal.Zero);  // Must be > 0
                 // Input 3 must lie within 20 to 35 inches Hg; values outside that range are
                 // treated as a unit malfunction.
-                blnInputsAreValid &= mcolInputs[3].CheckNumericRange(ref cmpdMCEnum, 20m, 35m);  // Check for 'unit malfunction value (20-35 inches Hg)'
+                blnInputsAreValid &= mcolInputs[3].CheckNumericRange(ref cmpdMCEnum, (decimal)20, (decimal)35);  // Check for 'unit malfunction value (20-35 inches Hg)'
                 // Input 5 is the pitot constant; the bound in the last argument is 0, so a
                 // negative constant is flagged.
                 blnInputsAreValid &= mcolInputs[5].CheckNumericRange(ref cmpdMCEnum, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m);
-                blnInputsAreValid &= mcolInputs[6].CheckNumericRange(ref cmpdMCEnum, 0m);              // Must be >= 0
+                blnInputsAreValid &= mcolInputs[6].CheckNumericRange(ref cmpdMCEnum, (decimal)0);              // Must be >= 0
 
                 // When a check has failed, Value is left unset, but the monitor codes are still
                 // merged below.
