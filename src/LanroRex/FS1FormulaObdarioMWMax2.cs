@@ -76,16 +76,15 @@ namespace LanroRex {
             decimal tempF = 0m;
             decimal result = 0m;
             FS1Value ret = null;
-            MonitorCodeEnum localResult = default(MonitorCodeEnum);
+            MonitorCodeEnum rangeCheckMC = default(MonitorCodeEnum);
             try {
-                bool proceed = true;
                 ret = new FS1Value();
                 // Only the temperature is range-checked. If the check fails, no value is assigned
                 // and only the monitor code reports the problem.
-                if ((proceed && mcolInputs[3].CheckNumericRange(ref localResult))) {
-                    MW = ((decimal)(VB6Helpers.CDec(mcolInputs[1].Value)));
-                    duct = ((decimal)(VB6Helpers.CDec(mcolInputs[2].Value)));
-                    tempF = ((decimal)(VB6Helpers.CDec(mcolInputs[3].Value)));
+                if (mcolInputs[3].CheckNumericRange(ref rangeCheckMC)) {
+                    MW = VB6Helpers.CDec(mcolInputs[1].Value);
+                    duct = VB6Helpers.CDec(mcolInputs[2].Value);
+                    tempF = VB6Helpers.CDec(mcolInputs[3].Value);
                     // MW equal to zero selects the not-running curve. Any non-zero MW, even a
                     // negative one, counts as running.
                     if ((MW == 0m)) {
@@ -158,12 +157,11 @@ namespace LanroRex {
                 }
                 // The range-check code from above is merged with normal status. A failed check
                 // still yields a returned value object, just with no result set.
-                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(localResult)), MCEnum.MC_Normal)));
+                ret.MonitorCode = ((MonitorCodeEnum)(MonitorProcessCodeFunctions.CombineMonitorCodes(((MCEnum)(rangeCheckMC)), MCEnum.MC_Normal)));
                 return ret;
             }
             catch (Exception exc) {
-                // Any failure returns a Null value flagged as a computation, monitoring-system and
-                // reasonability error instead of throwing to the caller.
+                // Any failure returns a Null value flagged mcError instead of throwing to the caller.
                 VB6Helpers.SetError(exc);
                 if ((irm != null)) {
                     irm.RaiseMsg(MsgTypeEnum.mteError, ("FS-179: " 

@@ -35,10 +35,10 @@ namespace LanroRex
 
 		public Collection6 GetMUCheckers(IRaiseMsg irm)
 		{
-			FS1MUCheckerStandard existingInstance = new FS1MUCheckerStandard();
-			existingInstance.Setup(Name, mcolInputs.Count);
+			FS1MUCheckerStandard objMUCheckerStandard = new FS1MUCheckerStandard();
+			objMUCheckerStandard.Setup(Name, mcolInputs.Count);
 			FS1IMUChecker objMUChecker;
-			objMUChecker = existingInstance;
+			objMUChecker = objMUCheckerStandard;
 			objMUChecker.MUResult.ExpectedMeasUnits = "ton|tons|metricton|metrictons|tonnes|ton/hr|tons/hr|metricton/hr|metrictons/hr|tonnes/hr";
 			// Ties the result's per-hour denominator to input 1, so an hourly fuel quantity yields
 			// an hourly tonnage.
@@ -81,17 +81,14 @@ namespace LanroRex
 
 			try
 			{
-				bool bInputsOK;
-				bInputsOK = true;
 				resultRet = new FS1Value();
 
 				// Non-short-circuit & makes every range check run, so lngMonitorCode reflects all
 				// four inputs. If any check fails, Value stays unset rather than computed.
-				if (bInputsOK &
-				    mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
+				if (mcolInputs[1].CheckNumericRange(ref lngMonitorCode, 0M) &
 				    mcolInputs[2].CheckNumericRange(ref lngMonitorCode, 0M) &
 				    mcolInputs[3].CheckNumericRange(ref lngMonitorCode, 0M) &
-				    mcolInputs[4].CheckNumericRange(ref lngMonitorCode, -9999, -9999, 0M))
+				    mcolInputs[4].CheckNumericRange(ref lngMonitorCode, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0M))
 				{
 					// 44/12 converts carbon mass to CO2 mass and 0.001 scales the product down by
 					// a thousand; e.g. inputs 1000, 0.7, 16 and 385 give about 0.11. Input 4 is
@@ -113,7 +110,7 @@ namespace LanroRex
 					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID) + "");
 				}
 
-				// On any exception the value is Null and flagged with substitute-data code
+				// On any exception the value is Null and flagged with the failure code
 				// mcError.
 				resultRet.Value = VB6Helpers.Null;
 				resultRet.MonitorCode = MonitorCodeEnum.mcError;

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using CodeArchitects.VB6Library;
 using System.Linq;
-using Obj2 = CodeArchitects.VB6Library.Collection6;
 using static System.Math;
 using static CodeArchitects.VB6Library.VB6Helpers;
 using static ZaltaDex.MonitorProcessCodeFunctions;
@@ -50,9 +49,9 @@ namespace LanroRex
       }
     }
 
-    public Obj2 GetMUCheckers(IRaiseMsg irm)
+    public Collection6 GetMUCheckers(IRaiseMsg irm)
     {
-      Obj2 GetMUCheckers = default        ;
+      Collection6 GetMUCheckers = default        ;
       FS1IMUChecker MUChecker;
       FS1MUCheckerStandard StandardChecker = new FS1MUCheckerStandard();
 
@@ -69,7 +68,7 @@ namespace LanroRex
       MUChecker.MUInputs[5].ExpectedMeasUnits = "sq cm" + "|" + "cm^2" + "|" + "cm2" + "|" + "square cm" + "|" + "sqr cm";
       MUChecker.MUInputs[6].ExpectedMeasUnits = "";
       MUChecker.MUInputs[7].ExpectedMeasUnits = "";
-      GetMUCheckers = new Obj2();
+      GetMUCheckers = new Collection6();
       GetMUCheckers.Add(MUChecker);
       return GetMUCheckers;
     }
@@ -96,9 +95,8 @@ namespace LanroRex
       FSDiluentOptions lngDilOp
     )
     {
-      FS1Value Result = default        ;
-      decimal decDifMeasTemp = default        ;
-      decimal decDifMeasPressure = default        ;
+      decimal decTSA = default        ;
+      decimal decPS = default        ;
       FS1Value objValue = default        ;
       bool blnSuccess;
       MonitorCodeEnum objBMC = default;
@@ -114,12 +112,12 @@ namespace LanroRex
         // Do the calculations
 
         // check the inputs:  number, range, sign
-        blnSuccess = blnSuccess & mcolInputs[1].CheckNumericRange(ref objBMC, (decimal)(-273));
+        blnSuccess = blnSuccess & mcolInputs[1].CheckNumericRange(ref objBMC, -273m);
         blnSuccess = blnSuccess & mcolInputs[2].CheckNumericRange(ref objBMC, decimal.Zero);
         // Input 3 is held to 0.65 through 1.2, in the same units as input 4.
         blnSuccess = blnSuccess & mcolInputs[3].CheckNumericRange(ref objBMC, 0.65m, 1.2m);
         blnSuccess = blnSuccess & mcolInputs[5].CheckNumericRange(ref objBMC, decimal.Zero);
-        blnSuccess = blnSuccess & mcolInputs[6].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), decimal.Zero);
+        blnSuccess = blnSuccess & mcolInputs[6].CheckNumericRange(ref objBMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, decimal.Zero);
         blnSuccess = blnSuccess & mcolInputs[7].CheckNumericRange(ref objBMC, decimal.Zero);
 
         if (blnSuccess)
@@ -127,7 +125,7 @@ namespace LanroRex
           // Input 4 is checked against the negative of input 3, so their sum stays at or above
           // zero before it reaches the square root; it runs only after input 3 has passed its own
           // check.
-          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, (decimal)(-9999), (decimal)(-9999), -CDec(mcolInputs[3].Value));
+          blnSuccess = blnSuccess & mcolInputs[4].CheckNumericRange(ref objBMC, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -CDec(mcolInputs[3].Value));
         }
 
         // if inputs are good, then compute the result
@@ -135,12 +133,12 @@ namespace LanroRex
         {
           // Celsius is taken to absolute by adding 273, which also matches the lower bound of -273
           // checked for input 1.
-          decDifMeasTemp = CDec(mcolInputs[1].Value) + 273m;
-          decDifMeasPressure = CDec(mcolInputs[3].Value) + CDec(mcolInputs[4].Value);
+          decTSA = CDec(mcolInputs[1].Value) + 273m;
+          decPS = CDec(mcolInputs[3].Value) + CDec(mcolInputs[4].Value);
           // Flow = 66.839 * coefficient * area * Sqrt(deltaP * (static + ambient) / (gravity *
           // (temp + 273))); e.g. 1 * 100 * Sqrt(4 * 1 / (1 * 400)) gives 66.839 * 100 * 0.1 =
           // 668.39.
-          objValue.Value = 66.839m * CDec(mcolInputs[6].Value) * CDec(mcolInputs[5].Value) * (decimal)Sqrt((double)(CDec(mcolInputs[2].Value) * decDifMeasPressure / (CDec(mcolInputs[7].Value) * decDifMeasTemp)));
+          objValue.Value = 66.839m * CDec(mcolInputs[6].Value) * CDec(mcolInputs[5].Value) * (decimal)Sqrt((double)(CDec(mcolInputs[2].Value) * decPS / (CDec(mcolInputs[7].Value) * decTSA)));
         }
         
         // Set To the weakest monitoring code
@@ -151,15 +149,13 @@ namespace LanroRex
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[5].MonitorCode);
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[6].MonitorCode);
         objValue.MonitorCode = (MonitorCodeEnum)CombineMonitorCodes((MCEnum)objValue.MonitorCode, (MCEnum)mcolInputs[7].MonitorCode);
-        Result = objValue;
-
-        return Result;
+        return objValue;
       }
       catch (Exception exc)
       {
         SetError(exc);
         irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-616: "+CStr(Err.Number)+", "+Err.Description+"   PID=" + PIDToStr(lngSourcePID));
-        // On any exception the value is cleared and marked as failing the range check, so callers
+        // On any exception the value is cleared and marked with the failure code mcError, so callers
         // still get a value object rather than an exception.
         objValue.Value = Null;
         objValue.MonitorCode = MonitorCodeEnum.mcError;

@@ -24,12 +24,12 @@ namespace LanroRex
 
         public Collection6 GetMUCheckers(IRaiseMsg irm)
         {
-            FS1MUCheckerStandard under_checker = new FS1MUCheckerStandard();
+            FS1MUCheckerStandard standardChecker = new FS1MUCheckerStandard();
             FS1IMUChecker checker;
             Collection6 result = new Collection6();
 
-            under_checker.Setup(this.Name, mcolInputs.Count);
-            checker = under_checker;
+            standardChecker.Setup(this.Name, mcolInputs.Count);
+            checker = standardChecker;
 
             // Set "expected" units on each input and result
             checker.MUResult.ExpectedMeasUnits = "ft/sec|ft/s|fps|feet/sec|feet/second";  // result = units of velocity ( ft/sec)
@@ -73,7 +73,7 @@ namespace LanroRex
                 blnInputsAreValid &= mcolInputs[3].CheckNumericRange(ref cmpdMCEnum, (decimal)20, (decimal)35);  // Check for 'unit malfunction value (20-35 inches Hg)'
                 // Input 5 is the pitot constant; the bound in the last argument is 0, so a
                 // negative constant is flagged.
-                blnInputsAreValid &= mcolInputs[5].CheckNumericRange(ref cmpdMCEnum, -9999, -9999, (decimal)0);
+                blnInputsAreValid &= mcolInputs[5].CheckNumericRange(ref cmpdMCEnum, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, 0m);
                 blnInputsAreValid &= mcolInputs[6].CheckNumericRange(ref cmpdMCEnum, (decimal)0);              // Must be >= 0
 
                 // When a check has failed, Value is left unset, but the monitor codes are still
@@ -83,7 +83,7 @@ namespace LanroRex
                     // Input 4 is checked only once input 3 has passed, because its lower bound is
                     // the negative of input 3; PS = input 3 + input 4 can then never drop below
                     // zero.
-                    blnInputsAreValid &= mcolInputs[4].CheckNumericRange(ref cmpdMCEnum, (decimal)(-9999), (decimal)(-9999), -CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[3].Value));  // Go ahead and flag VOID inputs
+                    blnInputsAreValid &= mcolInputs[4].CheckNumericRange(ref cmpdMCEnum, FormulaSvrConstants.cBogusValue, FormulaSvrConstants.cBogusValue, -CodeArchitects.VB6Library.VB6Helpers.CDec(mcolInputs[3].Value));  // Go ahead and flag VOID inputs
                 }
 
                 if (blnInputsAreValid)
