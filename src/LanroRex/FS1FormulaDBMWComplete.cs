@@ -127,8 +127,8 @@ namespace LanroRex
 				{
 					irm.RaiseMsg(MsgTypeEnum.mteError, "FS-613: " + VB6Helpers.CStr( VB6Helpers.Err.Number ) + ", " + VB6Helpers.Err.Description + "   (PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID) + ")");
 				}
-				// On any exception the value becomes Null and the status marks a relational
-				// calculation, so callers always receive a result object.
+				// On any exception the value becomes Null and the status is mcError,
+				// so callers always receive a result object.
 				Result.Value = VB6Helpers.Null;
 				Result.MonitorCode = MonitorCodeEnum.mcError;
 				return Result;

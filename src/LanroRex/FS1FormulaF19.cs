@@ -142,7 +142,7 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
         {
 
             sMsg =
-            "Measurement units ({0}, {1}) are inconsistent with Formula F-19. Use Formula F-19V instead.";
+            FormulaSvrConstants.cstrMUInconsistencyError_F19AndOilVol;
 
 
             sMsg = Replace(sMsg, "{0}", objMUChecker.MUInputs[1].MeasUnits);

@@ -137,7 +137,7 @@ public class FS1FormulaF19V : FS1IFormula, FS1IMUCheckerCallback
         {
 
             sMsg =
-            "Measurement units ({0}, {1}) are inconsistent with Formula F-19V. Use Formula F-19 instead.";
+            FormulaSvrConstants.cstrMUInconsistencyError_F19VAndOilMass;
 
 
             sMsg = Replace(sMsg, "{0}", objMUChecker.MUInputs[1].MeasUnits);

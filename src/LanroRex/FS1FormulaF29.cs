@@ -96,7 +96,7 @@ namespace LanroRex
                 // while the result is still marked failed.
                 irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-618: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 Result.Value = VB6Helpers.Null;
-                // Any exception yields a null value marked not evaluated, never a partial number.
+                // Any exception yields a null value marked mcError, never a partial number.
                 Result.MonitorCode = C7mDP.MonitorCodeEnum.mcError;
                 return Result;
             }

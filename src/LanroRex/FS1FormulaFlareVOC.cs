@@ -210,7 +210,7 @@ namespace LanroRex
 
                 if (irm != null) irm.RaiseMsg(MsgTypeEnum.mteError, "FS-0628: " + VB6.CStr(VB6.Err.Number) + ", " + VB6.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
 
-                // Any exception yields a Null value with monitor code USR rather than propagating,
+                // Any exception yields a Null value with monitor code mcError rather than propagating,
                 // and FS-0628 reports the source PID.
                 functionReturnValue.Value = VB6.Null;
                 functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;

@@ -118,7 +118,7 @@ namespace LanroRex
                     + VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID));
                 }
 
-                // On any exception the value is Null and the code is a permanent error, so callers
+                // On any exception the value is Null and the code is mcError, so callers
                 // need not inspect the message.
                 functionReturnValue.Value = VB6Helpers.Null;
                 functionReturnValue.MonitorCode = MonitorCodeEnum.mcError;

@@ -194,8 +194,8 @@ namespace LanroRex
 			{
 				CodeArchitects.VB6Library.VB6Helpers.SetError(exc);
 				if (irm != null) { irm.RaiseMsg(MsgTypeEnum.mteError, "FS-078: " + CodeArchitects.VB6Library.VB6Helpers.CStr(CodeArchitects.VB6Library.VB6Helpers.Err.Number) + ", " + CodeArchitects.VB6Library.VB6Helpers.Err.Description + "   PID=" + PIDFunctions.PIDToStr(lngSourcePID)); }
-				// On failure, any partial value is replaced by Null and the equipment-malfunction
-				// code, so no half-computed limit is returned.
+				// On failure, any partial value is replaced by Null and the failure code mcError,
+				// so no half-computed limit is returned.
 				resRV.Value = CodeArchitects.VB6Library.VB6Helpers.Null;
 				resRV.MonitorCode = MonitorCodeEnum.mcError;
 			}

@@ -58,8 +58,8 @@ namespace LanroRex
 		try {
 			Result = new FS1Value();
 			do {
-				// Only the range check of input 1 with
-				// a lower bound of 0 decides whether a value is computed.
+				// Only the range check of input 1, with a lower bound of 0, decides whether a value is
+				// computed.
 				if (!this.mcolInputs[1].CheckNumericRange(ref lngMC, 0M))
 					break;
 				decLoad = Conversions.ToDecimal(this.mcolInputs[1].Value);

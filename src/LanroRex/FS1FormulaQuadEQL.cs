@@ -85,7 +85,7 @@ namespace LanroRex
 					irm?.RaiseMsg(MsgTypeEnum.mteError, "FS-081: " + CStr(Err.Number) + ", " + Err.Description
 								+ "   PID=" + PIDToStr(lngSourcePID));
 				} // if (irm is object)
-				// On any failure the value is set to Null and the result is marked unreliable, so
+				// On any failure the value is set to Null and the result is marked mcError, so
 				// callers never see a partial value.
 				Result.Value = Null;
 				Result.MonitorCode = MonitorCodeEnum.mcError;

@@ -148,7 +148,7 @@ namespace LanroRex
                 }
 
 
-                // Any exception yields a Null value with a fatal monitor code instead of
+                // Any exception yields a Null value with the failure code mcError instead of
                 // propagating.
                 objRet.Value = VB6Helpers.Null;
                 objRet.MonitorCode = C7mDP.MonitorCodeEnum.mcError;

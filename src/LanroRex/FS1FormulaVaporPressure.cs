@@ -116,7 +116,7 @@ namespace LanroRex
 				if (irm != null)
 				{
 					// Any exception is reported with its error number, description and the source
-					// PID, and the result is still returned as missing instead of throwing.
+					// PID, and the result is still returned, marked mcError, instead of throwing.
 					irm.RaiseMsg(C7mMsgs.MsgTypeEnum.mteError, "FS-619: " + VB6Helpers.CStr(VB6Helpers.Err.Number) + ", " + VB6Helpers.Err.Description + "   PID=" + ZaltaDex.PIDFunctions.PIDToStr(lngSourcePID));
 				}
 				result.Value = VB6Helpers.Null;

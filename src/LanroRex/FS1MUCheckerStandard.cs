@@ -112,11 +112,11 @@ namespace LanroRex
 			{
 				if (blnIsResult)
 				{
-					str = "Formula result has unexpected measurement units ({0}). Expected measurement units: {2}. Formula '{3}'.";
+					str = FormulaSvrConstants.cstrMUResultError;
 				}
 				else
 				{
-					str = "Formula input [{1}] has unexpected measurement units ({0}). Expected measurement units: {2}. Formula '{3}'.";
+					str = FormulaSvrConstants.cstrMUInputError;
 				}
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMU.MeasUnits, 1, -1, CompareMethod.Binary);
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMU.DataSourceDesc, 1, -1, CompareMethod.Binary);
@@ -180,7 +180,7 @@ namespace LanroRex
 				// input as the offending one.
 				if (blnNumeratorIsForResult)
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with result units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError2;
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMUWithDenominator.MeasUnits, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMUWithDenominator.DataSourceDesc, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{2}", objMUWithNumerator.MeasUnits, 1, -1, CompareMethod.Binary);
@@ -188,7 +188,7 @@ namespace LanroRex
 				}
 				else if (blnDenominatorIsForResult)
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with result units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError2;
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMUWithNumerator.MeasUnits, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMUWithNumerator.DataSourceDesc, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{2}", objMUWithDenominator.MeasUnits, 1, -1, CompareMethod.Binary);
@@ -196,7 +196,7 @@ namespace LanroRex
 				}
 				else
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with input [{3}] units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError;
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMUWithNumerator.MeasUnits, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMUWithNumerator.DataSourceDesc, 1, -1, CompareMethod.Binary);
 					str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{2}", objMUWithDenominator.MeasUnits, 1, -1, CompareMethod.Binary);
@@ -281,11 +281,11 @@ namespace LanroRex
 			{
 				if (blnIsResult)
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with result units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError2;
 				}
 				else
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with input [{3}] units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError;
 				}
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMUOther.MeasUnits, 1, -1, CompareMethod.Binary);
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMUOther.DataSourceDesc, 1, -1, CompareMethod.Binary);
@@ -329,11 +329,11 @@ namespace LanroRex
 			{
 				if (blnIsResult)
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with result units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError2;
 				}
 				else
 				{
-					str = "Formula input [{1}] measurement units ({0}) are inconsistent with input [{3}] units ({2}). Formula '{4}'.";
+					str = FormulaSvrConstants.cstrMUInconsistencyError;
 				}
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{0}", objMUOther.MeasUnits, 1, -1, CompareMethod.Binary);
 				str = CodeArchitects.VB6Library.VB6Helpers.Replace(str, "{1}", objMUOther.DataSourceDesc, 1, -1, CompareMethod.Binary);

@@ -10,10 +10,6 @@ namespace ZaltaDex
 		/// returns false for it.
 		/// </summary>
 		public const int clngBogusPC = 9999;
-		/// <summary>
-		/// The code of a value that a formula failed to compute.
-		/// </summary>
-		public const MCEnum MCFault = MCEnum.MC_DarsMalf;
 		private static int[] malngMCPriority;
 		private static int[] malngPCPriority;
 
