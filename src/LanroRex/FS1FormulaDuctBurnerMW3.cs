@@ -115,7 +115,7 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// This formula always takes exactly two inputs, so resizing is refused and only a warning
+        /// This formula always takes exactly two inputs, so resizing is refused and only a notice
         /// is raised.
         /// </summary>
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)

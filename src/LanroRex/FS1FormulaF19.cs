@@ -155,7 +155,7 @@ public class FS1FormulaF19 : FS1IFormula, FS1IMUCheckerCallback
 
     /// <summary>
     /// The input count is fixed at two by Setup, so requests to change it are refused with a
-    /// warning and false.
+    /// notice and false.
     /// </summary>
     public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
     {

@@ -142,7 +142,7 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// This formula always has exactly three inputs, so resize requests only raise a warning
+        /// This formula always has exactly three inputs, so resize requests only raise a notice
         /// and return false.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)

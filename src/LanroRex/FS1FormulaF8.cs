@@ -162,7 +162,7 @@ public void Callback(C7mMsgs.IRaiseMsg irm, FS1IMUChecker objMUChecker, int lngF
 
 }
 /// <summary>
-/// Always refuses, since the input count is fixed at three; a warning is raised when a message sink
+/// Always refuses, since the input count is fixed at three; a notice is raised when a message sink
 /// is given.
 /// </summary>
 public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)

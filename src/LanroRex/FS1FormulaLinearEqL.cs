@@ -129,7 +129,7 @@ namespace LanroRex
         }
 
         /// <summary>
-        /// The count is fixed at six, so requests are refused with a warning and false.
+        /// The count is fixed at six, so requests are refused with a notice and false.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount)
         {

@@ -169,7 +169,7 @@ namespace LanroRex
 
         /// <summary>
         /// The input count is fixed at three, so any request to change it is refused with a
-        /// warning.
+        /// notice.
         /// </summary>
         public bool SetVariableInputQuantity(C7mMsgs.IRaiseMsg irm, int lngCount)
         {

@@ -177,7 +177,7 @@ namespace LanroRex {
         }
         
         /// <summary>
-        /// The input count is fixed at three. Requests to change it are reported as a warning and
+        /// The input count is fixed at three. Requests to change it are reported as a notice and
         /// refused.
         /// </summary>
         public bool SetVariableInputQuantity(IRaiseMsg irm, int lngCount) {
